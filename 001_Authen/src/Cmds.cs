@@ -3,7 +3,7 @@ using Authen.V2.Service;
 using Authen.V3;
 using Authen.V3.WorkflowRESTAPI;
 using Newtonsoft.Json;
-using RESTAPI;
+using Authen.RESTAPI;
 using System;
 using System.Collections.Generic;
 using System.Data;

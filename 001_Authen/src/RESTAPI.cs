@@ -12,7 +12,7 @@ namespace Authen
     /// types carry JsonPathConverter, so their JsonProperty names are read through SelectToken
     /// rather than the default contract.
     /// </summary>
-    public class RESTAPI
+    namespace RESTAPI
     {
         /// <summary>
         /// Each property holds the value of one service key. Keys with slashes are single names,

@@ -537,4 +537,19 @@ namespace Authen
             return false;
         }
     }
+
+    public enum HttpVerb
+    {
+        GET,
+        POST,
+        PUT,
+        PATCH,
+        DELETE
+    }
+
+    public enum AuthenticationType
+    {
+        Basic,
+        NTLM
+    }
 }

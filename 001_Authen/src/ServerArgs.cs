@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Authen.V2;
 using Authen.V3;
-using RESTAPI;
+using Authen.RESTAPI;
 using System.Xml.Linq;
 using System.Reflection;
 using System.Net.Http;
@@ -17,7 +17,6 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Diagnostics;
 using System.Data.SqlClient;
-using XY.JsonPresentation;
 
 namespace Authen
 {
@@ -93,6 +92,10 @@ namespace Authen
 
         public static string InternetSqlFile = "";
         public static string IntranetSqlFile = "";
+
+        public static string LANMEREX_WORK_FTP_URL = "";
+        public static string LANMEREX_WORK_FTP_LOGIN = "";
+        public static string LANMEREX_WORK_FTP_PWD = "";
 
         public static SqlServerMethod connectSqlMethod = SqlServerMethod.Intranet;
 

@@ -35,9 +35,9 @@ namespace Authen.V2
                     {
                         // The server address and credentials are read once, on first access; later
                         // changes to ServerArgs have no effect on the existing instance.
-                        var ftpServerIP = $"{Authen.V2.ServerArgs.LANMEREX_WORK_FTP_URL}";
-                        var ftpUserID = $"{Authen.V2.ServerArgs.LANMEREX_WORK_FTP_LOGIN}";
-                        var ftpPassword = $"{Authen.V2.ServerArgs.LANMEREX_WORK_FTP_PWD}";
+                        var ftpServerIP = $"{Authen.ServerArgs.LANMEREX_WORK_FTP_URL}";
+                        var ftpUserID = $"{Authen.ServerArgs.LANMEREX_WORK_FTP_LOGIN}";
+                        var ftpPassword = $"{Authen.ServerArgs.LANMEREX_WORK_FTP_PWD}";
                         _ftpClient = new XYFTPClient(ftpServerIP, ftpUserID, ftpPassword);
                     }
                     return _ftpClient;

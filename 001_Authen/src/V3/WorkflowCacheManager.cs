@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using WorkflowRESTAPI;
+using Authen.V3.WorkflowRESTAPI;
 
 namespace Authen.V3
 {

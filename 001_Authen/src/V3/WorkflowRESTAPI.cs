@@ -11,7 +11,7 @@ namespace Authen.V3
     /// property names, so renaming a property changes the key written and can stop it from matching
     /// incoming JSON.
     /// </summary>
-    public class WorkflowRESTAPI
+    namespace WorkflowRESTAPI
     {
 
         #region Classes

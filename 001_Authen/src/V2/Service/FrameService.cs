@@ -1,10 +1,10 @@
-using RESTAPI;
+using Authen.RESTAPI;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Web;
 using System.IO;
-using Contants = Cmds.ConstDatas;
+using Contants = Authen.V2.Contants;
 namespace Authen.V2.Service
 {
  public class FrameService:BaseService
