@@ -635,7 +635,7 @@ namespace Authen
 
         public static string GetWorkServerUrlAnonymousBoxLayout()
         {
-            return "https://workbi.example/";
+            return XYConfigurationManager.Instance.GetDomain() + "/";
         }
 
         public static string WorkServerWitkoutSplash()

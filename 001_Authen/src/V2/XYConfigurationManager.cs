@@ -128,6 +128,10 @@ public class XYConfigurationManager
 
     public string GetDomain()
     {
+        // The [Product] Domain value that SetDomain writes wins; it is read once and kept until
+        // the next SetDomain.
+        if (string.IsNullOrEmpty(_cachedDomain)) _cachedDomain = _iniHanlder.Read("Product", "Domain");
+        if (!string.IsNullOrEmpty(_cachedDomain)) return _cachedDomain;
         // Drops the final character of the work server URL, so a URL ending in a slash yields the
         // domain without it; the URL is fetched twice and must be non-empty.
         return ServerArgs.GetWorkServerUrlAnonymous().Substring(0, ServerArgs.GetWorkServerUrlAnonymous().Length-1);

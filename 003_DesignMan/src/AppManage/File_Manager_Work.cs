@@ -33,7 +33,10 @@ namespace AppManage
         {
             if (!Cmds.loginUser.Logged)
             {
-                SignIn signinPage = new SignIn();
+                //登录控件登录成功后移除自己，对话框随之关闭
+                Form signinPage = new Form { AutoSize = true, StartPosition = FormStartPosition.CenterParent };
+                signinPage.Controls.Add(new DesignMan.SignIn());
+                signinPage.ControlRemoved += (s, a) => signinPage.Close();
                 signinPage.ShowDialog();
             }
 

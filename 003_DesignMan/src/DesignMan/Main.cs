@@ -277,7 +277,7 @@ namespace DesignMan
                 RegistryKey regAlviLio = regHKCU.CreateSubKey("AlviLio");
                 RegistryKey regUser = regAlviLio.CreateSubKey("User");
                 regUser.SetValue("Email", "");
-                regUser.SetValue("Password", "");
+                regUser.SetValue("Pwd", "");
             }
 
             ShowSignInDialog();
@@ -375,7 +375,7 @@ namespace DesignMan
             ShowSubIndex(sender);
 
             //打开文件上传窗体
-            Migration.File_Manager_Work _File_Manager_Work = new Migration.File_Manager_Work();
+            AppManage.File_Manager_Work _File_Manager_Work = new AppManage.File_Manager_Work();
             _File_Manager_Work.ShowDialog();
         }
 

@@ -10,6 +10,7 @@ using System.Drawing.Printing;
 using iText.Kernel.Pdf;
 using Authen;
 using Authen.Common;
+using Authen.Utils;
 
 namespace DesignMan
 {

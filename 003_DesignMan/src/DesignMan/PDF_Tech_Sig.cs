@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
+using Authen;
 using Microsoft.Win32;
 
 namespace DesignMan

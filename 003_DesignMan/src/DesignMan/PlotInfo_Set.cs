@@ -525,8 +525,8 @@ namespace DesignMan
                     worksheet.Cells[
                             String.Format("A{0}:{1}{2}", 1, char.ConvertFromUtf32(listData[0].Length + 64), listData.Count())]
                         .LoadFromArrays(listData);
-                    SaveFileDialog saveFileDialog =
-                        new SaveFileDialog { Filter = "xlsx(*.xlsx)|*.xlsx|xls(*.xls)|*.xls" };
+                    System.Windows.Forms.SaveFileDialog saveFileDialog =
+                        new System.Windows.Forms.SaveFileDialog { Filter = "xlsx(*.xlsx)|*.xlsx|xls(*.xls)|*.xls" };
                     // Overwrites the position workbook in place.
                     pkg.SaveAs(new FileInfo(stampDataFile));
                     string msg = "\n点位更新成功。";

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Authen;
 using Microsoft.Win32;
+using RESTAPI = Authen.RESTAPI;
 
 namespace DesignMan
 {

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Authen.ServerArgs;
+using Authen.Common;
 using Authen.Utils;
 using Newtonsoft.Json;
 using PririTro.Common;

@@ -1,4 +1,5 @@
 using Authen;
+using Authen.Common;
 using Authen.RESTAPI;
 using Authen.V2.Service;
 using DotNetARX;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace PririTro.Common
+namespace Authen.Common
 {
     /// <summary>
     /// Lookup tables used when stamping exported PDF drawings; all are mutable static fields shared
