@@ -306,7 +306,7 @@ namespace Authen
             {
                 Program autoUpdateProgram = GetPrograms()
                     .Where(d => d.Title == "AutoUpdate.exe")
-                    .OrderByDescending(d => d.Version)
+                    .OrderByDescending(d => new Version(d.Version))
                     .FirstOrDefault();
                 if (autoUpdateProgram != null)
                 {
@@ -503,7 +503,7 @@ namespace Authen
                 {
 
                     needUpdatePrograms.Add(
-                        g.OrderByDescending(d => d.Version)
+                        g.OrderByDescending(d => new Version(d.Version))
                         .FirstOrDefault()
                     );
 

@@ -1,5 +1,7 @@
 // Stands in for the product's back-end server: its data folder. Each table is a JSON file
-// (<name>.json) read once and written back whole by Save; stored files are under media/.
+// (<name>.json) read when first asked for or when the file changed since, and written back whole
+// by Save; stored files are under media/.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
@@ -12,6 +14,8 @@ namespace Server
         private const string Header = "// Data of the stand-in for the product's back-end server (stubs/Server).";
 
         private readonly Dictionary<string, JToken> loaded = new Dictionary<string, JToken>();
+
+        private readonly Dictionary<string, DateTime> readAt = new Dictionary<string, DateTime>();
 
         public string Folder { get; }
 
@@ -28,6 +32,7 @@ namespace Server
         public void Save(string name)
         {
             File.WriteAllText(FileOf(name), Header + "\n" + loaded[name].ToString(Formatting.Indented) + "\n");
+            readAt[name] = File.GetLastWriteTimeUtc(FileOf(name));
         }
 
         /// <summary>Full path of a stored file, or null when the name leads out of media/.</summary>
@@ -40,10 +45,12 @@ namespace Server
 
         private JToken Load(string name)
         {
-            if (!loaded.TryGetValue(name, out JToken token))
+            DateTime time = File.GetLastWriteTimeUtc(FileOf(name));
+            if (!loaded.TryGetValue(name, out JToken token) || readAt[name] != time)
             {
                 var settings = new JsonLoadSettings { CommentHandling = CommentHandling.Ignore };
                 loaded[name] = token = JToken.Parse(File.ReadAllText(FileOf(name)), settings);
+                readAt[name] = time;
             }
             return token;
         }
