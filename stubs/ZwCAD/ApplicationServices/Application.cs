@@ -99,15 +99,37 @@ namespace ZwSoft.ZwCAD.ApplicationServices
             return id.IsNull ? throw new Runtime.Exception(ErrorStatus.InvalidInput, "no " + name) : id;
         }
 
-        /// <summary>COM-style application object: Preferences.Files.SupportPath.</summary>
+        /// <summary>COM-style application object: Preferences.Files.SupportPath, the loaded menu groups.</summary>
         public sealed class ComApplication
         {
             public ComPreferences Preferences { get; } = new ComPreferences();
+            public ComMenuGroups MenuGroups { get; } = new ComMenuGroups();
             public string Version => Application.Version.ToString();
             public object ActiveDocument => DocumentManager.MdiActiveDocument;
         }
         public sealed class ComPreferences { public ComFiles Files { get; } = new ComFiles(); }
         public sealed class ComFiles { public string SupportPath { get; set; } = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Support"); }
+        /// <summary>Menu groups loaded from (partial) menu files; a group is named after its file.</summary>
+        public sealed class ComMenuGroups : IEnumerable
+        {
+            internal readonly List<ComMenuGroup> Groups = new List<ComMenuGroup>();
+            public ComMenuGroup Load(string menuFileName)
+            {
+                if (!File.Exists(menuFileName)) throw new Runtime.Exception(ErrorStatus.FileNotFound, menuFileName);
+                var g = new ComMenuGroup(this, Path.GetFileNameWithoutExtension(menuFileName));
+                if (Groups.Any(x => string.Equals(x.Name, g.Name, StringComparison.OrdinalIgnoreCase))) throw new Runtime.Exception(ErrorStatus.DuplicateKey, g.Name);
+                Groups.Add(g);
+                return g;
+            }
+            public IEnumerator GetEnumerator() => Groups.ToList().GetEnumerator();
+        }
+        public sealed class ComMenuGroup
+        {
+            readonly ComMenuGroups owner;
+            internal ComMenuGroup(ComMenuGroups owner, string name) { this.owner = owner; Name = name; }
+            public string Name { get; }
+            public void Unload() => owner.Groups.Remove(this);
+        }
     }
 
     public sealed class DocumentLock : IDisposable
