@@ -41,6 +41,7 @@ namespace Server
             Base = request.Url.GetLeftPart(UriPartial.Authority);
             Query = request.QueryString;
             Authorization = request.Headers["Authorization"];
+            ContentType = request.ContentType ?? "";
             using (var body = new MemoryStream())
             {
                 request.InputStream.CopyTo(body);
@@ -61,7 +62,32 @@ namespace Server
 
         public byte[] Raw { get; }
 
+        public string ContentType { get; }
+
         public string Body => Encoding.UTF8.GetString(Raw);
+
+        /// <summary>File name and bytes of the part named <paramref name="field"/> of a multipart/form-data body, or null.</summary>
+        public (string Name, byte[] Data)? File(string field)
+        {
+            Match boundary = Regex.Match(ContentType, "boundary=\"?([^\";]+)");
+            if (!boundary.Success) return null;
+            Encoding latin1 = Encoding.GetEncoding("ISO-8859-1");
+            string text = latin1.GetString(Raw), mark = "--" + boundary.Groups[1].Value;
+            foreach (string part in text.Split(new[] { mark }, StringSplitOptions.None))
+            {
+                int headEnd = part.IndexOf("\r\n\r\n");
+                if (headEnd < 0) continue;
+                string head = Encoding.UTF8.GetString(latin1.GetBytes(part.Substring(0, headEnd)));
+                if (!Regex.IsMatch(head, "[;\\s]name=\"?" + Regex.Escape(field) + "\"?(;|\r|$)", RegexOptions.Multiline)) continue;
+                Match star = Regex.Match(head, "filename\\*=utf-8''([^;\r\n]+)", RegexOptions.IgnoreCase);
+                Match plain = Regex.Match(head, "filename=\"?([^\";\r\n]*)");
+                string name = star.Success ? Uri.UnescapeDataString(star.Groups[1].Value) : plain.Groups[1].Value;
+                string data = part.Substring(headEnd + 4);
+                if (data.EndsWith("\r\n")) data = data.Substring(0, data.Length - 2);
+                return (System.IO.Path.GetFileName(name), latin1.GetBytes(data));
+            }
+            return null;
+        }
 
         /// <summary>The user whose token came with the request.</summary>
         public JObject User { get; set; }

@@ -125,8 +125,8 @@ namespace AppManage
                                     var dd = ServerArgs.PostFileData(mt);
                                     if (dd != null)
                                     {
-                                        string uurl = Cmds.root.ProgramsPath + dd.Uuid + @"/upload/";
-                                        NetDifference.Upload(s, uurl, Cmds.loginUser.UserProfile.UserBase.Email, Cmds.loginUser.LoginInfoDetails.Token);
+                                        string uurl = Cmds.root.DataPath + dd.Uuid + @"/upload/";
+                                        NetDifference.Upload(s, uurl, Cmds.loginUser.LoginInfoDetails.Token);
                                         newFileCount++;
                                     }
                                     else
@@ -135,7 +135,7 @@ namespace AppManage
                                 else
                                 {
                                     string uurl = Cmds.root.DataPath + datass.Uuid + @"/upload/";
-                                    NetDifference.Upload(s, uurl, Cmds.loginUser.UserProfile.UserBase.Email, Cmds.loginUser.LoginInfoDetails.Token);
+                                    NetDifference.Upload(s, uurl, Cmds.loginUser.LoginInfoDetails.Token);
                                     updateFileCount++;
                                 }
                             }
@@ -205,7 +205,7 @@ namespace AppManage
                         filesize = filesize + buffer.Length / 1024 / 1024d;
 
                         string uurl = Cmds.root.DataPath + data.Uuid + @"/upload/";
-                        NetDifference.Upload(s, uurl, Cmds.loginUser.UserProfile.UserBase.Email, Cmds.loginUser.LoginInfoDetails.Token);
+                        NetDifference.Upload(s, uurl, Cmds.loginUser.LoginInfoDetails.Token);
                         updateFileCount++;
                     }
                     catch (Exception ep)
