@@ -642,6 +642,7 @@ namespace DesignMan
                         errorInfo += "\n添加二维码失败: " + ex.Message + ";";
                     }
                 }
+                else errorInfo += "\n添加二维码失败;";
             }
             return false;
         }
@@ -790,7 +791,7 @@ namespace DesignMan
             {
                 row.Cells["PlotStatus"].Value = "正常";
                 // The subject name is looked up by matching FrameSubject against Pk.
-                row.Cells["Subject"].Value = Authen.Cmds.si.ListDataSubjects.Where(d => d.Pk == ppi.FrameSubject).FirstOrDefault().Subject_name;
+                row.Cells["Subject"].Value = Authen.Cmds.si.ListDataSubjects.Where(d => d.Pk == ppi.FrameSubject).FirstOrDefault()?.Subject_name ?? "未知";
                 row.Cells["Size"].Value = ppi.FrameSize;
                 // The Tag is set only when the plot info was read in full. The signing loop treats
                 // a null Tag as "no print info".

@@ -279,7 +279,7 @@ namespace DesignMan
 
             if (errorMsg.Count > 0)
             {
-                MessageBox.Show(string.Join("", errorMsg), "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(temp, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
