@@ -318,9 +318,9 @@ namespace DesignMan
 
             try
             {
-                // An exception escaping ShowDialog is reported in a message box, and the form is
-                // disposed only on that path.
+                // An exception escaping ShowDialog is reported in a message box.
                 _PDFStamp_Company.ShowDialog();
+                _PDFStamp_Company.Dispose();
             }
             catch (Exception ex)
             {
@@ -343,6 +343,7 @@ namespace DesignMan
             //添加 Tech PDF 签章窗体
             PDF_Tech_Sig _PDF_Tech_Sig = new PDF_Tech_Sig();
             _PDF_Tech_Sig.ShowDialog();
+            _PDF_Tech_Sig.Dispose();
         }
 
         private void BtFile_Person_Sig_Click(object sender, EventArgs e)
@@ -352,6 +353,7 @@ namespace DesignMan
             //添加个人 PDF 签章窗体
             PDF_Person_Sig _PDF_Person_Sig = new PDF_Person_Sig();
             _PDF_Person_Sig.ShowDialog();
+            _PDF_Person_Sig.Dispose();
         }
 
         private void BtConf_Cert_Click(object sender, EventArgs e)
@@ -361,6 +363,7 @@ namespace DesignMan
             //显示证书
             Certificate _Certificate = new Certificate();
             _Certificate.ShowDialog();
+            _Certificate.Dispose();
         }
 
         private void BtFile_Upload_Click(object sender, EventArgs e)
