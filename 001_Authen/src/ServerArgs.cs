@@ -120,7 +120,29 @@ namespace Authen
             Gateway,
             Shigongtu,
             Taoguan,
-            Poulimian
+            Poulimian,
+            None,
+            云设计,
+            普通管理员,
+            电气,
+            AEdit,
+            AddFrame,
+            AutoCreateTable,
+            CAD_剖立面,
+            DoorPara,
+            FjTool,
+            PlaneIntercept,
+            XYLongTerm,
+            cadFrame,
+            isTaoguan,
+            powerEditIan,
+            一框两门,
+            剖切立面,
+            土建通风风管,
+            绘图员,
+            套管工具 = Taoguan,
+            门窗 = Door,
+            CVMANAGE = Poulimian
         }
 
         public static bool isGeneral = true;

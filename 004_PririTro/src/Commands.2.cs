@@ -9,13 +9,11 @@ using DotNetARX;
 using ZwSoft.ZwCAD.ApplicationServices;
 using ZwSoft.ZwCAD.EditorInput;
 using System.IO;
-using Dna;
 using Microsoft.Win32;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 using Authen;
 using Database = ZwSoft.ZwCAD.DatabaseServices.Database;
 using Exception = System.Exception;
-using XYFunctions;
 
 namespace PririTro
 {

@@ -11,7 +11,6 @@ using ZwSoft.ZwCAD.DatabaseServices;
 using DotNetARX;
 
 using PririTro.Door;
-using PririTro.Door.Models;
 using Authen;
 
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;

@@ -13,6 +13,7 @@ using System.Linq;
 using DotNetARX;
 using Authen;
 using static PririTro.Environment;
+using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 
 namespace PririTro
 {

@@ -10,7 +10,7 @@ using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
 using ZwSoft.ZwCAD.Colors;
 using DotNetARX;
-using Authen.ServerArgs;
+using static Authen.ServerArgs;
 using static PririTro.TaoguanArgs;
 using system = System;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;

@@ -17,6 +17,7 @@ using OfficeOpenXml;
 using System.IO;
 using PririTro.Koubu;
 using PririTro.Library;
+using Entity = ZwSoft.ZwCAD.DatabaseServices.Entity;
 
 
 namespace PririTro

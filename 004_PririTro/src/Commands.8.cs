@@ -10,7 +10,6 @@ using Authen.V2;
 using DotNetARX;
 using Newtonsoft.Json;
 using PririTro.Library.V2;
-using PririTro.Library.V2.GlassV1;
 using ZwSoft.ZwCAD.ApplicationServices;
 using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
@@ -18,11 +17,7 @@ using ZwSoft.ZwCAD.Runtime;
 
 using ZwSoft.ZwCAD.DatabaseServices;
 using Authen.RESTAPI;
-using static Authen.RESTAPI.GetAPI;
-using Authen.Exceptions;
 using System.Text.RegularExpressions;
-using AuthenV3;
-using DNA;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 using Acap = ZwSoft.ZwCAD.ApplicationServices.Application;
 

@@ -1,3 +1,4 @@
+global using IniClass = Authen.V2.IniFileHandler;
 using Authen;
 using Authen.RESTAPI;
 using Authen.V3;
@@ -245,18 +246,6 @@ namespace PririTro
                 // An OK result is assumed to come with a selected row whose Tag holds the Project.
                 // Any other Tag type gives null.
                 var p = (d.dgv.SelectedRows[0].Tag as Project);
-                return p;
-            }
-            return null;
-        }
-
-        public static XYAssignment Find_Assignment()
-        {
-            var d = new PririTro.FindAssignment();
-            if (Application.ShowModalDialog(d) == DialogResult.OK)
-            {
-                // Same contract as Find_Project, with XYAssignment in the Tag.
-                var p = (d.dgv.SelectedRows[0].Tag as XYAssignment);
                 return p;
             }
             return null;
@@ -517,7 +506,7 @@ namespace PririTro
                 }
                 else
                 {
-                    CommonArgs.showFrame.tbDir.Text = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                    CommonArgs.showFrame.tbDir.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
                 }
                 CommonArgs.showFrame.GetFolders();
                 // Removing before adding keeps a single subscription, so the path is written once
@@ -625,40 +614,12 @@ namespace PririTro
             }
         }
 
-        [CommandMethod("AddTitle", CommandFlags.Session)]
-        public void AddTitle()
-        {
-            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
-            {
-                if (!LoginAndCheckPower(ServerArgs.SydaNor.云设计))
-                {
-                    return;
-                }
-                Application.ShowModalDialog(new Frame.AddTitle());
-                Cmds.DeleteTempFolder(ServerArgs.frameTempFolder);
-            }
-        }
-
         [CommandMethod("BlockAttInput", CommandFlags.Session)]
         public void BlockAttInput()
         {
             using (Application.DocumentManager.MdiActiveDocument.LockDocument())
             {
                 Application.ShowModalDialog(new BlockAttInput());
-            }
-        }
-
-        [CommandMethod("SetFrame", CommandFlags.Session)]
-        public void SetFrame()
-        {
-            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
-            {
-                if (!LoginAndCheckPower(ServerArgs.SydaNor.云设计))
-                {
-                    return;
-                }
-                Application.ShowModalDialog(new Frame.SetFrame());
-                Cmds.DeleteTempFolder(ServerArgs.frameTempFolder);
             }
         }
 

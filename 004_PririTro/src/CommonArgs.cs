@@ -48,7 +48,7 @@ namespace PririTro
         internal static ShowFrame showFrame = null;
         internal static DocumentCollection docs = Application.DocumentManager;
         internal static PaletteKoubu koubu = new PaletteKoubu();
-        internal static PririTro.Library.V2.BoxLayout koubu2 = new PririTro.Library.V2.BoxLayout();
+        internal static PririTro.Library.BoxLayout koubu2 = new PririTro.Library.BoxLayout();
         internal static UserControl current = null;
         internal static PririTro.Library.V2.BoxLayoutV3 koubu3 = new PririTro.Library.V2.BoxLayoutV3();
 

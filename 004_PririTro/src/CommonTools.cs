@@ -13,10 +13,10 @@ using ZwSoft.ZwCAD.Geometry;
 using ZwSoft.ZwCAD.Runtime;
 using System.Windows.Forms;
 using Authen.V2.Service;
-using Authen.V2.Model;
 using System.Net;
 using Newtonsoft.Json;
 using Color = ZwSoft.ZwCAD.Colors.Color;
+using Entity = ZwSoft.ZwCAD.DatabaseServices.Entity;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 using Brep = ZwSoft.ZwCAD.BoundaryRepresentation.Brep;
 using BrepEntity = ZwSoft.ZwCAD.BoundaryRepresentation.BrepEntity;
@@ -484,7 +484,7 @@ namespace PririTro
         /// <param name="_pt2"></param>
         /// <param name="basePt">基点？</param>
         /// <returns></returns>
-        internal static Extents3d GetExtent(Point3d _pt1, Point3d _pt2, object basePt = null)
+        internal static Extents3d GetExtent(this Point3d _pt1, Point3d _pt2, object basePt = null)
         {
             if (basePt != null)
             {
@@ -2159,14 +2159,14 @@ namespace PririTro
             return Regex.Replace(key, @"[\d]*", "");
         }
 
-        internal static Point3d ToPoint3d(string s)
+        internal static Point3d ToPoint3d(this string s)
         {
             // The text is expected as "(x,y,z)". Fewer than three parts throws.
             string[] nums = s.Trim(new char[] { '(', ')' }).Split(new char[] { ',' });
             return new Point3d(double.Parse(nums[0]), double.Parse(nums[1]), double.Parse(nums[2]));
         }
 
-        internal static Scale3d ToScale3d(string s)
+        internal static Scale3d ToScale3d(this string s)
         {
             string[] nums = s.Trim(new char[] { '(', ')' }).Split(new char[] { ',' });
             return new Scale3d(double.Parse(nums[0]), double.Parse(nums[1]), double.Parse(nums[2]));

@@ -12,6 +12,7 @@ using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
 using static DotNetARX.XDataTools;
 using static PririTro.CvTools;
+using Entity = ZwSoft.ZwCAD.DatabaseServices.Entity;
 
 namespace PririTro
 {

@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
+using Group = ZwSoft.ZwCAD.DatabaseServices.Group;
 
 namespace PririTro
 {

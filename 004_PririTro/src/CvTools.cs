@@ -1,4 +1,5 @@
 using Authen.RESTAPI;
+using RESTAPI = Authen.RESTAPI;
 using DotNetARX;
 using System;
 using System.Collections.Generic;
@@ -6,6 +7,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Geometry;
+using Group = ZwSoft.ZwCAD.DatabaseServices.Group;
 
 namespace PririTro
 {

@@ -200,7 +200,7 @@ public class CacheManager
     /// The cache key is the type plus the tags in the order given, so {"a","b"} and {"b","a"} are
     /// fetched and cached separately; empty tags give null without a fetch.
     /// </summary>
-    public List<RESTAPI.ParameterDetail> GetParamDetails(string typeName, string[] tags)
+    public List<RESTAPI.ParameterDetail> GetParamDetails(string typeName, params string[] tags)
     {
         List<RESTAPI.ParameterDetail> result = null;
         if (tags.Length > 0)

@@ -235,7 +235,11 @@ namespace Authen.V2
             [EnumDescription("建筑注册章")] BuildingRegisterStamp = 2,
             [EnumDescription("其它注册章")] OtherRegisterStamp = 3,
             [EnumDescription("其它章")] OtherStamp = 4,
-            [EnumDescription("负责人章")] MasterStamp = 5
+            [EnumDescription("负责人章")] MasterStamp = 5,
+            Plot = ResultStamp,
+            StruRegister = StructureRegisterStamp,
+            ArchRegister = BuildingRegisterStamp,
+            Other = OtherStamp
         }
         #endregion
 

@@ -236,7 +236,7 @@ namespace PririTro.Door
 
 		private void Add_Load(object sender, EventArgs e)
 		{
-			if (!Commands.LogIn(showMsg: true, exit: false))
+			if (!Commands.LogIn(true, false))
 			{
 				Dispose();
 				return;

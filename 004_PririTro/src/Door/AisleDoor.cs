@@ -15,6 +15,7 @@ using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 using Point3d = ZwSoft.ZwCAD.Geometry.Point3d;
+using Entity = ZwSoft.ZwCAD.DatabaseServices.Entity;
 
 namespace PririTro.Door
 {

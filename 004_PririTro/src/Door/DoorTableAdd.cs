@@ -88,10 +88,10 @@ namespace PririTro.Door
                         // again by model in the output, so a model repeated across categories
                         // appears once per category.
                         var doorCode = listDoorData.GroupBy(d => d.Type);
-                        var doorModel = listDoorData.GroupBy(d => d.Model);
+                        var doorModels = listDoorData.GroupBy(d => d.Model);
                         // More categories than distinct models is treated as stale models, and the
                         // tally is abandoned without output.
-                        if (doorCode.Count() > doorModel.Count())
+                        if (doorCode.Count() > doorModels.Count())
                         {
                             System.Windows.Forms.MessageBox.Show("门编号种类小于门类型种类，建议更新型号后再统计！", "错误", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             return;

@@ -9,6 +9,7 @@ using ZwSoft.ZwCAD.Geometry;
 using DotNetARX;
 using Authen.RESTAPI;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
+using Entity = ZwSoft.ZwCAD.DatabaseServices.Entity;
 
 namespace PririTro.Door
 {

@@ -10,9 +10,8 @@ using ZwSoft.ZwCAD.ApplicationServices;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Geometry;
 using ZwSoft.ZwCAD.Runtime;
-using XTab.Argument;
-using static PririTro.Frame.FrameArgs;
-using static PririTro.Frame.FrameTools;
+using static PririTro.FrameArgs;
+using static PririTro.FrameTools;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 
 

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Authen.ServerArgs;
+using static Authen.ServerArgs;
 using Authen.Common;
 using Authen.Utils;
 using Newtonsoft.Json;

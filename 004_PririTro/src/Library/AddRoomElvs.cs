@@ -11,6 +11,7 @@ using Microsoft.Win32;
 
 using DotNetARX;
 using Authen;
+using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 
 namespace PririTro.Library
 {

@@ -68,6 +68,21 @@ namespace PririTro.Library
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 图中只选中一个方案块时，在列表中选中同名的块并显示它的说明。
+        /// </summary>
+        public void ImpliedSelectionChanged(object sender, EventArgs e)
+        {
+            ObjectId id = PririTro.Koubu.PaletteKoubu.SelectedBlock(CommonArgs.boxlayoutKey, CommonArgs.boxlayoutKeyV2);
+            ListViewItem item = id.IsNull ? null : lvDwg.Items.Cast<ListViewItem>().FirstOrDefault(d => d.SubItems[1].Text == id.GetBlockName());
+            if (item != null)
+            {
+                item.Selected = true;
+                item.EnsureVisible();
+                LvDwg_MouseClick(lvDwg, e);
+            }
+        }
+
         private void LibraryPalette_Load(object sender, EventArgs e)
         {
             // The folder must exist before the ini file and downloads are written into it.
@@ -857,7 +872,7 @@ namespace PririTro.Library
             // 
             // icons
             // 
-            this.icons.ImageStream = ((ImageListStreamer)(resources.GetObject("icons.ImageStream")));
+            this.icons.Images.AddRange(new Image[] { Properties.Resources.green_folder, Properties.Resources.red_folder, Properties.Resources.green_doc, Properties.Resources.red_doc });
             this.icons.TransparentColor = System.Drawing.Color.Transparent;
             this.icons.Images.SetKeyName(0, "green_folder.png");
             this.icons.Images.SetKeyName(1, "red_folder.png");

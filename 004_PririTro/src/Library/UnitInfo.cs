@@ -7,7 +7,7 @@ using ZwSoft.ZwCAD.Geometry;
 using System.Linq;
 using DotNetARX;
 using ZwSoft.ZwCAD.EditorInput;
-using static PririTro.Library.CommonTools;
+using static PririTro.CommonTools;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 
 namespace PririTro.Library

@@ -1,5 +1,4 @@
 using Authen;
-using DNA;
 using DotNetARX;
 using Microsoft.Win32;
 using System;
@@ -7,7 +6,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using PririTro.Models;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using DNA;
 using DotNetARX;
 using Microsoft.Win32;
 using ZwSoft.ZwCAD.ApplicationServices;
@@ -15,7 +14,6 @@ using ZwSoft.ZwCAD;
 using Authen;
 using System.Net;
 using System.Drawing.Printing;
-using Group = Authen.Group;
 using Authen.RESTAPI;
 using Newtonsoft.Json;
 

@@ -10,6 +10,7 @@ using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
 using ZwSoft.ZwCAD.Runtime;
+using Entity = ZwSoft.ZwCAD.DatabaseServices.Entity;
 
 namespace PririTro.RalveVik
 {

@@ -6,7 +6,6 @@ using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Runtime;
 using ZwSoft.ZwCAD.EditorInput;
 using PririTro;
-using CADHelpers;
 using ZwSoft.ZwCAD.BoundaryRepresentation;
 using static PririTro.App;
 using static PririTro.XYVariable;

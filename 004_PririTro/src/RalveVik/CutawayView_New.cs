@@ -1,5 +1,4 @@
 using Authen;
-using CSharpFunctions;
 using DotNetARX;
 using System;
 using System.Collections.Generic;

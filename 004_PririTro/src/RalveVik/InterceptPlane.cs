@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
-using PririTro.pub;
-using PririTro.JK;
 using ZwSoft.ZwCAD.ApplicationServices;
 using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 

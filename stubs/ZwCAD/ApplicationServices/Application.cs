@@ -119,6 +119,7 @@ namespace ZwSoft.ZwCAD.ApplicationServices
                 var g = new ComMenuGroup(this, Path.GetFileNameWithoutExtension(menuFileName));
                 if (Groups.Any(x => string.Equals(x.Name, g.Name, StringComparison.OrdinalIgnoreCase))) throw new Runtime.Exception(ErrorStatus.DuplicateKey, g.Name);
                 Groups.Add(g);
+                HostConsole.Message("菜单组 " + g.Name + " 已加载。");
                 return g;
             }
             public IEnumerator GetEnumerator() => Groups.ToList().GetEnumerator();
@@ -128,7 +129,7 @@ namespace ZwSoft.ZwCAD.ApplicationServices
             readonly ComMenuGroups owner;
             internal ComMenuGroup(ComMenuGroups owner, string name) { this.owner = owner; Name = name; }
             public string Name { get; }
-            public void Unload() => owner.Groups.Remove(this);
+            public void Unload() { owner.Groups.Remove(this); HostConsole.Message("菜单组 " + Name + " 已卸载。"); }
         }
     }
 

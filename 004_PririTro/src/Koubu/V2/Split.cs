@@ -409,7 +409,7 @@ namespace PririTro.Koubu.V2
             // 
             // folderBrowserDialog
             // 
-            this.folderBrowserDialog.RootFolder = Environment.SpecialFolder.MyComputer;
+            this.folderBrowserDialog.RootFolder = System.Environment.SpecialFolder.MyComputer;
             this.folderBrowserDialog.ShowNewFolderButton = false;
             // 
             // btSplitGateway

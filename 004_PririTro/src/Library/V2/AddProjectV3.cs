@@ -1,5 +1,4 @@
 using Authen;
-using Authen.Extensions;
 using Authen.RESTAPI;
 using Authen.V3.WorkflowRESTAPI;
 using System;

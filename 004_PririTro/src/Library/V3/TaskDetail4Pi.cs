@@ -1,5 +1,5 @@
 using Authen.V3;
-using Authen.V3.Constants;
+using static Authen.V3.Constants;
 using Authen.V3.WorkflowRESTAPI;
 using System;
 using System.Windows.Forms;

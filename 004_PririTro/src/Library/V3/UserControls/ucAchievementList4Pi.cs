@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Authen.Common;
 using Authen.V3;
-using Authen.V3.Constants;
+using static Authen.V3.Constants;
 using Authen.V3.WorkflowRESTAPI;
 
 namespace PririTro.Library.V3.UserControls

@@ -1,0 +1,23 @@
+using System.IO;
+
+namespace PririTro.Library
+{
+    /// <summary>
+    /// 图库（方案快排）共用的常量。
+    /// </summary>
+    static class LibArgs
+    {
+        /// <summary>
+        /// 路径分隔符。
+        /// </summary>
+        internal static string sep = Path.DirectorySeparatorChar.ToString();
+        /// <summary>
+        /// 块说明文件（块名.txt）所在的子文件夹，与图纸同级。
+        /// </summary>
+        internal static string noteFolderName = "Note";
+        /// <summary>
+        /// 块名各段之间的分隔符，如 RAD6_A01。
+        /// </summary>
+        internal static string[] fileNameSep = { "_" };
+    }
+}
