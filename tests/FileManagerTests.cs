@@ -29,10 +29,7 @@ namespace Tests
             var boxes = new List<string>();
             FileData listed = MessageBoxes.Run(() =>
             {
-                string failMsg = string.Empty;
-                ServerArgs.Login4DesiginMan("zhangsan@example.com", "sheji2024", out LoginUserResponse response, ref failMsg);
-                Cmds.GetRoot(response.Token);
-                Cmds.GetUser4DesignMan(response, "zhangsan@example.com", ServerArgs.Encrypt("sheji2024"));
+                ServerFixture.SignIn();
 
                 // BtUpload_Click with a title the list does not have yet.
                 var dd = ServerArgs.PostFileData(new FileData { Title = "frame-a1.dwg", Tool = "门窗工具", Comment = "J_门窗_frames" });

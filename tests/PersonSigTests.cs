@@ -84,10 +84,7 @@ namespace Tests
             {
                 MessageBoxes.Run(() =>
                 {
-                    string failMsg = string.Empty;
-                    Assert.True(ServerArgs.Login4DesiginMan("zhangsan@example.com", "sheji2024", out LoginUserResponse response, ref failMsg));
-                    Assert.True(Cmds.GetRoot(response.Token));
-                    Cmds.GetUser4DesignMan(response, "zhangsan@example.com", ServerArgs.Encrypt("sheji2024"));
+                    ServerFixture.SignIn();
                     Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 
                     // Answers the role dialog and the password dialog that 签名 opens.

@@ -4,6 +4,8 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Authen;
+using Authen.RESTAPI;
 using Authen.V2;
 using Xunit;
 
@@ -52,6 +54,15 @@ namespace Tests
 
             Domain = "http://127.0.0.1:" + port;
             XYConfigurationManager.Instance.SetDomain(Domain);
+        }
+
+        /// <summary>Signs 张三 in as DesignMan's SignIn does: token, API root, profile.</summary>
+        public static void SignIn()
+        {
+            string failMsg = string.Empty;
+            Assert.True(ServerArgs.Login4DesiginMan("zhangsan@example.com", "sheji2024", out LoginUserResponse response, ref failMsg));
+            Assert.True(Cmds.GetRoot(response.Token));
+            Cmds.GetUser4DesignMan(response, "zhangsan@example.com", ServerArgs.Encrypt("sheji2024"));
         }
 
         public void Dispose()

@@ -50,10 +50,7 @@ namespace Tests
             {
                 MessageBoxes.Run(() =>
                 {
-                    string failMsg = string.Empty;
-                    ServerArgs.Login4DesiginMan("zhangsan@example.com", "sheji2024", out LoginUserResponse response, ref failMsg);
-                    Cmds.GetRoot(response.Token);
-                    Cmds.GetUser4DesignMan(response, "zhangsan@example.com", ServerArgs.Encrypt("sheji2024"));
+                    ServerFixture.SignIn();
                     Environment.CurrentDirectory = folder;
                     ServerArgs.CheckUpdate();
                     return true;
