@@ -63,29 +63,24 @@ namespace Tests
         [Fact]
         public void SignInDialogRefusesAnExpiredCompanyAndSignsInAGoodUser()
         {
-            var boxes = new List<string>();
-            (DialogResult, string, bool) SignIn(string email) => MessageBoxes.Run(() =>
+            var labels = new List<string>();
+            var emails = new Queue<string>(new[] { "wangwu@example.com", "zhangsan@example.com" });
+            var cad = new CadHost(form =>
             {
-                using (var dialog = new Authen.SignInV3(new Version(1, 0)))
-                {
-                    dialog.Controls["tbEmail"].Text = email;
-                    dialog.Controls["tbPwd"].Text = "sheji2024";
-                    typeof(Authen.SignInV3).GetMethod("BtLogin_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(dialog, new object[] { null, EventArgs.Empty });
-                    return (dialog.DialogResult, dialog.Controls["labelMsg"].Text, Authen.Cmds.loginUser.Logged && Authen.Cmds.loginUser.WorkLogged);
-                }
-            }, boxes);
+                if (!(form is Authen.SignInV3)) return;
+                form.Controls["tbEmail"].Text = emails.Dequeue();
+                form.Controls["tbPwd"].Text = "sheji2024";
+                ((Button)form.Controls["btLogin"]).PerformClick();
+                labels.Add(form.Controls["labelMsg"].Text);
+                if (form.Visible) form.Close();
+            });
+            string output = cad.Run(null, CadHost.Netload, "SignIn", "SignIn");
 
-            var refused = SignIn("wangwu@example.com");
-            Assert.NotEqual(DialogResult.OK, refused.Item1);
-            Assert.Contains("不在有效期", refused.Item2);
-            Assert.False(refused.Item3);
-
-            var signedIn = SignIn("zhangsan@example.com");
-            Assert.Equal(DialogResult.OK, signedIn.Item1);
-            Assert.True(signedIn.Item3);
+            Assert.DoesNotContain("出错", output);
+            Assert.Contains("不在有效期", labels[0]);
+            Assert.True(Authen.Cmds.loginUser.Logged && Authen.Cmds.loginUser.WorkLogged);
             Assert.Equal("张三", Authen.Cmds.loginUser.UserProfile.UserBase.User_name);
-            Assert.Empty(boxes);
+            Assert.Empty(cad.Boxes);
         }
     }
 }

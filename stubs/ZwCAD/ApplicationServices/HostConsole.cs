@@ -1,11 +1,10 @@
 // Stand-in for ZwCAD's command line: prompts and messages are written to standard output, answers are read
 // line by line from standard input, after any text a command queued with SendStringToExecute.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
+using System.Threading.Tasks;
 
 namespace ZwSoft.ZwCAD.ApplicationServices
 {
@@ -17,7 +16,13 @@ namespace ZwSoft.ZwCAD.ApplicationServices
         internal static TextWriter Out = Console.Out;
         /// <summary>The program keeps open (modeless) windows alive while it waits for a line.</summary>
         internal static bool Pump;
-        static BlockingCollection<string> lines;
+
+        /// <summary>A session reads its answers from input and writes to output, keeping open windows alive.</summary>
+        public static void Start(TextReader input, TextWriter output)
+        {
+            In = input; Out = output; Pump = true;
+            pending.Clear(); deferred.Clear();
+        }
 
         /// <summary>Text queued during a command runs after it ends.</summary>
         public static void Defer(Document d, string text)
@@ -43,20 +48,14 @@ namespace ZwSoft.ZwCAD.ApplicationServices
             return s;
         }
 
+        /// <summary>One line is read when asked for; open windows keep working meanwhile.</summary>
         static string Next()
         {
             if (!Pump) return In.ReadLine();
-            if (lines == null)
-            {
-                lines = new BlockingCollection<string>();
-                new Thread(() => { string l; while ((l = In.ReadLine()) != null) lines.Add(l); lines.CompleteAdding(); }) { IsBackground = true }.Start();
-            }
-            while (true)
-            {
-                if (lines.TryTake(out var l, 20)) return l;
-                if (lines.IsCompleted) return null;
+            var line = Task.Run(() => In.ReadLine());
+            while (!line.Wait(20))
                 if (System.Windows.Forms.Application.OpenForms.Count > 0) System.Windows.Forms.Application.DoEvents();
-            }
+            return line.Result;
         }
 
         public static void Message(string text)
