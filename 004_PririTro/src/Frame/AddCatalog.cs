@@ -61,6 +61,7 @@ namespace PririTro.Frame
                 buttonOK.Enabled = false;
             }
 
+            Cmds.GetDefaultInfo();
             // 控件设置
             lvFiles.Items.Add(MakeItem(curDwg));
             // An empty directory means the active drawing has never been saved, so it cannot be

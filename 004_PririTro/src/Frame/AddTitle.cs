@@ -50,6 +50,7 @@ namespace PririTro.Frame
             }
             // The subject list is bound before its saved value is applied, so the Text assignment
             // can match an item. The first subject is the fallback.
+            Cmds.GetDefaultInfo();
             cbSubject.DataSource = Cmds.si.ListDataSubjects.Select(t => t.Subject_name).ToList();
             cbSubject.Text = Commands.ReadIniValue("图框信息", "专业", Cmds.si.ListDataSubjects.Select(t => t.Subject_name).FirstOrDefault());
             cbScale.Text = Commands.ReadIniValue("图框信息", "比例", "1:100");

@@ -54,6 +54,7 @@ namespace PririTro.Frame
 
             #endregion
 
+            Cmds.GetDefaultInfo();
             foreach (var cboxStaff in gbStaff.Controls.OfType<ComboBox>())
                 foreach (var ckSubject in gbStaff.Controls.OfType<CheckBox>())
                     if (cboxStaff.Name.Substring(2) == ckSubject.Name.Substring(2))
