@@ -93,7 +93,7 @@ namespace Tests
             return pdf;
         }
 
-        /// <summary>签章设置 → 保存, with project RF2024-001, its second design task and subject ST chosen or with none; the message boxes shown.</summary>
+        /// <summary>签章设置 → 保存, with project RF2024-001, its second design task and subject 结构 chosen or with none; the message boxes shown.</summary>
         private static List<string> SavePlotInfo(string pdf, bool chooseProject = true)
         {
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\AlviLio\User\PlotInfo_Set", false);
@@ -103,7 +103,7 @@ namespace Tests
                 kept.SetValue("textBoxSearch", "RF2024-001");
                 kept.SetValue("comboBoxProjectSlug", "RF2024-001");
                 kept.SetValue("comboBoxStage", "人防初步设计 / 初步设计");
-                kept.SetValue("comboBoxSubject", "ST");
+                kept.SetValue("comboBoxSubject", "结构");
             }
             return Run(() =>
             {

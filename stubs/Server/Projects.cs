@@ -1,6 +1,6 @@
 // Stands in for the product's back-end server: the projects and each one's detail, whose stage_set
 // lists the project's design tasks as [id, mission, item, stage name] and subject_list its
-// subjects as Python tuple text "(pk, 'alias')".
+// subjects as Python tuple text "(pk, 'name')".
 using System.Linq;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
@@ -31,7 +31,7 @@ namespace Server
             detail.Remove("subjects");
             detail["stage_set"] = new JArray(project["stages"].Select(s => new JArray(s["id"], s["mission"], s["item"],
                 store.Table("design_stages").FirstOrDefault(d => (int)d["pk"] == (int)s["design_stage"])?["stage_name"])));
-            detail["subject_list"] = new JArray(project["subjects"].Select(id => $"({id}, '{Subject((int)id)?["subject_alias"]}')"));
+            detail["subject_list"] = new JArray(project["subjects"].Select(id => $"({id}, '{Subject((int)id)?["subject_name"]}')"));
             return Json(detail);
         }
 
