@@ -554,7 +554,8 @@ namespace PririTro.Frame
                             // 读取
                             string v_subject = db.GetAttValue(br, "专业");
                             string v_stage = db.GetAttValue(br, "阶段");
-                            if (v_subject == cbSubject.Text && v_stage == cbStage.Text)
+                            // ReadDB writes the stage's frame name (施工图) into 阶段, not the stage name listed here.
+                            if (v_subject == cbSubject.Text && v_stage == Cmds.si.ListDataStages.Where(d => d.Stage_name == cbStage.Text).Select(d => d.Frame_name).FirstOrDefault())
                             {
                                 FrameDatum f = new FrameDatum();
                                 f.No = db.GetAttValue(br, "图号");

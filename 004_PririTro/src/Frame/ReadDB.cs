@@ -74,6 +74,7 @@ namespace PririTro.Frame
         /// </summary>
         private void ReadDB_Load(object sender, EventArgs e)
         {
+            Cmds.GetDefaultInfo();
             cbArea.DataSource = new List<string>() { "当前文件", "当前空间", "手动选择" };
             cbArea.Text = Commands.ReadIniValue("项目信息", "选择图框", "当前空间");
 
