@@ -204,10 +204,10 @@ namespace PririTro.Frame
                 // GetStaff, whatever subject is picked.
                 this.cbSubject.DataSource = this.dicSubjects.Values.Where(d => d != "项目管理").ToList();
 
-                var subject = CommonTools.GetStage(HostApplicationServices.WorkingDatabase);
+                var subject = CommonTools.GetSubject(HostApplicationServices.WorkingDatabase);
                 if (subject != string.Empty)
                 {
-                    this.cbStage.Text = subject;
+                    this.cbSubject.Text = subject;
                 }
                 else
                 {
@@ -425,7 +425,7 @@ namespace PririTro.Frame
                 // 设置当前数据库项目信息
                 CommonTools.SetProSlug(db, this.tbID.Text);
                 CommonTools.SetSubject(db, this.cbSubject.Text);
-                CommonTools.SetSubject(db, this.cbStage.Text);
+                CommonTools.SetStage(db, this.cbStage.Text);
 
                 var listFrames = new List<BlockReference>();
                 var listCatalogs = new List<BlockReference>();
