@@ -6,9 +6,3 @@ namespace PririTro
     static class XYVariable { }
     static class Environment { }
 }
-
-namespace PririTro.Library.V2.UIEngine
-{
-    // 参数面板 ucRGD6Params、ucRHD6Params 引入此命名空间，未用到其中成员。
-    static class ParamsPanels { }
-}

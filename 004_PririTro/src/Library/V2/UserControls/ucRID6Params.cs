@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Authen.RESTAPI;
 using Authen.V2;
-using PririTro.Library.UserControls;
 
 
 
@@ -16,7 +15,7 @@ namespace PririTro.Library.V2.UserControls
     /// Door options panel. The door model list depends on both the standard and the threshold type
     /// selected above it.
     /// </summary>
-    public class ucRID6Params : PririTro.Library.UserControls.ucBase
+    public class ucRID6Params : ucBase
     {
         private System.ComponentModel.IContainer components = null;
 

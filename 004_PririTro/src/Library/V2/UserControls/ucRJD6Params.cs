@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Authen.RESTAPI;
 using Authen.V2;
-using PririTro.Library.UserControls;
 
 
 
@@ -16,7 +15,7 @@ namespace PririTro.Library.V2.UserControls
     /// Panel for choosing the minimum room area. The selected catalogue id is both returned and
     /// saved as the default.
     /// </summary>
-    public class ucRJD6Params : PririTro.Library.UserControls.ucBase
+    public class ucRJD6Params : ucBase
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ComboBox cbArea;
