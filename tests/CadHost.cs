@@ -54,6 +54,8 @@ namespace Tests
             while (!host.Join(50))
             {
                 Form[] forms;
+                // A window hidden since (a dialog kept for reuse) is handed on again when shown again.
+                seen.RemoveWhere(f => f.IsDisposed || !f.Visible);
                 try { forms = Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.Visible && !seen.Contains(f)).ToArray(); }
                 catch (InvalidOperationException) { continue; }
                 foreach (Form form in forms)

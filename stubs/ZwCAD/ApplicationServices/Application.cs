@@ -35,8 +35,8 @@ namespace ZwSoft.ZwCAD.ApplicationServices
         public static void ShowModelessDialog(IWin32Window owner, Form formToShow) => ShowModelessDialog(owner, formToShow, true);
         public static void ShowModelessDialog(IWin32Window owner, Form formToShow, bool persist)
         {
+            // The window's events run once the command that shows it has ended (the program keeps it alive).
             if (owner == null) formToShow.Show(); else formToShow.Show(owner);
-            System.Windows.Forms.Application.DoEvents();
         }
         public static void ShowAlertDialog(string message) => HostConsole.Message("[提示] " + message);
 
