@@ -54,18 +54,18 @@ namespace Tests
             while (!host.Join(50))
             {
                 Form[] forms;
-                // A window hidden since (a dialog kept for reuse) is handed on again when shown again.
-                seen.RemoveWhere(f => f.IsDisposed || !f.Visible);
-                try { forms = Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.Visible && !seen.Contains(f)).ToArray(); }
+                try { lock (seen) forms = Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.Visible && !seen.Contains(f)).ToArray(); }
                 catch (InvalidOperationException) { continue; }
                 foreach (Form form in forms)
                 {
-                    seen.Add(form);
+                    lock (seen) seen.Add(form);
                     Interlocked.Increment(ref busy);
                     form.BeginInvoke(new Action(() =>
                     {
                         try
                         {
+                            // A window hidden (a dialog kept for reuse) is handed on again when shown again.
+                            form.VisibleChanged += (s, e) => { if (!form.Visible) lock (seen) seen.Remove(form); };
                             string text = BoxText(form);
                             if (text != null) lock (Boxes) Boxes.Add(text);
                             onForm?.Invoke(form);
