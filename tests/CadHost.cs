@@ -11,7 +11,7 @@ namespace Tests
 {
     /// <summary>
     /// Runs the ZwCAD host (stubs/ZwCAD) in this process on command lines, as a user types them, so a test can
-    /// reach the dialogs and palettes a command opens: each window that opens is handed once to <c>onForm</c>
+    /// reach the dialogs and palettes a command opens: each time a window opens it is handed to <c>onForm</c>
     /// (on the window's thread, where it may fill the controls and press a button, as a user would). A message
     /// box left open by it is closed; its text is kept in <see cref="Boxes"/>. The next line is read only when
     /// every window handed on has been dealt with.
