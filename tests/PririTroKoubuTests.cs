@@ -123,5 +123,39 @@ namespace Tests
             Assert.Contains("2 个对象", output.Substring(output.LastIndexOf("命令: LIST")));
             Assert.Contains("[提示] 对象选择过多，只能选择一个对象", output);
         }
+
+        [Fact]
+        public void ConvertDesignAndConvertSubjectTurnBlocksIntoTheSchemeBlocksOfASubject()
+        {
+            var subjects = new System.Collections.Generic.Queue<string>(new[] { "建筑", "暖通" });
+            var cad = new CadHost(form =>
+            {
+                switch (form.GetType().Name)
+                {
+                    case "AddRooms":
+                        Tick(form, "RAD6_A1_C3_D200_BFM1020", "RID6_B1_BFM1018", "RLD6_A1_H3600_W1500_R2_T280");
+                        break;
+                    case "ConvertDesign":
+                    case "ConvertSubject":
+                        ((ComboBox)form.Controls["cbSubject"]).SelectedItem = subjects.Dequeue();
+                        form.BeginInvoke(new Action(((Button)form.Controls["btOK"]).PerformClick));
+                        break;
+                }
+            });
+            string output = cad.Run(null, CadHost.Netload, "AddRooms", "0,0", "ConvertDesign", "ALL", "LIST", "ConvertSubject", "ALL", "LIST");
+
+            Assert.DoesNotContain("出错", output);
+            string design = output.Substring(0, output.LastIndexOf("命令: ConvertSubject")), subject = output.Substring(design.Length);
+            Assert.Contains("layer=JA-混凝土墙 space=Model block=RAD6_A1_C3_D200_BFM1020_A position=(0,0,0)", design);
+            Assert.Contains("block=RLD6_A1_H3600_W1500_R2_T280_A position=(11000,0,0)", design);
+            // The entity library has no scheme block of RID6: it stays, and the summary names the missing one.
+            Assert.Contains("layer=0X-快排 space=Model block=RID6_B1_BFM1018 position=(7000,0,0)", design);
+            Assert.Equal("共转换2个图块。\n图元库中没有:\nRID6_B1_BFM1018_A", cad.Boxes[0]);
+            Assert.Contains("layer=DUCT-战时风管 space=Model block=RAD6_A1_C3_D200_BFM1020_V position=(0,0,0)", subject);
+            Assert.Contains("block=RLD6_A1_H3600_W1500_R2_T280_V position=(11000,0,0)", subject);
+            Assert.Contains("block=RID6_B1_BFM1018 position=(7000,0,0)", subject);
+            Assert.Contains("3 个对象", subject);
+            Assert.Equal("共转换2个图块。", cad.Boxes[1]);
+        }
     }
 }
