@@ -87,5 +87,29 @@ namespace PririTro
                 return null;
             }
         }
+
+        /// <summary>
+        /// Copies the wall's style and widths from its late-bound COM object into a TDbWall record,
+        /// returning null if any property cannot be read (e.g. the object is not a wall).
+        /// </summary>
+        internal static TDbObject.TDbWall GetTDbWall(this DBObject obj)
+        {
+            dynamic dynamicObj = obj.AcadObject;
+            try
+            {
+                TDbObject.TDbWall dbWall = new TDbObject.TDbWall
+                {
+                    Style = dynamicObj.Style,
+                    LeftWidth = dynamicObj.LeftWidth,
+                    RightWidth = dynamicObj.RightWidth,
+                    TotalWidth = dynamicObj.TotalWidth
+                };
+                return dbWall;
+            }
+            catch
+            {
+                return null;
+            }
+        }
     }
 }
