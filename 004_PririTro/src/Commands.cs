@@ -172,6 +172,8 @@ namespace PririTro
                                 Cmds.loginUser = new UserLoginInfo();
                                 Cmds.loginUser.UserProfile = new UserProfile();
                                 Cmds.loginUser.UserProfile.UserBase = new UserProfile.User() { User_name = "匿名用户" };
+                                // 公司信息（文件标记）与登录时相同
+                                Cmds.companyInfo = ServerArgs.GetCompany().FirstOrDefault();
 
                             }
 
