@@ -308,7 +308,7 @@ namespace PririTro.Door
 				ckDoorway.Enabled = false;
 				cbScale.Enabled = (cbStatus.Enabled = false);
 				buttonOK.Text = "修改 (&E)";
-				cbStatus.Text = BlockTools.GetDynBlockValue(oldDoorId, "封堵类型");
+				cbStatus.Text = BlockTools.GetDynBlockValue(oldDoorId, "状态");
 				foreach (ComboBox item in gbParameter.Controls.OfType<ComboBox>())
 				{
 					item.Enabled = true;

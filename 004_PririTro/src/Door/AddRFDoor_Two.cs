@@ -100,7 +100,7 @@ namespace PririTro.Door
 				ckHinge.Enabled = (nudIncrement.Enabled = false);
 				bool enabled = ckDoorway.Enabled = (ckHinge.Enabled = (cbScale.Enabled = (nudAngle.Enabled = false)));
 				buttonOK.Text = "修改 (&E)";
-				cbStatus.Text = BlockTools.GetDynBlockValue(oldDoorId, "封堵类型");
+				cbStatus.Text = BlockTools.GetDynBlockValue(oldDoorId, "状态");
 			}
 
 			// This unchecks the designer's default, which collapses the detail panel through
