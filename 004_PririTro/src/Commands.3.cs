@@ -151,7 +151,6 @@ namespace PririTro
                             }
                             else if (pkr.StringResult == "G")
                             {
-                                // The grade prompt only feeds the G branch; width stays 0 there.
                                 var pio = new PromptIntegerOptions("\n输入一个人防门等级<15>："){ DefaultValue = 15, AppendKeywordsToMessage = false };
 
                                 var pir = ed.GetInteger(pio);
@@ -222,7 +221,7 @@ namespace PririTro
                                             para = Cmds.allDoors.Where(d => d.Code == dbDoor.Code && d.Number == dbDoor.Number && d.Genre == dbDoor.Genre && d.Threshold == dbDoor.Threshold && d.Grade == dbDoor.Grade && d.Material == dbDoor.Material && DoorTools.GetDoorModelPara(d.Model)[1].ToString() == width.ToString()).FirstOrDefault();
                                             break;
                                         case "G":
-                                            para = Cmds.allDoors.Where(d => d.Code == dbDoor.Code && d.Number == dbDoor.Number && d.Genre == dbDoor.Genre && d.Threshold == dbDoor.Threshold && d.Grade == grade && d.Material == dbDoor.Material && DoorTools.GetDoorModelPara(d.Model)[1].ToString() == width.ToString()).FirstOrDefault();
+                                            para = Cmds.allDoors.Where(d => d.Code == dbDoor.Code && d.Number == dbDoor.Number && d.Genre == dbDoor.Genre && d.Threshold == dbDoor.Threshold && d.Grade == grade && d.Material == dbDoor.Material && DoorTools.GetDoorModelPara(d.Model)[1].ToString() == DoorTools.GetDoorModelPara(dbDoor.Model)[1].ToString()).FirstOrDefault();
                                             break;
                                         default:
                                             if (dbDoor.Threshold != "固定门槛" && dbDoor.Threshold != "活门槛")
@@ -236,7 +235,7 @@ namespace PririTro
                                             else
                                             {
                                                 insteadPara = dbDoor.Threshold == "固定门槛" ? "活门槛" : "固定门槛";
-                                                para = Cmds.allDoors.Where(d => d.Code == dbDoor.Code && d.Number == dbDoor.Number && d.Genre == dbDoor.Genre && d.Threshold == insteadPara && d.Grade == dbDoor.Grade && d.Material == dbDoor.Material && DoorTools.GetDoorModelPara(d.Model)[1].ToString() == width.ToString()).FirstOrDefault();
+                                                para = Cmds.allDoors.Where(d => d.Code == dbDoor.Code && d.Number == dbDoor.Number && d.Genre == dbDoor.Genre && d.Threshold == insteadPara && d.Grade == dbDoor.Grade && d.Material == dbDoor.Material && DoorTools.GetDoorModelPara(d.Model)[1].ToString() == DoorTools.GetDoorModelPara(dbDoor.Model)[1].ToString()).FirstOrDefault();
                                             }
                                             break;
                                     }
