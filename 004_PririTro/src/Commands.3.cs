@@ -513,5 +513,15 @@ namespace PririTro
                 Door.DoorTableAdd.DoorTable(true);
             }
         }
+
+        [CommandMethod("DoorTextDelete", CommandFlags.Session)]
+        public void DoorTextDelete()
+        {
+            var doc = Application.DocumentManager.MdiActiveDocument;
+            using (doc.LockDocument())
+            {
+                Application.ShowModalDialog(new DoorTextDelete());
+            }
+        }
     }
 }
