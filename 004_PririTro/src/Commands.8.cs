@@ -357,5 +357,67 @@ namespace PririTro
                 }
             }
         }
+    
+
+        [CommandMethod("CutawayView", CommandFlags.Session)]
+        public void CutawayView()
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            using (DocumentLock l = doc.LockDocument())
+            {
+                Application.ShowModalDialog(new RalveVik.CutawayView());
+            }
+        }
+
+        [CommandMethod("CutawayView_New", CommandFlags.Session)]
+        public void CutawayView_New()
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            using (DocumentLock l = doc.LockDocument())
+            {
+                Application.ShowModalDialog(new RalveVik.CutawayView_New());
+            }
+        }
+
+        [CommandMethod("InterceptPlane", CommandFlags.Session)]
+        public void InterceptPlane()
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            using (DocumentLock l = doc.LockDocument())
+            {
+                Application.ShowModalDialog(new RalveVik.InterceptPlane());
+            }
+        }
+
+        [CommandMethod("AddDim", CommandFlags.Session)]
+        public void AddDim()
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            using (DocumentLock l = doc.LockDocument())
+            {
+                Application.ShowModalDialog(new RalveVik.AddDimensioning());
+            }
+        }
+
+        /// <summary>
+        /// 墙体填充：O 逐个填充，B 按剖面批量填充
+        /// </summary>
+        [CommandMethod("xyhatch", CommandFlags.Session)]
+        public void XYHatch()
+        {
+            Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
+            PromptKeywordOptions pko = new PromptKeywordOptions("\n填充方式")
+            {
+                Keywords =
+                {
+                    { "O", "O", "逐个填充(O)" },
+                    { "B", "B", "批量填充(B)" }
+                },
+                AppendKeywordsToMessage = true
+            };
+            PromptResult pr = ed.GetKeywords(pko);
+            if (pr.Status != PromptStatus.OK) return;
+            VerSionDifference.WallHatch(pr.StringResult == "B");
+        }
     }
 }

@@ -1131,6 +1131,27 @@ namespace PririTro
             return layerName;
         }
 
+        internal static string GetLineType()
+        {
+            string lineTypeName = string.Empty;
+            Document dwg = Application.DocumentManager.MdiActiveDocument;
+            Database db = dwg.Database;
+            Editor ed = dwg.Editor;
+
+            using (Transaction trans = db.TransactionManager.StartTransaction())
+            {
+                PromptEntityOptions peo = new PromptEntityOptions("\n选择一个对象：");
+                PromptEntityResult res = ed.GetEntity(peo);
+                if (res.Status == PromptStatus.OK)
+                {
+                    var entity = (Entity)res.ObjectId.GetObject(OpenMode.ForRead);
+                    lineTypeName = entity.Linetype;
+                }
+                trans.Commit();
+            }
+            return lineTypeName;
+        }
+
         internal static string GetBlockName()
         {
             string blockName = string.Empty;

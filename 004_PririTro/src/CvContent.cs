@@ -189,9 +189,9 @@ namespace PririTro
             internal void Hatch()
             {
                 var database = HostApplicationServices.WorkingDatabase;
-                // Wall hatching is drawn only for section views. A failure is logged and the rest
+                // Wall hatching is drawn only in the architectural style. A failure is logged and the rest
                 // of the cleanup still runs.
-                if (Size.Subject == SStyle.Section)
+                if (Size.Subject == CvSubject.Arch)
                 {
                     try
                     {

@@ -80,16 +80,16 @@ namespace PririTro
                             if (System.Math.Abs((int)door.CVD) == 1)
                             {
                                 door.AttTexts["型号"] = Source.SectionLine.AxisX.GetDistanceTo(door.Position) < Source.SectionLine.AxisX.GetDistanceTo(nxtDoor.Position)
-                                ? GetAttributeInBlockReference(door.ObjectId, "型号")
-                                : GetAttributeInBlockReference(nxtDoor.ObjectId, "型号");
+                                ? door.ObjectId.GetAttributeInBlockReference("型号")
+                                : nxtDoor.ObjectId.GetAttributeInBlockReference("型号");
                             }
                             else
                             {
                                 // For any other CVD the pair becomes a "_Two" block carrying both
                                 // 型号 values; Add throws if AttTexts already holds 型号1 or 型号2.
                                 door.BlockName += "_Two";
-                                door.AttTexts.Add("型号1", GetAttributeInBlockReference(door.ObjectId, "型号"));
-                                door.AttTexts.Add("型号2", GetAttributeInBlockReference(nxtDoor.ObjectId, "型号"));
+                                door.AttTexts.Add("型号1", door.ObjectId.GetAttributeInBlockReference("型号"));
+                                door.AttTexts.Add("型号2", nxtDoor.ObjectId.GetAttributeInBlockReference("型号"));
                             }
                             // Skips the partner door so it is never added on its own; only the
                             // first door of a pair reaches ListCvos.
@@ -149,6 +149,29 @@ namespace PririTro
                         }
                     }
                 }
+            }
+
+            /// <summary>
+            /// 线分拣：轴线归入 ListDotes，其余曲线（天正对象除外）按其与剖切线的交点由近及远返回
+            /// </summary>
+            private IEnumerable<KeyValuePair<Curve, Point3d>> SortCurveLine()
+            {
+                var sectionLine = Source.SectionLine;
+                var result = new List<KeyValuePair<Curve, Point3d>>();
+                foreach (var c in Source.Curves.Where(d => !d.ObjectId.ObjectClass.DxfName.StartsWith("TCH")))
+                {
+                    if (c is Line line && (line.Linetype == Frame.Size.DoteLineType || line.Layer == CommonArgs.layerDote))
+                    {
+                        ListDotes.Add(new Dote(line, sectionLine));
+                        continue;
+                    }
+                    var pts = new Line3d(c.StartPoint, sectionLine.AxisY.Direction).IntersectWith(sectionLine.AxisX);
+                    if (pts != null && pts.Length > 0)
+                    {
+                        result.Add(new KeyValuePair<Curve, Point3d>(c, pts[0]));
+                    }
+                }
+                return result.OrderBy(d => sectionLine.AxisY.GetDistanceTo(d.Value));
             }
 
             /// <summary>

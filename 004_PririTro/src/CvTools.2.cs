@@ -389,17 +389,17 @@ namespace PririTro
                 // its data from the door catalogue.
                 this.IsRFDoor = !DoorArgs.blockFHDoors.Contains(this.BlockName);
                 this.IsTwoDoors = DoorArgs.blockRFDoors_Two.Contains(this.BlockName);
-                DoorModel = GetXDataValue(cvo.Entity.Id, "型号");
+                DoorModel = cvo.Entity.Id.GetXDataValue("型号");
                 // Two-leaf doors seen from Front or Back use the "型号1" model instead of "型号".
                 if (IsTwoDoors)
                 {
                     if (CVD == DirectionMode.Front)
                     {
-                        DoorModel = GetXDataValue(cvo.Entity.Id, "型号1");
+                        DoorModel = cvo.Entity.Id.GetXDataValue("型号1");
                     }
                     else if (CVD == DirectionMode.Back)
                     {
-                        DoorModel = GetXDataValue(cvo.Entity.Id, "型号1");
+                        DoorModel = cvo.Entity.Id.GetXDataValue("型号1");
                     }
                 }
                 if (!IsRFDoor)
@@ -469,8 +469,8 @@ namespace PririTro
                 {
                     try
                     {
-                        double doorSill = Convert.ToDouble(GetXDataValue(this.ObjectId, "门槛"));
-                        double doorHeight = Convert.ToDouble(GetXDataValue(this.ObjectId, "门洞高"));
+                        double doorSill = Convert.ToDouble(this.ObjectId.GetXDataValue("门槛"));
+                        double doorHeight = Convert.ToDouble(this.ObjectId.GetXDataValue("门洞高"));
                         // A zero sill adds the extra "门槛0" flag before the sill value itself.
                         if (doorSill == 0) this.DynPara.Add("门槛0", "0");
                         this.DynPara.Add("门槛", doorSill);

@@ -13,6 +13,9 @@ namespace PririTro
             Arch,
             Stru,
             Plate,
+            None,
+            Height = Arch,
+            Top = Stru,
         }
 
         internal partial class ElvLine
@@ -280,7 +283,9 @@ namespace PririTro
         internal enum DP
         {
             U1, U2, U3, D1, D2, D3,
-            R1, R2, R3, L1, L2, L3
+            R1, R2, R3, L1, L2, L3,
+            ElvLeft = L2, ElvRight = R2,
+            DimElvLeft = L3, DimElvRight = R3,
         }
 
         internal enum CvSubject

@@ -81,11 +81,58 @@ namespace PririTro
             if (gt.Key == CommonArgs.layerWall)
             {
                 SelectionSet ss = SelectionSet.FromObjectIds(gt.ToArray());
+                AddWallHatch(ed.Document.Database, ss.GetObjectIds(), CommonArgs.wallStyle);
             }
             else if (gt.Key == CommonArgs.layerBrickWall)
             {
                 SelectionSet ss = SelectionSet.FromObjectIds(gt.ToArray());
+                AddWallHatch(ed.Document.Database, ss.GetObjectIds(), CommonArgs.brickStyle);
             }
+        }
+
+        /// <summary>
+        /// 有填充点的剖面组：其混凝土墙线（楼板、墙体）围成的闭合轮廓填充，填充加入该组
+        /// </summary>
+        internal static void DrawWallHatch(Database db, Dictionary<ObjectId, List<Point3d>> dicGroupHatch)
+        {
+            using (Transaction trans = db.TransactionManager.StartTransaction())
+            {
+                foreach (var gh in dicGroupHatch.Where(d => d.Value.Count > 0))
+                {
+                    Group group = (Group)gh.Key.GetObject(OpenMode.ForWrite);
+                    ObjectId[] wallIds = group.GetAllEntityIds().Where(d => d.GetObject(OpenMode.ForRead) is Curve c && c.Layer == CommonArgs.layerWall).ToArray();
+                    ObjectId hatchId = AddWallHatch(db, wallIds, CommonArgs.wallStyle);
+                    if (hatchId != ObjectId.Null)
+                    {
+                        group.Append(hatchId);
+                    }
+                }
+                trans.Commit();
+            }
+        }
+
+        /// <summary>
+        /// 以墙线围成的闭合轮廓填充（内部轮廓为孤岛），无闭合轮廓时不填充
+        /// </summary>
+        private static ObjectId AddWallHatch(Database db, ObjectId[] ids, string pattern)
+        {
+            try
+            {
+                Hatch hatch = new Hatch { Layer = CommonArgs.layerHatch, PatternScale = db.Insunits == UnitsValue.Inches ? 1270 : CommonArgs.hatchScale };
+                HatchTools.CreateHatch(hatch, HatchPatternType.PreDefined, pattern, true);
+                try
+                {
+                    hatch.AppendLoop(HatchLoopTypes.Outermost, new ObjectIdCollection(ids));
+                    hatch.EvaluateHatch(true);
+                    return hatch.ObjectId;
+                }
+                catch
+                {
+                    hatch.Erase();
+                }
+            }
+            catch { }
+            return ObjectId.Null;
         }
 
         internal static void SyncBlock(this Database db, BlockReference br)

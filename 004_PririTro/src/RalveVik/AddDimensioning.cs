@@ -595,6 +595,32 @@ namespace PririTro.RalveVik
         /// The points are rebuilt as a line along whichever of left or right is longer, offset by
         /// half of the other.
         /// </summary>
+        /// <summary>
+        /// 获取标注线附近（dimFind 范围内）需要标注的对象：标注图层的线、天正墙柱门窗；轴线另计
+        /// </summary>
+        private static void GetDimContent(Editor ed, LineSegment2d line)
+        {
+            Vector2d v = new Vector2d(dimFind, dimFind);
+            Extents2d ext = new Extents2d(line.StartPoint, line.StartPoint);
+            ext.AddPoint(line.EndPoint);
+            PromptSelectionResult psr = ed.SelectCrossingWindow((ext.MinPoint - v).ConvertTo3d(), (ext.MaxPoint + v).ConvertTo3d());
+            if (psr.Status != PromptStatus.OK) return;
+            foreach (ObjectId id in psr.Value.GetObjectIds())
+            {
+                Entity ent = (Entity)id.GetObject(OpenMode.ForRead);
+                string dxfName = id.ObjectClass.DxfName;
+                if (ent is Line && (ent.Layer == CommonArgs.layerDote || ent.Linetype == doteLineType))
+                {
+                    if (hasDoteDim)
+                        ent.GetDimAngleEntity(line, dimFind, dicDimDote);
+                }
+                else if (dxfName == "TCH_WALL" || dxfName == "TCH_OPENING" || dxfName == "TCH_COLUMN" || (ent is Curve && dimLayer.Contains(ent.Layer)))
+                {
+                    ent.GetDimAngleEntity(line, dimFind, dicDimLineObject);
+                }
+            }
+        }
+
         private static void GetMidLine(Editor ed, ref Point3d startPt, ref Point3d cornerPt)
         {
             //获取正交方向的量

@@ -512,9 +512,9 @@ namespace PririTro.RalveVik
                         // 50-wide cover segment. An odd last point is dropped.
                         for (int i = 1; i < Pts_Soil.Count(); i += 2)
                         {
-                            Point3dCollection pts = new Point3dCollection() { Pts_Soil[i - 1], Pts_Soil[i] };
+                            Point3dCollection ptsSoil = new Point3dCollection() { Pts_Soil[i - 1], Pts_Soil[i] };
                             Polyline pLine = new Polyline();
-                            pLine.CreatePolyline(pts);
+                            pLine.CreatePolyline(ptsSoil);
                             pLine.Layer = CommonArgs.layerFloor;
                             pLine.ConstantWidth = 50;
                             Polylines.Add(pLine);

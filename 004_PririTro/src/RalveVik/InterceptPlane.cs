@@ -1013,6 +1013,43 @@ namespace PririTro.RalveVik
         }
 
         /// <summary>
+        /// 加载线型
+        /// </summary>
+        private static void AddLineType(Database db, string name)
+        {
+            using (Transaction trans = db.TransactionManager.StartTransaction())
+            {
+                LinetypeTable lt = (LinetypeTable)trans.GetObject(db.LinetypeTableId, OpenMode.ForRead);
+                if (!lt.Has(name))
+                {
+                    try
+                    {
+                        db.LoadLineTypeFile(name, "zwcadiso.lin");
+                    }
+                    catch { }
+                }
+                trans.Commit();
+            }
+        }
+
+        /// <summary>
+        /// 曲线按截取框修剪：保留框内部分；轴线延伸并加轴号，计入轴线标注
+        /// </summary>
+        private static void TrimCurve(Database db, Dictionary<ObjectId, ObjectId> dicCopyIds, Polyline pl, Curve c)
+        {
+            foreach (Curve item in CommonTools.GetIntersectionCurves(c, pl))
+            {
+                if (!IsMidPtInPolyline(pl, item)) continue;
+                ids.Add(db.AddToCurrentSpace(item));
+                if (item is Line l && (l.Layer == CommonArgs.layerDote || l.Linetype == doteLineType))
+                {
+                    DrawDote(db, dicCopyIds, c, l);
+                    CommonTools.GetDimAngleEntity(l, lines, dimFind, dicDimDote);
+                }
+            }
+        }
+
+        /// <summary>
         /// 鉴别中点是否在截取多段线内
         /// </summary>
         /// <param name="pl_Targent">截取框</param>
@@ -1523,7 +1560,7 @@ namespace PririTro.RalveVik
                         Group group;
                         List<BlockReference> listbr;
                         group = GroupTools.GetGroupFromName(db, dxfObject.ObjectId.Handle.ToString());
-                        if (group != null && CvTools.GetExtBlocks(group, out listbr, false, hasFrame: true))
+                        if (group != null && CvTools.GetExtBlocks(group, out listbr, false, hasTitle: true))
                         {
                             CommonTools.ShowEntitys(db, listbr.ToArray());
                         }
