@@ -16,10 +16,11 @@ namespace DotNetARX
         public static Point3d PolarPoint(this Point3d basePt, double angle, double dist)
             => basePt + new Vector3d(Math.Cos(angle), Math.Sin(angle), 0) * dist;
 
-        /// <summary>Angle from the X axis of the direction from the first point to the second, 0 to 2π.</summary>
+        /// <summary>Angle from the X axis of the vector pt1 - pt2 (the direction from the second point to the
+        /// first), 0 to 2π, as DotNetARX computes it; its callers extend lines past their ends with it.</summary>
         public static double AngleFromXAxis(this Point3d pt1, Point3d pt2)
         {
-            var a = Math.Atan2(pt2.Y - pt1.Y, pt2.X - pt1.X);
+            var a = Math.Atan2(pt1.Y - pt2.Y, pt1.X - pt2.X);
             return a < 0 ? a + 2 * Math.PI : a;
         }
 

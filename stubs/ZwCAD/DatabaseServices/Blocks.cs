@@ -18,7 +18,12 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         public short TypeCode;
         public object Default;
         public List<object> Allowed = new List<object>();
+        /// <summary>Move actions of a linear parameter (authored in the drawing file).</summary>
+        public List<DynMove> Moves = new List<DynMove>();
     }
+
+    /// <summary>The attribute with this tag moves by (X, Y) block units per unit the property grows.</summary>
+    internal sealed class DynMove { public string Tag; public double X, Y; }
 
     internal sealed class DynPropValue { public string Name; public object Value; }
 
@@ -162,6 +167,16 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         {
             Database?.TransactionManager.TopTransaction?.Touch(this);
             var cur = dynValues.FirstOrDefault(x => x.Name == d.Name);
+            if (d.Moves.Count > 0 && v is IConvertible && !(v is string))
+            {
+                double delta = Convert.ToDouble(v) - Convert.ToDouble(DynValue(d));
+                foreach (var m in d.Moves)
+                    foreach (var a in AttributeObjects().Where(a => a.Tag == m.Tag.ToUpperInvariant()))
+                    {
+                        Database?.TransactionManager.TopTransaction?.Touch(a);
+                        a.TransformBy(Matrix3d.Displacement(new Vector3d(m.X, m.Y, 0).TransformBy(BlockTransform) * delta));
+                    }
+            }
             if (cur == null) dynValues.Add(new DynPropValue { Name = d.Name, Value = v }); else cur.Value = v;
         }
         public void ResetBlock() { dynValues.Clear(); }

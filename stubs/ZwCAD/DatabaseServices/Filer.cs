@@ -200,7 +200,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
                     case long x: w.WriteValue("l"); w.WriteValue(x); break;
                     case bool x: w.WriteValue("b"); w.WriteValue(x); break;
                     case byte x: w.WriteValue("y"); w.WriteValue(x); break;
-                    case ObjectId x: w.WriteValue("o"); s.Serialize(w, x); break;
+                    case ObjectId x: w.WriteValue("o"); if (x.IsNull) w.WriteNull(); else w.WriteValue(x.OldId.ToString("X")); break;
                     case Point3d x: w.WriteValue("p"); s.Serialize(w, x); break;
                     case Point2d x: w.WriteValue("q"); s.Serialize(w, x); break;
                     case Vector3d x: w.WriteValue("v"); s.Serialize(w, x); break;

@@ -302,8 +302,8 @@ namespace ZwSoft.ZwCAD.Geometry
             return new CompositeCurve3d(l);
         }
 
-        /// <summary>Offset to the right of the direction of travel (seen from planeNormal) for positive
-        /// distances; neighbouring pieces are extended or cut to meet.</summary>
+        /// <summary>Offset to the left of the direction of travel (seen from planeNormal, planeNormal x tangent)
+        /// for positive distances; neighbouring pieces are extended or cut to meet.</summary>
         public Curve3d[] GetTrimmedOffset(double distance, Vector3d planeNormal, OffsetCurveExtensionType extensionType)
         {
             var off = new List<Seg>();
@@ -311,13 +311,13 @@ namespace ZwSoft.ZwCAD.Geometry
             {
                 if (s.IsArc)
                 {
-                    double r = s.Normal.DotProduct(planeNormal) > 0 ? s.Radius + distance : s.Radius - distance;
+                    double r = s.Normal.DotProduct(planeNormal) > 0 ? s.Radius - distance : s.Radius + distance;
                     if (r <= 0) continue;
                     off.Add(Seg.Arc(s.Center, r, s.Start, s.End, s.Normal));
                 }
                 else
                 {
-                    var side = (s.B - s.A).CrossProduct(planeNormal).GetNormal() * distance;
+                    var side = planeNormal.CrossProduct(s.B - s.A).GetNormal() * distance;
                     off.Add(Seg.Line(s.A + side, s.B + side));
                 }
             }
