@@ -54,12 +54,12 @@ namespace PririTro
         /// <summary>剖立面中按剖切方向绘制的平面块。</summary>
         internal static string[] blockFPs = blockRFDoors.Concat(blockRFDoors_Two)
             .Concat(new[] { blockFHDoorSingle, blockFHDoorDouble, blockFHWindow, blockWell, blockOilWell, blockShaft, blockHole }).ToArray();
-        internal static string[] layerWalls => new[] { CommonArgs.layerWall, CommonArgs.layerBrickWall, CommonArgs.layerColumn };
+        internal static string[] layerWalls => new[] { CommonArgs.layerWall, CommonArgs.layerBrickWall, CommonArgs.layerColumn, CommonArgs.layerDote };
 
         // 剖切号的属性：剖切号、水平与垂直定位点、折线的转折点
-        internal static string Att_S1 = "SECTION1";
-        internal static string Att_S2 = "SECTION2";
-        internal static string Att_S3 = "SECTION3";
+        internal static string Att_S1 = "剖切号1";
+        internal static string Att_S2 = "剖切号2";
+        internal static string Att_S3 = "剖切号3";
         internal static string Att_Hor = "HOR";
         internal static string Att_Ver = "VER";
         internal static string Att_Mid = "MID";

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using ZwSoft.ZwCAD.DatabaseServices;
 
@@ -30,17 +29,15 @@ namespace PririTro.RalveVik
         private void buttonOK_Click(object sender, EventArgs e)
         {
             Hide();
+            // 各行依次对应 listLayers 的各项
             foreach (DataGridViewRow row in dgvLayer.Rows)
             {
-                // 同名的图层（混凝土墙）各行一并修改
-                foreach (var layer in CommonArgs.listLayers.Where(d => d.LayerName == row.Cells[LayerName.Name].Value.ToString()))
+                var layer = CommonArgs.listLayers[row.Index];
+                if (short.TryParse(Convert.ToString(row.Cells[LayerColor.Name].Value), out short color) && color > 0 && color < 256)
                 {
-                    if (short.TryParse(Convert.ToString(row.Cells[LayerColor.Name].Value), out short color) && color > 0 && color < 256)
-                    {
-                        layer.LayerColor = color;
-                    }
-                    layer.LayerDesc = Convert.ToString(row.Cells[LayerDesc.Name].Value);
+                    layer.LayerColor = color;
                 }
+                layer.LayerDesc = Convert.ToString(row.Cells[LayerDesc.Name].Value);
             }
             var doc = ZwSoft.ZwCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
             using (doc.LockDocument())
