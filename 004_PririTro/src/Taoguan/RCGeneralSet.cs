@@ -313,9 +313,9 @@ namespace PririTro.Taoguan
                         string section1 = subject + listLayerData.Where(d => d.Layer == rc.Layer).Select(x => x.Pipe).FirstOrDefault<string>();
                         string section2=TaoguanArgs.listBlockNameData.Where(d=>d.BlockName == rc.GetBlockName()).Select(x=>x.Type).FirstOrDefault<string>();
                         // Values come from the INI file when the sleeve has no code yet or
-                        // rbIngoreInfo is checked. Otherwise only the label is refreshed from the
+                        // rbCoverInfo is checked. Otherwise only the label is refreshed from the
                         // stored XData.
-                        if (code == "" || rbIngoreInfo.Checked)
+                        if (code == "" || rbCoverInfo.Checked)
                         {
                             RCGPSSet(rc, section1,section2+"类型", section2+"尺寸", section2+ "标高");
                         }
