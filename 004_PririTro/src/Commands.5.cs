@@ -58,24 +58,6 @@ namespace PririTro
                         sysInfos.Add(TaoguanTools.GetRCStatus(autocadRc.ObjectId));
                     }
                 }
-                // The code lookup table is the subject code data plus the codes already on
-                // standard sleeves in the current space, deduplicated and ordered by code. With
-                // several entries for the same type, size and detail, the lowest code wins in the
-                // lookup below.
-                rcCodeList = TaoguanArgs.listSubjectCodeData.Select(x => new rcCodeData
-                {
-                    Code = x.Code,
-                    Size = x.Size,
-                    Type = x.Type,
-                    Detail = x.Detail
-                }).Concat(sysInfos.Select(x => new rcCodeData
-                {
-                    Code = x.Code,
-                    Size = x.Size,
-                    Type = x.Type,
-                    Detail = x.Detail
-                })).Distinct().OrderBy(d => d.Code).ToList();
-
                 int customRcCount = 0;
                 foreach (BlockReference blockRC in rcBlockRefs)
                 {
@@ -113,6 +95,23 @@ namespace PririTro
                                 rcSize = objId.GetXDataValue("尺寸");
                             }
                             TaoguanTools.RCCodeData(subject, area);//更新代号查询表
+                            // The code lookup table is the subject code data plus the codes already on
+                            // standard sleeves in the current space, deduplicated and ordered by code. With
+                            // several entries for the same type, size and detail, the lowest code wins in the
+                            // lookup below.
+                            rcCodeList = TaoguanArgs.listSubjectCodeData.Select(x => new rcCodeData
+                            {
+                                Code = x.Code,
+                                Size = x.Size,
+                                Type = x.Type,
+                                Detail = x.Detail
+                            }).Concat(sysInfos.Select(x => new rcCodeData
+                            {
+                                Code = x.Code,
+                                Size = x.Size,
+                                Type = x.Type,
+                                Detail = x.Detail
+                            })).Distinct().OrderBy(d => d.Code).ToList();
                             // The code is replaced only when type, size and detail all match an
                             // entry. With no match the stored code stays as it is.
                             var curCode = rcCodeList.Where(d => d.Type == rcType && d.Size == rcSize && d.Detail == detail).Select(d => d).FirstOrDefault();
