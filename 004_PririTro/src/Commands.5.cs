@@ -178,7 +178,7 @@ namespace PririTro
                             // "1:" prefix throw.
                             int bili = Convert.ToInt16(ReadIniValue("套管", "比例", "1:150").Substring(2));
                             string blockname = subject == "暖通" ? blockRCInfo : blockRCInfoMi;
-                            var objIdNew = CommonTools.ImportAndAddTaoguan(acCurDb, blockname, new Scale3d(bili), ucsAngle,null, blockRC.Position, false);
+                            var objIdNew = CommonTools.ImportAndAddTaoguan(acCurDb, blockname, new Scale3d(bili), ucsAngle,dynInfo, blockRC.Position, false);
                             BlockReference newRef = objIdNew.GetObject(OpenMode.ForWrite) as BlockReference;
                             // When a previous label layout was stored on the sleeve, its offset
                             // and X stretch are restored, with the stretch multiplied by the
