@@ -39,6 +39,10 @@ namespace Tests
         public static string BoxText(Form form) => form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm"
             ? (string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form) : null;
 
+        /// <summary>Whether the window's Load handlers have run (Mono marks it so): a user meets a window only then,
+        /// while a prompt during Load keeps the window's thread pumping.</summary>
+        private static bool Loaded(Form form) => (bool?)typeof(Form).GetField("is_loaded", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) ?? true;
+
         /// <summary>Runs the session to the end of the lines (QUIT is added) and gives what it printed.</summary>
         public string Run(string drawing, params string[] lines)
         {
@@ -58,6 +62,7 @@ namespace Tests
                 catch (InvalidOperationException) { continue; }
                 foreach (Form form in forms)
                 {
+                    if (!Loaded(form)) continue;
                     seen.Add(form);
                     Interlocked.Increment(ref busy);
                     form.BeginInvoke(new Action(() =>
