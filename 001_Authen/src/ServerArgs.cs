@@ -670,7 +670,7 @@ namespace Authen
             switch (sqlServerMethod)
             {
                 case SqlServerMethod.Internet:
-                    return InternetSqlFile;
+                    return InternetSqlFile == "" ? XYConfigurationManager.Instance.GetSqlServer() : InternetSqlFile;
                 case SqlServerMethod.Intranet:
                     return IntranetSqlFile;
                 default:

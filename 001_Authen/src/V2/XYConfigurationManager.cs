@@ -137,6 +137,12 @@ public class XYConfigurationManager
         return ServerArgs.GetWorkServerUrlAnonymous().Substring(0, ServerArgs.GetWorkServerUrlAnonymous().Length-1);
     }
 
+    /// <summary>
+    /// The [Product] SqlServer value beside Domain: the data source of the SQL Server reached over the
+    /// internet (host or host,port), or "" when it is not set.
+    /// </summary>
+    public string GetSqlServer() => _iniHanlder.Read("Product", "SqlServer");
+
     public void SetDomain(string domainInfo)
     {
         if (!string.IsNullOrEmpty(domainInfo))
