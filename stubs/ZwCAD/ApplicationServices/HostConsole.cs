@@ -21,7 +21,7 @@ namespace ZwSoft.ZwCAD.ApplicationServices
         public static void Start(TextReader input, TextWriter output)
         {
             In = input; Out = output; Pump = true;
-            pending.Clear(); deferred.Clear();
+            pending.Clear(); deferred.Clear(); reading = null;
         }
 
         /// <summary>Text queued during a command runs after it ends.</summary>
@@ -48,14 +48,22 @@ namespace ZwSoft.ZwCAD.ApplicationServices
             return s;
         }
 
-        /// <summary>One line is read when asked for; open windows keep working meanwhile.</summary>
+        static Task<string> reading;
+
+        /// <summary>One line is read when asked for; open windows keep working meanwhile. A prompt of a window's
+        /// action (a palette's jig) takes the line already being read; the waiting command line then reads anew.</summary>
         static string Next()
         {
             if (!Pump) return In.ReadLine();
-            var line = Task.Run(() => In.ReadLine());
-            while (!line.Wait(20))
-                if (System.Windows.Forms.Application.OpenForms.Count > 0) System.Windows.Forms.Application.DoEvents();
-            return line.Result;
+            while (true)
+            {
+                var line = reading ?? (reading = Task.Run(() => In.ReadLine()));
+                while (!line.Wait(20))
+                    if (System.Windows.Forms.Application.OpenForms.Count > 0) System.Windows.Forms.Application.DoEvents();
+                if (reading != line) continue;
+                reading = null;
+                return line.Result;
+            }
         }
 
         public static void Message(string text)
