@@ -14,6 +14,7 @@ using ZwSoft.ZwCAD.ApplicationServices;
 using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
 using ZwSoft.ZwCAD.Runtime;
+using ZwSoft.ZwCAD.Windows;
 
 using ZwSoft.ZwCAD.DatabaseServices;
 using Authen.RESTAPI;
@@ -110,6 +111,51 @@ namespace PririTro
                 // over as the implied selection for it to pick up.
                 editor.SetImpliedSelection(selectionSet);
                 Tools.GetDocument(acdb).SendStringToExecute("bedit\n", true, false, false);
+            }
+        }
+
+        [CommandMethod("BoxLayout", CommandFlags.Session)]
+        public void BoxLayout()
+        {
+            if (!LoginAndCheckPower(ServerArgs.SydaNor.Gateway, false))
+            {
+                return;
+            }
+            // The palette is built once; later calls show it again.
+            if (CommonArgs.psBoxLayoutV2 == null)
+            {
+                CommonArgs.psBoxLayoutV2 = new PaletteSet("方案快排");
+                CommonArgs.psBoxLayoutV2.Add("方案快排", CommonArgs.koubu2);
+            }
+            CommonArgs.psBoxLayoutV2.Visible = true;
+        }
+
+        //图块统计：只统计数量
+        [CommandMethod("BlocksCount", CommandFlags.Session)]
+        public void BlocksCount()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                Application.ShowModalDialog(new Library.BlocksCount(false));
+            }
+        }
+
+        //图块统计：统计并插入统计表
+        [CommandMethod("BlocksCountTable", CommandFlags.Session)]
+        public void BlocksCountTable()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                Application.ShowModalDialog(new Library.BlocksCount(true));
+            }
+        }
+
+        [CommandMethod("UnitInfo", CommandFlags.Session)]
+        public void UnitInfo()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                Application.ShowModalDialog(new Library.UnitInfo());
             }
         }
 

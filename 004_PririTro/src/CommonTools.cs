@@ -2034,7 +2034,7 @@ namespace PririTro
             db.ShowEntitys(1.2, ents);
         }
 
-        internal static List<BlockReference> GetNestedBlockreference(Database db, string keyName, bool isAll)
+        internal static List<BlockReference> GetNestedBlockreference(this Database db, string keyName, bool isAll)
         {
             List<BlockReference> allBlocks;
             if (isAll)

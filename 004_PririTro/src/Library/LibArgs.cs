@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 
 namespace PririTro.Library
@@ -19,5 +20,9 @@ namespace PririTro.Library
         /// 块名各段之间的分隔符，如 RAD6_A01。
         /// </summary>
         internal static string[] fileNameSep = { "_" };
+        /// <summary>
+        /// 房间标高的默认房间名称（注册表中没有 RoomElvs 时，各取面层标高 D、浮动值 0）。
+        /// </summary>
+        internal static List<string> listRoomNames = new List<string> { "防毒通道", "密闭通道", "扩散室", "滤毒室", "进风机房", "排风机房", "洗消间" };
     }
 }

@@ -99,7 +99,7 @@ namespace PririTro.Library
                     pLines.Add(pline);
                     // The closed outline is turned into a region so that point containment can be
                     // tested against it.
-                    Region rPline = Region.CreateFromCurves(pLines)[0] as Region;
+                    Region rPline = ZwSoft.ZwCAD.DatabaseServices.Region.CreateFromCurves(pLines)[0] as Region;
 
 
                     if (boxlayouts.Count == 0)
