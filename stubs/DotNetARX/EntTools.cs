@@ -23,16 +23,15 @@ namespace DotNetARX
             else ent.TransformBy(m);
         }
 
-        /// <summary>Copies the objects into the space that owns the first one, displaced from one point to another.</summary>
+        /// <summary>Copies the objects into the current space (also out of a block definition), displaced from one point to another.</summary>
         public static Dictionary<ObjectId, ObjectId> Copy(this Database db, Point3d sourcePt, Point3d targetPt, params ObjectId[] ids)
         {
             var r = new Dictionary<ObjectId, ObjectId>();
             if (ids.Length == 0) return r;
             using (var tr = db.TransactionManager.StartTransaction())
             {
-                var owner = ((Entity)tr.GetObject(ids[0], OpenMode.ForRead)).BlockId;
                 var map = new IdMapping();
-                db.DeepCloneObjects(new ObjectIdCollection(ids), owner, map, false);
+                db.DeepCloneObjects(new ObjectIdCollection(ids), db.CurrentSpaceId, map, false);
                 var m = Matrix3d.Displacement(targetPt - sourcePt);
                 foreach (var id in ids.Distinct())
                     if (map.Contains(id))
