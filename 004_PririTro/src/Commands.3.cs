@@ -523,5 +523,19 @@ namespace PririTro
                 Application.ShowModalDialog(new DoorTextDelete());
             }
         }
+
+        // 通道门画完后发送 _drawAisle 再次打开
+        [CommandMethod("drawAisle", CommandFlags.Session)]
+        public void DrawAisle()
+        {
+            if (!LogIn(true, true))
+                return;
+
+            var doc = Application.DocumentManager.MdiActiveDocument;
+            using (doc.LockDocument())
+            {
+                Application.ShowModalDialog(new AisleDoor());
+            }
+        }
     }
 }
