@@ -153,8 +153,8 @@ namespace Authen
                 form.ClientSize = new Size(300, isNew ? 150 : 110);
                 TextBox tbPwd = new TextBox { Location = new Point(100, 20), Width = 180, PasswordChar = '*' };
                 TextBox tbPwd2 = new TextBox { Location = new Point(100, 55), Width = 180, PasswordChar = '*', Visible = isNew };
-                Button btOK = new Button { Text = "确定", DialogResult = DialogResult.OK, Location = new Point(124, form.ClientSize.Height - 40) };
-                Button btCancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Location = new Point(205, form.ClientSize.Height - 40) };
+                Button btOK = new Button { Text = "确定", AutoSize = true, DialogResult = DialogResult.OK, Location = new Point(124, form.ClientSize.Height - 40) };
+                Button btCancel = new Button { Text = "取消", AutoSize = true, DialogResult = DialogResult.Cancel, Location = new Point(205, form.ClientSize.Height - 40) };
                 form.Controls.AddRange(new Control[] {
                     new Label { Text = "证书密码：", Location = new Point(20, 23), AutoSize = true }, tbPwd,
                     new Label { Text = "确认密码：", Location = new Point(20, 58), AutoSize = true, Visible = isNew }, tbPwd2,

@@ -380,6 +380,7 @@ namespace DesignMan
             //打开文件上传窗体
             AppManage.File_Manager_Work _File_Manager_Work = new AppManage.File_Manager_Work();
             _File_Manager_Work.ShowDialog();
+            _File_Manager_Work.Dispose();
         }
 
         private void BtUpdate_Check_Click(object sender, EventArgs e)
@@ -389,6 +390,7 @@ namespace DesignMan
             //更新
             SolviVio.Update up = new SolviVio.Update();
             up.ShowDialog();
+            up.Dispose();
         }
 
         private void BtAbout_Web_Click(object sender, EventArgs e)
@@ -433,6 +435,7 @@ namespace DesignMan
                 { }
             }
             abo.ShowDialog();
+            abo.Dispose();
         }
 
 
@@ -490,6 +493,7 @@ namespace DesignMan
             try
             {
                 _PDFStamp_QRCoder.ShowDialog();
+                _PDFStamp_QRCoder.Dispose();
             }
             catch (Exception ex)
             {

@@ -433,6 +433,7 @@ namespace DesignMan
                     if (failInfo != string.Empty) fileEditInfo += failInfo;
                     MessageBox.Show(fileEditInfo, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
+                fileEdit.Dispose();
             }
         }
 
@@ -468,6 +469,7 @@ namespace DesignMan
                         fileEdit.dgvEdit.Rows[index].Cells["dgv_Value"].Value = sign.Value;
                     }
                     fileEdit.ShowDialog();
+                    fileEdit.Dispose();
                 }
                 else
                 {
@@ -585,6 +587,7 @@ namespace DesignMan
                 }
                 catch { }
             }
+            fileEdit.Dispose();
         }
         /// <summary>
         /// 补充信息
@@ -602,6 +605,7 @@ namespace DesignMan
                     foreach (DataGridViewRow row in dgvPdf.SelectedRows)
                         GetPdfInfo(row, row.Cells[FileName.Name].Tag.ToString(), out string plotInfo);
                 }
+                PlotInfo.Dispose();
             }
             else
             {
