@@ -26,6 +26,34 @@ namespace PririTro
 {
     public partial class Commands : IExtensionApplication
     {
+        /// <summary>
+        /// 业务键为“项目_任务_工程”。
+        /// </summary>
+        [CommandMethod("TaskDetail4Pi", CommandFlags.Session)]
+        public void ShowTaskDetail4Pi()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                if (!LogIn(true, true))
+                {
+                    return;
+                }
+                Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
+                PromptResult key = editor.GetString("\n业务键(项目_任务_工程)");
+                if (key.Status != PromptStatus.OK)
+                {
+                    return;
+                }
+                PromptResult major = editor.GetKeywords("\n专业", "M01", "M02", "M03", "M04", "M05");
+                if (major.Status != PromptStatus.OK)
+                {
+                    return;
+                }
+                Application.ShowModalDialog(new Library.V3.TaskDetail4Pi(
+                    new Authen.V3.WorkflowRESTAPI.TaskInfo() { businessKey = key.StringResult, majorCode = major.StringResult, formKey = "" }, 0));
+            }
+        }
+
        
 
         /// <summary>
