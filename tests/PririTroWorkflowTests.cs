@@ -1,25 +1,126 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Authen.V3;
 using Authen.V3.WorkflowRESTAPI;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// The workflow-platform jobs of the plug-in in the ZwCAD host against the stand-in server: a task's
-    /// engineering with each discipline's parameters, saved and read back, a unit added, the results paged.
+    /// The workflow-platform jobs of the plug-in in the ZwCAD host against the stand-in server: the design assignment
+    /// chosen with its project parameters, a solution saved and renamed, a task's engineering with each discipline's
+    /// parameters, saved and read back, a unit added, the results paged.
     /// </summary>
     [Collection("Server")]
     public class PririTroWorkflowTests
     {
-        public PririTroWorkflowTests(ServerFixture server) { }
+        private readonly ServerFixture server;
+
+        public PririTroWorkflowTests(ServerFixture server) { this.server = server; }
+
+        private static string Assignment() => PririTro.Commands.ReadIniValue("任务书信息", "任务书编号", "");
 
         private static Control Find(Control parent, string name) => parent.Controls.Find(name, true)[0];
 
         private static string Units(Form form) =>
             string.Join(",", ((TabControl)Find(form, "tcArchitectureUnits")).TabPages.Cast<TabPage>().Select(p => p.Text));
+
+        [Fact]
+        public void AddProjectV3FindsAnAssignmentAndKeepsItWithTheProjectParameters()
+        {
+            var shown = new List<string>();
+            var cad = new CadHost(form =>
+            {
+                switch (form.GetType().Name)
+                {
+                    case "AddProjectV3" when shown.Count == 0:
+                        form.GetType().GetMethod("PbFind_Click").Invoke(form, new object[] { null, null });
+                        Control parameters = Find(form, "ucProjectParameters1");
+                        if (!parameters.Visible) ((Button)Find(form, "btnParamExpand")).PerformClick();
+                        var vnt = (ComboBox)Find(parameters, "cbVNTMETHOD");
+                        shown.Add(Find(form, "tbID").Text + "/" + Find(form, "tbPro").Text + "/" + parameters.Visible + "/" + vnt.Text);
+                        vnt.SelectedIndex = 1;
+                        ((Button)Find(form, "btOK")).PerformClick();
+                        break;
+                    case "AddProjectV3":
+                        shown.Add(Find(form, "tbID").Text + "/" + Find(form, "tbPro").Text);
+                        ((Button)Find(form, "btCancel")).PerformClick();
+                        break;
+                    case "FindAssignment":
+                        var grid = (DataGridView)Find(form, "dgv");
+                        shown.Add(grid.RowCount.ToString());
+                        Find(form, "tbFind").Text = "车库";
+                        ((Button)Find(form, "btFind")).PerformClick();
+                        grid.CurrentCell = grid.Rows[0].Cells[0];
+                        ((Button)Find(form, "btOK")).PerformClick();
+                        break;
+                }
+            });
+            string output = cad.Run(null, CadHost.Netload, "AddProjectV3", "AddProjectV3");
+
+            Assert.DoesNotContain("出错", output);
+            Assert.Empty(cad.Boxes);
+            // Two assignments found, the one picked shown; reopened, the dialog shows the chosen one again.
+            Assert.Equal(new[] { "2", "RWS2024-002/示例中学地下车库设计任务书/True/机械排风", "RWS2024-002/示例中学地下车库设计任务书" }, shown);
+            Assert.Equal("RWS2024-002", Assignment());
+            Assert.Equal(2, Authen.Cmds.assignment.projectId);
+            Assert.Equal(221, Authen.Cmds.projectParams.VNTMETHOD);
+            Assert.Equal(62, Authen.Cmds.projectParams.OILCOLLLAYOUT);
+        }
+
+        [Fact]
+        public void AddProjectV3RefusesAnUnknownAssignmentNumber()
+        {
+            string before = Assignment();
+            var cad = new CadHost(form =>
+            {
+                if (form.GetType().Name != "AddProjectV3") return;
+                Find(form, "tbID").Text = "RWS2099-999";
+                ((Button)Find(form, "btOK")).PerformClick();
+                ((Button)Find(form, "btCancel")).PerformClick();
+            });
+            cad.Run(null, CadHost.Netload, "AddProjectV3");
+
+            Assert.Equal(new[] { "任务书不存在，请重新选择任务书。" }, cad.Boxes);
+            Assert.Equal(before, Assignment());
+        }
+
+        [Fact]
+        public void ModifySolutionSavesANewSolutionOfTheAssignmentAndRenamesIt()
+        {
+            var names = new Queue<string>(new[] { "方案A", "方案B" });
+            var cad = new CadHost(form =>
+            {
+                switch (form.GetType().Name)
+                {
+                    case "AddProjectV3":
+                        Find(form, "tbID").Text = "rws2024-001";
+                        ((Button)Find(form, "btOK")).PerformClick();
+                        break;
+                    case "ModifySolution":
+                        Find(form, "tbNew").Text = names.Dequeue();
+                        ((Button)Find(form, "btOK")).PerformClick();
+                        break;
+                }
+            });
+            cad.Run(null, CadHost.Netload, "ModifySolution", "");
+            JObject created = Solutions().Last();
+            Assert.Equal("方案A", (string)created["name"]);
+            cad.Run(null, CadHost.Netload, "ModifySolution", (string)created["id"]);
+
+            JObject renamed = Solutions().Single(s => (int)s["id"] == (int)created["id"]);
+            Assert.Equal("方案B", (string)renamed["name"]);
+            Assert.Equal(Authen.Cmds.assignment.id, (int)renamed["assignmentId"]);
+            Assert.Equal(Authen.Cmds.assignment.projectId, (int)renamed["projectId"]);
+            Assert.Equal(new[] { "方案:方案A 新增成功！。", "方案:方案B 修改成功！。" }, cad.Boxes);
+        }
+
+        private JObject[] Solutions() =>
+            JArray.Parse(File.ReadAllText(Path.Combine(server.Data, "gatewaysolutions.json")), new JsonLoadSettings { CommentHandling = CommentHandling.Ignore })
+                .OfType<JObject>().ToArray();
 
         [Fact]
         public void TaskDetail4PiShowsTheEngineeringSavesTheDisciplinesParametersAddsAUnitAndPagesTheResults()

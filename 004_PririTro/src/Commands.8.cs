@@ -26,6 +26,50 @@ namespace PririTro
 {
     public partial class Commands : IExtensionApplication
     {
+        [CommandMethod("AddProjectV3", CommandFlags.Session)]
+        public void SelectAssignment()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                if (LogIn(true, true) && Cmds.GetListAssignments())
+                {
+                    Application.ShowModalDialog(new AddProjectV3());
+                }
+            }
+        }
+
+        /// <summary>
+        /// 方案ID为 0 时新增方案，否则修改该方案的名称；方案属于当前任务书，尚未选择任务书时先选择。
+        /// </summary>
+        [CommandMethod("ModifySolution", CommandFlags.Session)]
+        public void EditSolution()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                if (!LogIn(true, true) || !Cmds.GetListAssignments())
+                {
+                    return;
+                }
+                if (Cmds.assignment == null)
+                {
+                    Application.ShowModalDialog(new AddProjectV3(true));
+                }
+                PromptIntegerResult id = Application.DocumentManager.MdiActiveDocument.Editor.GetInteger(
+                    new PromptIntegerOptions("\n方案ID(新增为0)") { AllowZero = true, AllowNegative = false, DefaultValue = 0, UseDefaultValue = true });
+                if (id.Status != PromptStatus.OK)
+                {
+                    return;
+                }
+                Application.ShowModalDialog(new ModifySolution()
+                {
+                    ID = id.Value,
+                    TipTitile = "方案名称",
+                    ProjectId = Cmds.assignment.projectId,
+                    AssignmentId = Cmds.assignment.id
+                });
+            }
+        }
+
         /// <summary>
         /// 业务键为“项目_任务_工程”。
         /// </summary>

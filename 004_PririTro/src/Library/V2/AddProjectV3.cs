@@ -83,7 +83,7 @@ namespace PririTro.Library.V2
 
         private void AddProject_Load(object sender, EventArgs e)
         {
-            tbID.Text = Commands.ReadIniValue("项目信息", "工程编号", "");
+            tbID.Text = Commands.ReadIniValue("任务书信息", "任务书编号", "");
             if (tbID.Text != "")
             {
                 try
