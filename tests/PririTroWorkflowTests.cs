@@ -49,6 +49,21 @@ namespace Tests
                         shown.Add(Find(form, "tbID").Text + "/" + Find(form, "tbPro").Text);
                         ((Button)Find(form, "btCancel")).PerformClick();
                         break;
+                    case "AddRoom":
+                        ((ListView)Find(form, "lvRooms")).Items.Cast<ListViewItem>().Single(i => i.Text == "UAD6").Selected = true;
+                        form.BeginInvoke(new System.Action(((Button)Find(form, "btOK")).PerformClick));
+                        break;
+                    case "RoomStyleSelector":
+                        var styles = (ListView)Find(form, "lvDwg");
+                        styles.Items[0].Selected = true;
+                        var doubleClick = form.GetType().GetMethod("lvDwg_MouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                        form.BeginInvoke(new System.Action(() => doubleClick.Invoke(form, new object[] { styles, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) })));
+                        break;
+                    case "InsertBlock":
+                        // The exhaust entrance's panel takes the assignment's project parameters as its defaults.
+                        shown.Add(((ComboBox)Find(form, "cbVNTMETHOD")).SelectedValue + "/" + ((ComboBox)Find(form, "cbAirtightValue")).SelectedValue);
+                        form.Close();
+                        break;
                     case "FindAssignment":
                         var grid = (DataGridView)Find(form, "dgv");
                         shown.Add(grid.RowCount.ToString());
@@ -59,12 +74,13 @@ namespace Tests
                         break;
                 }
             });
-            string output = cad.Run(null, CadHost.Netload, "AddProjectV3", "AddProjectV3");
+            string output = cad.Run(null, CadHost.Netload, "AddProjectV3", "AddProjectV3", "AddRoom");
 
             Assert.DoesNotContain("出错", output);
             Assert.Empty(cad.Boxes);
             // Two assignments found, the one picked shown; reopened, the dialog shows the chosen one again.
-            Assert.Equal(new[] { "2", "RWS2024-002/示例中学地下车库设计任务书/True/机械排风", "RWS2024-002/示例中学地下车库设计任务书" }, shown);
+            Assert.Equal(new[] { "2", "RWS2024-002/示例中学地下车库设计任务书/True/机械排风", "RWS2024-002/示例中学地下车库设计任务书",
+                Authen.Cmds.projectParams.VNTMETHOD + "/" + Authen.Cmds.projectParams.AirtightValue }, shown);
             Assert.Equal("RWS2024-002", Assignment());
             Assert.Equal(2, Authen.Cmds.assignment.projectId);
             Assert.Equal(221, Authen.Cmds.projectParams.VNTMETHOD);
