@@ -264,7 +264,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
             foreach (var e in btr.Entities().ToList()) e.erased = true;
             btr.entities.Clear();
             btr.unloaded = true;
-            if (!System.IO.File.Exists(btr.pathName)) return;
+            if (!System.IO.File.Exists(LocalPath(btr.pathName))) return;
             using (var side = new Database(false, true))
             {
                 side.ReadDwgFile(btr.pathName, FileOpenMode.OpenForReadAndAllShare, true, null);

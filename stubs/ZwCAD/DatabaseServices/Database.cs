@@ -203,9 +203,12 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         // ---- files ----
         public void ReadDwgFile(string fileName, FileOpenMode mode, bool allowCPConversion, string password) => ReadDwgFile(fileName);
         public void ReadDwgFile(string fileName, FileShare share, bool allowCPConversion, string password) => ReadDwgFile(fileName);
+        /// <summary>The file as MONO_IOMAP opens it (a Windows path's backslashes as folders under the working folder):
+        /// Mono's existence checks take the path literally.</summary>
+        internal static string LocalPath(string fileName) => File.Exists(fileName) ? fileName : fileName.Replace('\\', '/');
         void ReadDwgFile(string fileName)
         {
-            if (!File.Exists(fileName)) throw new Runtime.Exception(ErrorStatus.FileNotFound, fileName);
+            if (!File.Exists(LocalPath(fileName))) throw new Runtime.Exception(ErrorStatus.FileNotFound, fileName);
             if (Stubs.Count > 0) { Stubs.Clear(); Header = new DbHeader(); handseed = 1; }
             using (var r = new StreamReader(fileName, new UTF8Encoding(false))) Filer.Load(this, r, fileName);
             Filename = Path.GetFullPath(fileName);
