@@ -321,6 +321,7 @@ namespace PririTro
                     }
                     foreach (ObjectId id in ids)
                     {
+                        if (id.IsErased) continue;
                         // Only entities whose BLOCKHANDLE value is not empty are rebuilt. The
                         // other xdata values describe the block to insert.
                         string handle = id.GetXDataValue("BLOCKHANDLE");
@@ -436,6 +437,7 @@ namespace PririTro
                     }
                     foreach (ObjectId id in ids)
                     {
+                        if (id.IsErased) continue;
                         string handle = id.GetXDataValue("BLOCKHANDLE");
                         if (handle != string.Empty)
                         {

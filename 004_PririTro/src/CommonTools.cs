@@ -2117,7 +2117,7 @@ namespace PririTro
                 var blockName = br.GetBlockName();
                 if (!bt.Has(blockName))
                 {
-                    sourceDb.WblockCloneObjects(new ObjectIdCollection() { sourceId }, db.BlockTableId,
+                    sourceDb.WblockCloneObjects(new ObjectIdCollection() { br.DynamicBlockTableRecord }, db.BlockTableId,
                      new IdMapping(), DuplicateRecordCloning.Replace, false);
                 }
                 // This tags the inserted reference with its source handle.
@@ -2140,7 +2140,7 @@ namespace PririTro
 
                     if (!bt.Has(blockName))
                     {
-                        sourceDb.WblockCloneObjects(new ObjectIdCollection() { sourceId }, db.BlockTableId,
+                        sourceDb.WblockCloneObjects(new ObjectIdCollection() { ((BlockTable)sourceDb.BlockTableId.GetObject(OpenMode.ForRead))[blockName] }, db.BlockTableId,
                          new IdMapping(), DuplicateRecordCloning.Replace, false);
                     }
                     ObjectId eid = db.CurrentSpaceId.InsertBlockReference(sourceEnt.Layer, blockName, position, scale, angle);
