@@ -1,4 +1,5 @@
-// Stands in for the product's back-end server: the gateway v2 catalogue of the CAD plug-in's room
+// Stands in for the product's back-end server: the gateway code lists (combos, functions, rooms, series)
+// that name the 方案快排 library's blocks, and the gateway v2 catalogue of the CAD plug-in's room
 // library - parameters, parameter details (by the type of their parent parameter and by tags), rooms,
 // room styles with their thumbnails, the rooms' template drawings (paged; by block name, room, style,
 // level and param1..param10), and the entities (scheme blocks) with their styles and objects.
@@ -12,6 +13,12 @@ namespace Server
 {
     public partial class Server
     {
+        [Route("GET", "api/gateway/(?<list>comboes|functions|rooms|series)/")]
+        private Reply GatewayCodes(Request request, Match match)
+        {
+            return Json(store.Document("gateway_codes")[match.Groups["list"].Value]);
+        }
+
         [Route("GET", "api/gateway/v2/parameters/")]
         private Reply Parameters(Request request, Match match) => Json(new JArray(Filtered("gateway_parameters", request)));
 
