@@ -153,9 +153,8 @@ namespace Tests
                         ((Button)form.Controls["btLogin"]).PerformClick();
                         break;
                     case "ReadDB":
-                        // The project is found in FindProject while ReadDB loads; OK once it is in the box.
-                        Control slug = Find(form, "tbID");
-                        slug.TextChanged += (s, e) => form.BeginInvoke(new Action(((Button)Find(form, "buttonOK")).PerformClick));
+                        // Its project was found in FindProject while it loaded.
+                        form.BeginInvoke(new Action(((Button)Find(form, "buttonOK")).PerformClick));
                         break;
                     case "FindProject":
                         var projects = (DataGridView)Find(form, "dgv");
