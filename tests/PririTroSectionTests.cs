@@ -27,7 +27,7 @@ namespace Tests
         private static string Plan(string name)
         {
             string plan = Path.Combine(Path.GetTempPath(), name);
-            File.Copy(Path.Combine(CadHost.Home, "SectionPlan.dwg"), plan, true);
+            File.Copy(Path.Combine(CadHost.Home, "Drawings", "SectionPlan.dwg"), plan, true);
             return plan;
         }
 
