@@ -11,7 +11,7 @@ namespace Tests
 {
     /// <summary>
     /// Runs the ZwCAD host (stubs/ZwCAD) in this process on command lines, as a user types them, so a test can
-    /// reach the dialogs and palettes a command opens: each window that opens is handed once to <c>onForm</c>
+    /// reach the dialogs and palettes a command opens: each time a window opens it is handed to <c>onForm</c>
     /// (on the window's thread, where it may fill the controls and press a button, as a user would). A message
     /// box left open by it is closed; its text is kept in <see cref="Boxes"/>. The next line is read only when
     /// every window handed on has been dealt with.
@@ -39,6 +39,10 @@ namespace Tests
         public static string BoxText(Form form) => form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm"
             ? (string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form) : null;
 
+        /// <summary>Whether the window's Load handlers have run (Mono marks it so): a user meets a window only then,
+        /// while a prompt during Load keeps the window's thread pumping.</summary>
+        private static bool Loaded(Form form) => (bool?)typeof(Form).GetField("is_loaded", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) ?? true;
+
         /// <summary>Runs the session to the end of the lines (QUIT is added) and gives what it printed.</summary>
         public string Run(string drawing, params string[] lines)
         {
@@ -54,16 +58,19 @@ namespace Tests
             while (!host.Join(50))
             {
                 Form[] forms;
-                try { forms = Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.Visible && !seen.Contains(f)).ToArray(); }
+                try { lock (seen) forms = Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && f.Visible && !seen.Contains(f)).ToArray(); }
                 catch (InvalidOperationException) { continue; }
                 foreach (Form form in forms)
                 {
-                    seen.Add(form);
+                    if (!Loaded(form)) continue;
+                    lock (seen) seen.Add(form);
                     Interlocked.Increment(ref busy);
                     form.BeginInvoke(new Action(() =>
                     {
                         try
                         {
+                            // A window hidden (a dialog kept for reuse) is handed on again when shown again.
+                            form.VisibleChanged += (s, e) => { if (!form.Visible) lock (seen) seen.Remove(form); };
                             string text = BoxText(form);
                             if (text != null) lock (Boxes) Boxes.Add(text);
                             onForm?.Invoke(form);

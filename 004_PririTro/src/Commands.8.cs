@@ -14,6 +14,7 @@ using ZwSoft.ZwCAD.ApplicationServices;
 using ZwSoft.ZwCAD.EditorInput;
 using ZwSoft.ZwCAD.Geometry;
 using ZwSoft.ZwCAD.Runtime;
+using ZwSoft.ZwCAD.Windows;
 
 using ZwSoft.ZwCAD.DatabaseServices;
 using Authen.RESTAPI;
@@ -26,6 +27,78 @@ namespace PririTro
 {
     public partial class Commands : IExtensionApplication
     {
+        [CommandMethod("AddProjectV3", CommandFlags.Session)]
+        public void SelectAssignment()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                if (LogIn(true, true) && Cmds.GetListAssignments())
+                {
+                    Application.ShowModalDialog(new AddProjectV3());
+                }
+            }
+        }
+
+        /// <summary>
+        /// 方案ID为 0 时新增方案，否则修改该方案的名称；方案属于当前任务书，尚未选择任务书时先选择。
+        /// </summary>
+        [CommandMethod("ModifySolution", CommandFlags.Session)]
+        public void EditSolution()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                if (!LogIn(true, true) || !Cmds.GetListAssignments())
+                {
+                    return;
+                }
+                if (Cmds.assignment == null)
+                {
+                    Application.ShowModalDialog(new AddProjectV3(true));
+                }
+                PromptIntegerResult id = Application.DocumentManager.MdiActiveDocument.Editor.GetInteger(
+                    new PromptIntegerOptions("\n方案ID(新增为0)") { AllowZero = true, AllowNegative = false, DefaultValue = 0, UseDefaultValue = true });
+                if (id.Status != PromptStatus.OK)
+                {
+                    return;
+                }
+                Application.ShowModalDialog(new ModifySolution()
+                {
+                    ID = id.Value,
+                    TipTitile = "方案名称",
+                    ProjectId = Cmds.assignment.projectId,
+                    AssignmentId = Cmds.assignment.id
+                });
+            }
+        }
+
+        /// <summary>
+        /// 业务键为“项目_任务_工程”。
+        /// </summary>
+        [CommandMethod("TaskDetail4Pi", CommandFlags.Session)]
+        public void ShowTaskDetail4Pi()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                if (!LogIn(true, true))
+                {
+                    return;
+                }
+                Editor editor = Application.DocumentManager.MdiActiveDocument.Editor;
+                PromptResult key = editor.GetString("\n业务键(项目_任务_工程)");
+                if (key.Status != PromptStatus.OK)
+                {
+                    return;
+                }
+                PromptResult major = editor.GetKeywords("\n专业", "M01", "M02", "M03", "M04", "M05");
+                if (major.Status != PromptStatus.OK)
+                {
+                    return;
+                }
+                Application.ShowModalDialog(new Library.V3.TaskDetail4Pi(
+                    new Authen.V3.WorkflowRESTAPI.TaskInfo() { businessKey = key.StringResult, majorCode = major.StringResult, formKey = "" }, 0));
+            }
+        }
+
        
 
         /// <summary>
@@ -110,6 +183,51 @@ namespace PririTro
                 // over as the implied selection for it to pick up.
                 editor.SetImpliedSelection(selectionSet);
                 Tools.GetDocument(acdb).SendStringToExecute("bedit\n", true, false, false);
+            }
+        }
+
+        [CommandMethod("BoxLayout", CommandFlags.Session)]
+        public void BoxLayout()
+        {
+            if (!LoginAndCheckPower(ServerArgs.SydaNor.Gateway, false))
+            {
+                return;
+            }
+            // The palette is built once; later calls show it again.
+            if (CommonArgs.psBoxLayoutV2 == null)
+            {
+                CommonArgs.psBoxLayoutV2 = new PaletteSet("方案快排");
+                CommonArgs.psBoxLayoutV2.Add("方案快排", CommonArgs.koubu2);
+            }
+            CommonArgs.psBoxLayoutV2.Visible = true;
+        }
+
+        //图块统计：只统计数量
+        [CommandMethod("BlocksCount", CommandFlags.Session)]
+        public void BlocksCount()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                Application.ShowModalDialog(new Library.BlocksCount(false));
+            }
+        }
+
+        //图块统计：统计并插入统计表
+        [CommandMethod("BlocksCountTable", CommandFlags.Session)]
+        public void BlocksCountTable()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                Application.ShowModalDialog(new Library.BlocksCount(true));
+            }
+        }
+
+        [CommandMethod("UnitInfo", CommandFlags.Session)]
+        public void UnitInfo()
+        {
+            using (Application.DocumentManager.MdiActiveDocument.LockDocument())
+            {
+                Application.ShowModalDialog(new Library.UnitInfo());
             }
         }
 
@@ -356,6 +474,68 @@ namespace PririTro
                     return;
                 }
             }
+        }
+    
+
+        [CommandMethod("CutawayView", CommandFlags.Session)]
+        public void CutawayView()
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            using (DocumentLock l = doc.LockDocument())
+            {
+                Application.ShowModalDialog(new RalveVik.CutawayView());
+            }
+        }
+
+        [CommandMethod("CutawayView_New", CommandFlags.Session)]
+        public void CutawayView_New()
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            using (DocumentLock l = doc.LockDocument())
+            {
+                Application.ShowModalDialog(new RalveVik.CutawayView_New());
+            }
+        }
+
+        [CommandMethod("InterceptPlane", CommandFlags.Session)]
+        public void InterceptPlane()
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            using (DocumentLock l = doc.LockDocument())
+            {
+                Application.ShowModalDialog(new RalveVik.InterceptPlane());
+            }
+        }
+
+        [CommandMethod("AddDim", CommandFlags.Session)]
+        public void AddDim()
+        {
+            Document doc = Application.DocumentManager.MdiActiveDocument;
+            using (DocumentLock l = doc.LockDocument())
+            {
+                Application.ShowModalDialog(new RalveVik.AddDimensioning());
+            }
+        }
+
+        /// <summary>
+        /// 墙体填充：O 逐个填充，B 按剖面批量填充
+        /// </summary>
+        [CommandMethod("xyhatch", CommandFlags.Session)]
+        public void XYHatch()
+        {
+            Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
+            PromptKeywordOptions pko = new PromptKeywordOptions("\n填充方式")
+            {
+                Keywords =
+                {
+                    { "O", "O", "逐个填充(O)" },
+                    { "B", "B", "批量填充(B)" }
+                },
+                AppendKeywordsToMessage = true
+            };
+            PromptResult pr = ed.GetKeywords(pko);
+            if (pr.Status != PromptStatus.OK) return;
+            VerSionDifference.WallHatch(pr.StringResult == "B");
         }
     }
 }

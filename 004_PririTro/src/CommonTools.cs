@@ -1131,6 +1131,27 @@ namespace PririTro
             return layerName;
         }
 
+        internal static string GetLineType()
+        {
+            string lineTypeName = string.Empty;
+            Document dwg = Application.DocumentManager.MdiActiveDocument;
+            Database db = dwg.Database;
+            Editor ed = dwg.Editor;
+
+            using (Transaction trans = db.TransactionManager.StartTransaction())
+            {
+                PromptEntityOptions peo = new PromptEntityOptions("\n选择一个对象：");
+                PromptEntityResult res = ed.GetEntity(peo);
+                if (res.Status == PromptStatus.OK)
+                {
+                    var entity = (Entity)res.ObjectId.GetObject(OpenMode.ForRead);
+                    lineTypeName = entity.Linetype;
+                }
+                trans.Commit();
+            }
+            return lineTypeName;
+        }
+
         internal static string GetBlockName()
         {
             string blockName = string.Empty;
@@ -2034,7 +2055,7 @@ namespace PririTro
             db.ShowEntitys(1.2, ents);
         }
 
-        internal static List<BlockReference> GetNestedBlockreference(Database db, string keyName, bool isAll)
+        internal static List<BlockReference> GetNestedBlockreference(this Database db, string keyName, bool isAll)
         {
             List<BlockReference> allBlocks;
             if (isAll)
@@ -2117,7 +2138,7 @@ namespace PririTro
                 var blockName = br.GetBlockName();
                 if (!bt.Has(blockName))
                 {
-                    sourceDb.WblockCloneObjects(new ObjectIdCollection() { sourceId }, db.BlockTableId,
+                    sourceDb.WblockCloneObjects(new ObjectIdCollection() { br.DynamicBlockTableRecord }, db.BlockTableId,
                      new IdMapping(), DuplicateRecordCloning.Replace, false);
                 }
                 // This tags the inserted reference with its source handle.
@@ -2140,7 +2161,7 @@ namespace PririTro
 
                     if (!bt.Has(blockName))
                     {
-                        sourceDb.WblockCloneObjects(new ObjectIdCollection() { sourceId }, db.BlockTableId,
+                        sourceDb.WblockCloneObjects(new ObjectIdCollection() { ((BlockTable)sourceDb.BlockTableId.GetObject(OpenMode.ForRead))[blockName] }, db.BlockTableId,
                          new IdMapping(), DuplicateRecordCloning.Replace, false);
                     }
                     ObjectId eid = db.CurrentSpaceId.InsertBlockReference(sourceEnt.Layer, blockName, position, scale, angle);
