@@ -39,6 +39,15 @@ namespace Tests
         public static string BoxText(Form form) => form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm"
             ? (string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form) : null;
 
+        /// <summary>The control of that name on a window, at any depth (null when there is none).</summary>
+        public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).FirstOrDefault();
+
+        public static Control Find(Control parent, string name) => Find<Control>(parent, name);
+
+        /// <summary>Presses a button as a user does, once the window's handler has returned (so that the prompts it
+        /// leads to read the next lines).</summary>
+        public static void Press(Control form, string button) => form.BeginInvoke(new Action(() => Find<Button>(form, button).PerformClick()));
+
         /// <summary>Whether the window's Load handlers have run (Mono marks it so): a user meets a window only then,
         /// while a prompt during Load keeps the window's thread pumping.</summary>
         private static bool Loaded(Form form) => (bool?)typeof(Form).GetField("is_loaded", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) ?? true;

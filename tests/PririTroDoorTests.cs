@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using OfficeOpenXml;
 using Xunit;
 using ZwSoft.ZwCAD.DatabaseServices;
+using static Tests.CadHost;
 
 namespace Tests
 {
@@ -22,14 +23,9 @@ namespace Tests
 
         public PririTroDoorTests(ServerFixture server) { }
 
-        private static T Get<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
-
-        /// <summary>A click as a user makes it, once the window's handler has returned.</summary>
-        private static void Press(Form form, string button) => form.BeginInvoke(new Action(() => Get<Button>(form, button).PerformClick()));
-
         private static void Choose(Form form, string list, string model)
         {
-            var box = Get<ListBox>(form, list);
+            var box = Find<ListBox>(form, list);
             box.SelectedIndex = box.FindStringExact(model);
         }
 
@@ -39,25 +35,25 @@ namespace Tests
             if (form is PririTro.Door.AddRFDoor)
             {
                 Choose(form, "lbModel", models.Dequeue());
-                Get<CheckBox>(form, "ckHinge").Checked = false;
-                Get<CheckBox>(form, "ckDoorway").Checked = true;
+                Find<CheckBox>(form, "ckHinge").Checked = false;
+                Find<CheckBox>(form, "ckDoorway").Checked = true;
                 Press(form, "buttonOK");
             }
             else if (form is PririTro.Door.AddRFDoor_Two)
             {
                 Choose(form, "lbModel1", models.Dequeue());
                 Choose(form, "lbModel2", models.Dequeue());
-                Get<CheckBox>(form, "ckHinge").Checked = false;
-                Get<CheckBox>(form, "ckDoorway").Checked = true;
+                Find<CheckBox>(form, "ckHinge").Checked = false;
+                Find<CheckBox>(form, "ckDoorway").Checked = true;
                 Press(form, "buttonOK");
             }
             else if (form is PririTro.Door.AddFHDoor)
             {
-                Get<NumericUpDown>(form, "nudWidth").Value = 1000;
-                Get<NumericUpDown>(form, "nudHeight").Value = 2100;
-                Get<CheckBox>(form, "ckWall").Checked = false;
-                Get<CheckBox>(form, "ckOffset").Checked = false;
-                Get<CheckBox>(form, "ckDoorway").Checked = true;
+                Find<NumericUpDown>(form, "nudWidth").Value = 1000;
+                Find<NumericUpDown>(form, "nudHeight").Value = 2100;
+                Find<CheckBox>(form, "ckWall").Checked = false;
+                Find<CheckBox>(form, "ckOffset").Checked = false;
+                Find<CheckBox>(form, "ckDoorway").Checked = true;
                 Press(form, "buttonOK");
             }
         }
@@ -119,25 +115,25 @@ namespace Tests
             var cad = new CadHost(form =>
             {
                 if (CadHost.BoxText(form) != null) return;
-                if (Get<Button>(form, "buttonOK").Text != "修改 (&E)")
+                if (Find<Button>(form, "buttonOK").Text != "修改 (&E)")
                 {
                     FillAddDialogs(form, models);
                     return;
                 }
                 if (form is PririTro.Door.AddRFDoor)
                 {
-                    opened.Add(Get<ListBox>(form, "lbModel").Text);
+                    opened.Add(Find<ListBox>(form, "lbModel").Text);
                     Choose(form, "lbModel", rfEdits.Dequeue());
                 }
                 else if (form is PririTro.Door.AddRFDoor_Two)
                 {
-                    opened.Add(Get<ListBox>(form, "lbModel2").Text);
+                    opened.Add(Find<ListBox>(form, "lbModel2").Text);
                     Choose(form, "lbModel2", "HM1020");
                 }
                 else if (form is PririTro.Door.AddFHDoor)
                 {
-                    opened.Add(Get<NumericUpDown>(form, "nudWidth").Value.ToString());
-                    Get<NumericUpDown>(form, "nudWidth").Value = 1200;
+                    opened.Add(Find<NumericUpDown>(form, "nudWidth").Value.ToString());
+                    Find<NumericUpDown>(form, "nudWidth").Value = 1200;
                 }
                 Press(form, "buttonOK");
             });
@@ -196,7 +192,7 @@ namespace Tests
                 {
                     deleted = true;
                     foreach (var kind in new[] { "ckDeleteSingle", "ckDeleteDouble", "ckDeleteBlock", "ckDeleteElse" })
-                        Get<CheckBox>(form, kind).Checked = true;
+                        Find<CheckBox>(form, kind).Checked = true;
                     Press(form, "buttonOK");
                 }
                 else FillAddDialogs(form, models);
@@ -271,12 +267,12 @@ namespace Tests
             {
                 if (form is PririTro.Door.PositionTable)
                 {
-                    Get<ComboBox>(form, "comboBoxArea").Text = "JA-单元";
+                    Find<ComboBox>(form, "comboBoxArea").Text = "JA-单元";
                     Press(form, "buttonOK");
                 }
                 else if (form is PririTro.Door.WarBlock)
                 {
-                    Get<ComboBox>(form, "cbType").Text = "钢构件";
+                    Find<ComboBox>(form, "cbType").Text = "钢构件";
                     Press(form, warBlock++ == 0 ? "btDraw" : "btTable");
                 }
                 else FillAddDialogs(form, models);
@@ -309,17 +305,17 @@ namespace Tests
                 if (!(form is PririTro.Door.AisleDoor)) return;
                 if (shown++ == 0)
                 {
-                    Get<ComboBox>(form, "comboBoxDoorType").Text = "人防门";
-                    Get<TextBox>(form, "textBoxKeyWord").Text = "BFM1520";
+                    Find<ComboBox>(form, "comboBoxDoorType").Text = "人防门";
+                    Find<TextBox>(form, "textBoxKeyWord").Text = "BFM1520";
                     Press(form, "buttonSearch");
                     form.BeginInvoke(new Action(() =>
                     {
-                        Get<ComboBox>(form, "comboBoxFirstDoor").Text = "BFM1520-15";
-                        Get<ComboBox>(form, "comboBoxRelation").Text = "防密-密闭门";
-                        Get<RadioButton>(form, "radioButtonMiddle").Checked = true;
-                        Get<ComboBox>(form, "comboBoxDirection").Text = "起点";
-                        Get<ComboBox>(form, "comboBoxStatus").Text = "关闭";
-                        Get<Button>(form, "buttonOK").PerformClick();
+                        Find<ComboBox>(form, "comboBoxFirstDoor").Text = "BFM1520-15";
+                        Find<ComboBox>(form, "comboBoxRelation").Text = "防密-密闭门";
+                        Find<RadioButton>(form, "radioButtonMiddle").Checked = true;
+                        Find<ComboBox>(form, "comboBoxDirection").Text = "起点";
+                        Find<ComboBox>(form, "comboBoxStatus").Text = "关闭";
+                        Find<Button>(form, "buttonOK").PerformClick();
                     }));
                 }
                 else Press(form, "btCancel");

@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using Xunit;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Geometry;
+using static Tests.CadHost;
 
 namespace Tests
 {
@@ -23,11 +24,6 @@ namespace Tests
         private readonly string dir = Path.Combine(Path.GetTempPath(), "frames-" + Guid.NewGuid().ToString("N"));
 
         public PririTroFrameTests(ServerFixture server) { Directory.CreateDirectory(dir); }
-
-        private static Control C(Control form, string name) => form.Controls.Find(name, true)[0];
-
-        /// <summary>Presses a button after the handler has returned, so that the prompts it leads to read the next lines.</summary>
-        private static void Press(Control form, string button) => form.BeginInvoke(new Action(() => ((Button)C(form, button)).PerformClick()));
 
         private static void When(Func<bool> ready, Action act)
         {
@@ -65,9 +61,9 @@ namespace Tests
         {
             ["AddFrame"] = form =>
             {
-                C(form, "cbSize").Text = sizes.Dequeue();
-                C(form, "cbScale").Text = "1:100";
-                ((CheckBox)C(form, "ckAutoSelect")).Checked = false;
+                Find(form, "cbSize").Text = sizes.Dequeue();
+                Find(form, "cbScale").Text = "1:100";
+                ((CheckBox)Find(form, "ckAutoSelect")).Checked = false;
                 Press(form, "buttonOK");
             },
             ["BlockAttInput"] = form =>
@@ -75,10 +71,10 @@ namespace Tests
                 var att = atts.Dequeue();
                 form.BeginInvoke(new Action(() =>
                 {
-                    if (att[2] != null) ((Button)C(form, "buttonSelect")).PerformClick();
-                    C(form, "comboBoxFrameAtt").Text = att[0];
-                    C(form, "textBoxAttValue").Text = att[1];
-                    ((Button)C(form, "buttonOK")).PerformClick();
+                    if (att[2] != null) ((Button)Find(form, "buttonSelect")).PerformClick();
+                    Find(form, "comboBoxFrameAtt").Text = att[0];
+                    Find(form, "textBoxAttValue").Text = att[1];
+                    ((Button)Find(form, "buttonOK")).PerformClick();
                 }));
             },
         };
@@ -99,27 +95,27 @@ namespace Tests
             forms["AddTitle"] = form => form.BeginInvoke(new Action(() =>
             {
                 // 编辑图名列表 first: a list 人防 with two titles for 建筑.
-                if (edit) ((Button)C(form, "buttonEdit")).PerformClick();
-                C(form, "cbSubject").Text = "建筑";
-                C(form, "cbList").Text = "人防";
-                C(form, "cbTitle").Text = edit ? "一层平面图" : "顶板平面图";
-                C(form, "cbSize").Text = "7";
-                ((CheckBox)C(form, "ckSame")).Checked = true;
+                if (edit) ((Button)Find(form, "buttonEdit")).PerformClick();
+                Find(form, "cbSubject").Text = "建筑";
+                Find(form, "cbList").Text = "人防";
+                Find(form, "cbTitle").Text = edit ? "一层平面图" : "顶板平面图";
+                Find(form, "cbSize").Text = "7";
+                ((CheckBox)Find(form, "ckSame")).Checked = true;
                 edit = false;
-                ((Button)C(form, "buttonOK")).PerformClick();
+                ((Button)Find(form, "buttonOK")).PerformClick();
             }));
             forms["AddTitle_Edit"] = form =>
             {
-                C(form, "tbListName").Text = "人防";
-                ((Button)C(form, "buttonAdd")).PerformClick();
-                ((TextBox)C(form, "tbTitles")).Lines = new[] { "一层平面图", "顶板平面图" };
-                ((Button)C(form, "buttonOK")).PerformClick();
+                Find(form, "tbListName").Text = "人防";
+                ((Button)Find(form, "buttonAdd")).PerformClick();
+                ((TextBox)Find(form, "tbTitles")).Lines = new[] { "一层平面图", "顶板平面图" };
+                ((Button)Find(form, "buttonOK")).PerformClick();
             };
             forms["SetFrame"] = form =>
             {
-                C(form, "cbSize").Text = "A2";
-                ((CheckBox)C(form, "ckScale")).Checked = true;
-                C(form, "cbScale").Text = "1:150";
+                Find(form, "cbSize").Text = "A2";
+                ((CheckBox)Find(form, "ckScale")).Checked = true;
+                Find(form, "cbScale").Text = "1:150";
                 Press(form, "buttonOK");
             };
             var cad = Host(forms, new Dictionary<string, DialogResult> { ["删除"] = DialogResult.OK });
@@ -167,30 +163,30 @@ namespace Tests
             var forms = Framing(new Queue<string>(new[] { "A1", "A3" }), new Queue<string[]>(atts));
             forms["FindProject"] = form =>
             {
-                var dgv = (DataGridView)C(form, "dgv");
+                var dgv = (DataGridView)Find(form, "dgv");
                 dgv.ClearSelection();
                 dgv.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "RF2024-001").Selected = true;
                 Press(form, "btOK");
             };
             var staff = new List<string>();
-            forms["ReadDB"] = form => When(() => C(form, "tbID").Text != "", () =>
+            forms["ReadDB"] = form => When(() => Find(form, "tbID").Text != "", () =>
             {
-                C(form, "cbSubject").Text = "建筑";
-                C(form, "cbArea").Text = "当前文件";
-                staff.AddRange(((DataGridView)C(form, "dgvStaffs")).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Role"].Value + ":" + r.Cells["FirstStaff"].Value));
+                Find(form, "cbSubject").Text = "建筑";
+                Find(form, "cbArea").Text = "当前文件";
+                staff.AddRange(((DataGridView)Find(form, "dgvStaffs")).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Role"].Value + ":" + r.Cells["FirstStaff"].Value));
                 Press(form, "buttonOK");
             });
-            forms["CrossCheck"] = form => When(() => C(form, "lbShow").Text != "", () =>
+            forms["CrossCheck"] = form => When(() => Find(form, "lbShow").Text != "", () =>
             {
-                foreach (var ck in C(form, "gbStaff").Controls.OfType<CheckBox>().Where(c => c.Text == "结构" || c.Text == "暖通")) ck.Checked = true;
+                foreach (var ck in Find(form, "gbStaff").Controls.OfType<CheckBox>().Where(c => c.Text == "结构" || c.Text == "暖通")) ck.Checked = true;
                 Press(form, "buttonOK");
             });
             forms["AddCatalog"] = form => form.BeginInvoke(new Action(() =>
             {
-                C(form, "cbSubject").Text = "建筑";
-                C(form, "cbStage").Text = "施工图设计";
-                ((Button)C(form, "buttonCheck")).PerformClick();
-                ((Button)C(form, "buttonOK")).PerformClick();
+                Find(form, "cbSubject").Text = "建筑";
+                Find(form, "cbStage").Text = "施工图设计";
+                ((Button)Find(form, "buttonCheck")).PerformClick();
+                ((Button)Find(form, "buttonOK")).PerformClick();
             }));
             string dwg = Path.Combine(dir, "人防-建筑.dwg");
             string output = Host(forms).Run(null, FramingLines(atts).Concat(new[]
@@ -288,11 +284,11 @@ namespace Tests
             {
                 ["Form"] = form =>
                 {
-                    var palette = C(form, "ShowFrame");
-                    var tree = (TreeView)C(palette, "tvProject");
+                    var palette = Find(form, "ShowFrame");
+                    var tree = (TreeView)Find(palette, "tvProject");
                     var node = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "建筑");
                     Invoke(palette, "TvProject_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
-                    var grid = (DataGridView)C(palette, "dgvFrame");
+                    var grid = (DataGridView)Find(palette, "dgvFrame");
                     rows.AddRange(grid.Rows.Cast<DataGridViewRow>().Select(r => $"{r.Cells[0].Value},{r.Cells[1].Value},{r.Cells[2].Value}"));
                     Invoke(palette, "DgvFrame_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
                     var doc = ZwSoft.ZwCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument;
@@ -320,7 +316,7 @@ namespace Tests
             var folders = new Queue<string>(new[] { Path.Combine(dir, "PDF"), Path.Combine(dir, "临时") });
             forms["FrameToPDF"] = form =>
             {
-                C(form, "tbFolder").Text = folders.Dequeue();
+                Find(form, "tbFolder").Text = folders.Dequeue();
                 Press(form, "buttonOK");
             };
             string dwg = Path.Combine(dir, "plot.dwg");

@@ -8,6 +8,7 @@ using Authen.RESTAPI;
 using Xunit;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Geometry;
+using static Tests.CadHost;
 
 namespace Tests
 {
@@ -26,9 +27,6 @@ namespace Tests
             // life of the program; here one process runs several sessions and each QUIT deletes that folder.
             Directory.CreateDirectory(Authen.ServerArgs.libraryTempFolder);
         }
-
-        private static Control Find(Control parent, string name) =>
-            parent.Name == name ? parent : parent.Controls.Cast<Control>().Select(c => Find(c, name)).FirstOrDefault(c => c != null);
 
         /// <summary>Checks the library templates of the given block names in AddRooms and presses 插入.</summary>
         private static void Tick(Form form, params string[] blockNames)

@@ -14,6 +14,7 @@ using Microsoft.Win32;
 using Xunit;
 using ZwSoft.ZwCAD.DatabaseServices;
 using ZwSoft.ZwCAD.Geometry;
+using static Tests.CadHost;
 
 namespace Tests
 {
@@ -66,8 +67,6 @@ namespace Tests
     public class PririTroLibraryTests : IClassFixture<SqlServerFixture>
     {
         public PririTroLibraryTests(ServerFixture server, SqlServerFixture sql) { }
-
-        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         private static void Raise(Control control, string method, EventArgs e) =>
             control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });

@@ -8,6 +8,7 @@ using Newtonsoft.Json.Linq;
 using PririTro;
 using PririTro.RalveVik;
 using Xunit;
+using static Tests.CadHost;
 
 namespace Tests
 {
@@ -30,8 +31,6 @@ namespace Tests
             File.Copy(Path.Combine(CadHost.Home, "Drawings", "SectionPlan.dwg"), plan, true);
             return plan;
         }
-
-        private static Control Find(Form form, string name) => form.Controls.Find(name, true)[0];
 
         /// <summary>Clicks a button or picture box after the window handler has returned.</summary>
         private static void Later(Form form, params string[] controls) => form.BeginInvoke(new Action(() =>

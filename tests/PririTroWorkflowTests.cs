@@ -6,6 +6,7 @@ using Authen.V3;
 using Authen.V3.WorkflowRESTAPI;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.CadHost;
 
 namespace Tests
 {
@@ -22,8 +23,6 @@ namespace Tests
         public PririTroWorkflowTests(ServerFixture server) { this.server = server; }
 
         private static string Assignment() => PririTro.Commands.ReadIniValue("任务书信息", "任务书编号", "");
-
-        private static Control Find(Control parent, string name) => parent.Controls.Find(name, true)[0];
 
         private static string Units(Form form) =>
             string.Join(",", ((TabControl)Find(form, "tcArchitectureUnits")).TabPages.Cast<TabPage>().Select(p => p.Text));
