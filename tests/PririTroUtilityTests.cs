@@ -13,7 +13,7 @@ namespace Tests
 {
     /// <summary>
     /// The drawing utilities of the plug-in in the ZwCAD host, each on a drawing made here: APieceOf, TableToExcel,
-    /// UEXP/AEXP and CLN, CONV with RESETV/DELV, SetVisible with GetEntTest, ReadUrlFile (as far as the server) and
+    /// UEXP/AEXP and CLN, CONV with RESETV/DELV, SetVisible with GetEntTest, ReadUrlFile and
     /// the xref and layer test commands.
     /// </summary>
     [Collection("Server")]
@@ -307,15 +307,17 @@ namespace Tests
         }
 
         [Fact]
-        public void ReadUrlFileFindsTheFrameOnTheServerAndStopsAtTheFixedAddressWhichTheHostDoesNotRead()
+        public void ReadUrlFileSavesTheFrameOfTheServerAsTestDwgInTheWorkingFolder()
         {
             var cad = new CadHost();
-            string output = cad.Run(Drawing("empty.dwg", (tr, db, ms) => { }), CadHost.Netload, "ReadUrlFile");
+            File.Delete("test.dwg");
+            string output = cad.Run(Drawing("empty.dwg", (tr, db, ms) => { }), CadHost.Netload, "ReadUrlFile", "OPEN test.dwg", "LIST");
+            File.Delete("test.dwg");
 
-            // The lookup found Frame.dwg (else the command ends silently); the host reads drawings from files only.
-            Assert.Contains("READURLFILE 出错: Exception: FileNotFound: http://files.example/static/msi/test1", output);
+            // The server's Frame.dwg, one 420×297 rectangle; opening the folder then meets Mono's opener limit (README).
+            Assert.Contains("READURLFILE 出错: Win32Exception", output);
+            Assert.Contains(Listed(output), l => l.Contains("vertices=(0,0,0),(420,0,0),(420,297,0),(0,297,0) closed"));
             Assert.Empty(cad.Boxes);
-            Assert.False(File.Exists("test.dwg"));
         }
 
         [Fact]

@@ -559,8 +559,9 @@ namespace PririTro
                 {
                     using (Database db2 = new Database(false, true))
                     {
-                        string url = "http://files.example/static/msi/test1";
-                        // The read is done through the same side-database pattern as CONV. The
+                        string url = System.IO.Path.Combine(System.IO.Path.GetTempPath(), searchName);
+                        wc.DownloadFile(ftUrl, url);
+                        // The download is read through the same side-database pattern as CONV. The
                         // drawing is then saved as test.dwg in the process's current directory,
                         // and that folder is opened.
                         db2.ReadDwgFile(url, FileOpenMode.OpenForReadAndAllShare, true, null);
