@@ -106,6 +106,29 @@ namespace Tests
         }
 
         [Fact]
+        public void AddDimMergesAChainOnItsOwnRotationAndJoinsOverlappingFrames()
+        {
+            int runs = 0;
+            var cad = new CadHost(form =>
+            {
+                if (!(form is AddDimensioning)) return;
+                ((CheckBox)Find(form, "checkBoxSingle")).Checked = false;
+                Later(form, new[] { "buttonManyPoint", "buttonMerge", "buttonCreateRectangle" }[runs++]);
+            });
+            string output = cad.Run(Plan("adddim.dwg"), CadHost.Netload,
+                "AddDim", "0,0", "4500,0", "12000,0", "", "6000,-3000",
+                "AddDim", "C 4000,-3100 5000,-2900", "S", "",
+                "AddDim", "-1000,4000", "6000,9000", "5000,5000", "10000,9500", "",
+                "LIST");
+            // 合并标注 (S): one dimension of the whole chain, on the chain's own dimension line
+            Assert.Single(Entities(output, @"^DIMENSION .*from=\(0,0,0\) to=\(12000,0,0\) measurement=12000$"));
+            Assert.Single(Entities(output, "^DIMENSION "));
+            // 矩形框: the second frame overlapping the first is joined with it into one outline
+            Assert.Equal(new[] { "vertices=(5000,9000,0),(-1000,9000,0),(-1000,4000,0),(6000,4000,0),(6000,5000,0),(5000,5000,0) closed" },
+                Entities(output, "^LWPOLYLINE .*layer=JA-尺寸标注").Select(l => l.Substring(l.IndexOf("vertices="))));
+        }
+
+        [Fact]
         public void CutawayViewStopsAtDuplicateSectionNumbersAndOpensTheLevelsDialog()
         {
             int levels = 0;

@@ -125,7 +125,7 @@ namespace PririTro.RalveVik
                         PromptSelectionResult psr = ed.SelectCrossingWindow(ptStart, ptCorner);
                         if (psr.Status == PromptStatus.OK)
                             plTj = psr.Value.GetObjectIds()
-                                .Where(d => d.ObjectClass.DxfName == "POLYLINE")
+                                .Where(d => d.ObjectClass.DxfName == "LWPOLYLINE")
                                 .Select(d => (Polyline)d.GetObject(OpenMode.ForRead))
                                 .Where(d => d.Layer == CommonArgs.layerDIM && d.Closed).ToList();
                         var plRect = new Polyline();
@@ -133,10 +133,11 @@ namespace PririTro.RalveVik
                         plRect.Layer = CommonArgs.layerDIM;
                         plRect.ConstantWidth = 100;
                         // With no closed layerDIM polylines crossing the window, the new rectangle
-                        // is added on its own. Otherwise it is joined with each found one in turn,
-                        // and polyId keeps only the last join result.
+                        // is added on its own. Otherwise it is added and joined with each found one
+                        // in turn (and erased once joined), and polyId keeps only the last join result.
                         if (plTj.Count > 0)
                         {
+                            Tools.AddToCurrentSpace(db, plRect);
                             foreach (Polyline item in plTj)
                             {
                                 polyId = VerSionDifference.JoinPl(db, plRect, item);
@@ -417,7 +418,7 @@ namespace PririTro.RalveVik
                                 }
                                 if (points.Count > 1)
                                 {
-                                    GeoMath.LineEquation le = GeoMath.Lpax(o.FirstOrDefault().DimLinePoint, m.Key);
+                                    GeoMath.LineEquation le = GeoMath.Lpax(o.FirstOrDefault().DimLinePoint, o.FirstOrDefault().Rotation);
                                     // An absolute rotation from π/4 to 3π/4 inclusive sorts by Y,
                                     // and any other sorts by X. For example, 1.57 sorts by Y and 0
                                     // sorts by X.
