@@ -109,7 +109,7 @@ namespace Tests
         [Fact]
         public void EditDoorOpensEachKindsDialogWithItsValuesAndRefusesAModelOfAnotherBlock()
         {
-            var models = new Queue<string>(new[] { "HFM1020(6)", "HFM1020(6)", "HFM1020(6)" });
+            var models = new Queue<string>(new[] { "HFM1020(6)", "HFM1020(6)", "HM1020" });
             var opened = new List<string>();
             var rfEdits = new Queue<string>(new[] { "HFM1020(5)", "HFM2025(6)" });
             var cad = new CadHost(form =>
@@ -128,7 +128,6 @@ namespace Tests
                 else if (form is PririTro.Door.AddRFDoor_Two)
                 {
                     opened.Add(Find<ListBox>(form, "lbModel2").Text);
-                    Choose(form, "lbModel2", "HM1020");
                 }
                 else if (form is PririTro.Door.AddFHDoor)
                 {
@@ -143,7 +142,7 @@ namespace Tests
                 "EditDoor", "C 2500,-10 2600,10", "LIST");
 
             Assert.DoesNotContain("出错", output);
-            Assert.Equal(new[] { "HFM1020(6)", "HFM1020(6)", "1000", "HFM1020(5)" }, opened);
+            Assert.Equal(new[] { "HFM1020(6)", "HM1020", "1000", "HFM1020(5)" }, opened);
             Assert.Equal(new[] { "只可修改为与原门图块名为一致的门型号。" }, cad.Boxes);
             string rf = Assert.Single(Blocks(output, "Door_RF_Single"));
             Assert.Contains("型号=HFM1020(5)", rf);

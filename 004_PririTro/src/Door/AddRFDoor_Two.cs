@@ -81,8 +81,9 @@ namespace PririTro.Door
 			// In edit mode the models come from the block's XData. Otherwise they come from the
 			// INI file with a default.
 			lbModel1.SelectedItem = oldDoorId == ObjectId.Null ? Commands.ReadIniValue("一框两门", "型号1", "BFM1020-15") : XDataTools.GetXDataValue(oldDoorId, "型号1");
-			lbModel2.SelectedItem = oldDoorId == ObjectId.Null ? Commands.ReadIniValue("一框两门", "型号2", "BFM1020-15") : XDataTools.GetXDataValue(oldDoorId, "型号2");
 			GetDoorInfo1();
+			// Model 2 after GetDoorInfo1, which refills the second list and selects door 1's model.
+			lbModel2.SelectedItem = oldDoorId == ObjectId.Null ? Commands.ReadIniValue("一框两门", "型号2", "BFM1020-15") : XDataTools.GetXDataValue(oldDoorId, "型号2");
 			tbFindModel.Text = Commands.ReadIniValue("一框两门", "查找", "BFM1020-15");
 			nudWall.Value = Convert.ToInt32(Commands.ReadIniValue("一框两门", "墙厚", "300"));
 			ckHinge.Checked = Commands.ReadIniValue("一框两门", "铰页", "是") == "是";
