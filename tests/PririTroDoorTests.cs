@@ -183,7 +183,7 @@ namespace Tests
         [Fact]
         public void DoorTextCommandsScaleFlipToggleBlankAndRebuildTheModelText()
         {
-            var models = new Queue<string>(new[] { "HFM1020(6)" });
+            var models = new Queue<string>(new[] { "HFM1020(6)", "HFM1020(6)", "HM1020" });
             var deleted = false;
             var cad = new CadHost(form =>
             {
@@ -197,17 +197,21 @@ namespace Tests
                 else FillAddDialogs(form, models);
             });
             string saved = Path.Combine(dir, "text.dwg");
-            string output = cad.Run(Plan, CadHost.Netload, "AddRFDoor", "2000,0", "AddFHDW", "3000,3900",
+            string output = cad.Run(Plan, CadHost.Netload, "AddRFDoor", "2000,0", "AddFHDW", "3000,3900", "AddRFTwoDoors", "9000,0",
                 "UpdateDoorScale", "ALL", "100", "Y", "FlipDoorText", "ALL", "ToggleDoorText", "ToggleDoorScope",
                 "DoorTextDelete", "ALL", "LIST", "UpdateDoor", "ALL", "LIST", "SAVEAS " + saved);
 
             Assert.DoesNotContain("出错", output);
             Assert.True(deleted);
-            int updated = output.IndexOf("2个门更新成功！");
+            int updated = output.IndexOf("3个门更新成功！");
             Assert.True(updated > 0, output);
             // DoorTextDelete blanks the labels, UpdateDoor writes them again from the door's data.
             Assert.Contains("attributes{型号=@", output.Substring(0, updated));
+            Assert.Contains("attributes{型号1=@", output.Substring(0, updated));
             Assert.Contains("型号=HFM1020(6)@", output.Substring(updated));
+            // The two-door block's labels as AddRFTwoDoors wrote them: door 1 mirrored (右开 unwritten), door 2 左开.
+            Assert.Contains("型号1=HFM1020(6)@", output.Substring(updated));
+            Assert.Contains("型号2=HM1020左开@", output.Substring(updated));
             // 1:100 gives text 350 high, moved under the wall (Text Position Y = -300 - 0.8 * 350); flipped by π.
             Assert.Contains("Text Position Y=-580", Blocks(output.Substring(updated), "Door_RF_Single")[0]);
             var (labels, layersOff) = Read(saved, (db, tr, objects) => (

@@ -223,11 +223,19 @@ namespace PririTro
         #region 型号文字
         /// <summary>
         /// 由 XData 型号和开启方向写型号文字：单扇人防门镜像（X 比例为负）为左开，07FJ03 的门写作“正/反”在前，
-        /// 右开不写；双扇门、防爆波活门和防火门窗只写型号。
+        /// 右开不写；双扇门、防爆波活门和防火门窗只写型号。一框两门写型号1、型号2，方向同 AddRFDoor_Two：
+        /// 镜像时一门为右开（反），二门与一门同向当 Mirror 为 1。
         /// </summary>
         public static void UpdateDoorModel(BlockReference br)
         {
             var id = br.ObjectId;
+            if (DoorArgs.blockRFDoors_Two.Contains(br.GetBlockName()) && id.GetXDataValue("型号1") != string.Empty)
+            {
+                bool right = br.ScaleFactors.X < 0;
+                id.UpdateAttributesInBlock("型号1", TwoDoorText(id, "1", right));
+                id.UpdateAttributesInBlock("型号2", TwoDoorText(id, "2", id.GetDynBlockValue("Mirror") == "1" ? right : !right));
+                return;
+            }
             string model = id.GetXDataValue("型号");
             if (model == string.Empty)
             {
@@ -239,6 +247,16 @@ namespace PririTro
                 model = id.GetXDataValue("图集") == "07FJ03" ? (left ? "正" : "反") + model : model + (left ? "左开" : "");
             }
             id.UpdateAttributesInBlock("型号", model);
+        }
+
+        static string TwoDoorText(ObjectId id, string key, bool right)
+        {
+            string model = id.GetXDataValue("型号" + key);
+            if (id.GetXDataValue("门扇" + key) == "双扇门")
+            {
+                return model;
+            }
+            return id.GetXDataValue("图集" + key) == "07FJ03" ? (right ? "反" : "正") + model : model + (right ? "" : "左开");
         }
 
         /// <summary>文字随门转动并保持正读：相对 UCS 朝左或朝下时转 180°。</summary>
