@@ -263,7 +263,7 @@ namespace Tests
         [Fact]
         public void PositionTableAndWarBlockListDoorsAndBlockingsByAxisGrid()
         {
-            var models = new Queue<string>(new[] { "HFM1020(6)", "HM1020" });
+            var models = new Queue<string>(new[] { "HFM1520(6)", "HM1020" });
             int warBlock = 0;
             string saved = Path.Combine(dir, "position.dwg");
             var cad = new CadHost(form =>
@@ -280,7 +280,7 @@ namespace Tests
                 }
                 else FillAddDialogs(form, models);
             });
-            string output = cad.Run(Plan, CadHost.Netload, "AddRFDoor", "2000,0", "AddRFDoor", "8000,4000",
+            string output = cad.Run(Plan, CadHost.Netload, "AddRFDoor", "4900,0", "AddRFDoor", "8000,4000",
                 "PositionTable", "ALL", "0,-6000",
                 "WarBlock", "6500,0", "8000,0", "",
                 "SELECT", "ALL",
@@ -293,7 +293,8 @@ namespace Tests
             Assert.Equal(2, output.Split('\n').Count(l => l.Contains("ACAD_TABLE") && l.Contains("xdata{TABLETYPE: WARBLOCK}")));
             var rows = TableRows(saved);
             Assert.Equal("防护单元1", rows[0][0]);
-            Assert.Equal(new[] { "1", "J01-1", "固定门槛防护密闭门", "扇", "1", "(1)轴 ~(2)轴 / (A)轴", "HFM1020(6)" }, rows[2]);
+            // 4900 .. 6400 (HOR follows 门洞宽 1500) reaches axis 2 at 6000.
+            Assert.Equal(new[] { "1", "J01-1", "固定门槛防护密闭门", "扇", "1", "(2)轴 / (A)轴", "HFM1520(6)" }, rows[2]);
             Assert.Equal(new[] { "2", "J02-1", "固定门槛密闭门", "扇", "1", "(2)轴 ~(3)轴 / (A)轴 ~(B)轴", "HM1020" }, rows[3]);
             Assert.Equal("战时封堵表", rows[4][0]);
             Assert.Equal(new[] { "1", "F01-1", "钢构件", "1500×2100", "处", "1", "(2)轴 ~(3)轴 / (A)轴" }, rows[6]);
