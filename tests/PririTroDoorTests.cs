@@ -109,7 +109,7 @@ namespace Tests
         [Fact]
         public void EditDoorOpensEachKindsDialogWithItsValuesAndRefusesAModelOfAnotherBlock()
         {
-            var models = new Queue<string>(new[] { "HFM1020(6)", "HFM1020(6)", "HFM1020(6)" });
+            var models = new Queue<string>(new[] { "HFM1020(6)", "HFM1020(6)", "HM1020" });
             var opened = new List<string>();
             var rfEdits = new Queue<string>(new[] { "HFM1020(5)", "HFM2025(6)" });
             var cad = new CadHost(form =>
@@ -128,7 +128,6 @@ namespace Tests
                 else if (form is PririTro.Door.AddRFDoor_Two)
                 {
                     opened.Add(Find<ListBox>(form, "lbModel2").Text);
-                    Choose(form, "lbModel2", "HM1020");
                 }
                 else if (form is PririTro.Door.AddFHDoor)
                 {
@@ -143,7 +142,7 @@ namespace Tests
                 "EditDoor", "C 2500,-10 2600,10", "LIST");
 
             Assert.DoesNotContain("出错", output);
-            Assert.Equal(new[] { "HFM1020(6)", "HFM1020(6)", "1000", "HFM1020(5)" }, opened);
+            Assert.Equal(new[] { "HFM1020(6)", "HM1020", "1000", "HFM1020(5)" }, opened);
             Assert.Equal(new[] { "只可修改为与原门图块名为一致的门型号。" }, cad.Boxes);
             string rf = Assert.Single(Blocks(output, "Door_RF_Single"));
             Assert.Contains("型号=HFM1020(5)", rf);
@@ -184,7 +183,7 @@ namespace Tests
         [Fact]
         public void DoorTextCommandsScaleFlipToggleBlankAndRebuildTheModelText()
         {
-            var models = new Queue<string>(new[] { "HFM1020(6)" });
+            var models = new Queue<string>(new[] { "HFM1020(6)", "HFM1020(6)", "HM1020" });
             var deleted = false;
             var cad = new CadHost(form =>
             {
@@ -198,17 +197,21 @@ namespace Tests
                 else FillAddDialogs(form, models);
             });
             string saved = Path.Combine(dir, "text.dwg");
-            string output = cad.Run(Plan, CadHost.Netload, "AddRFDoor", "2000,0", "AddFHDW", "3000,3900",
+            string output = cad.Run(Plan, CadHost.Netload, "AddRFDoor", "2000,0", "AddFHDW", "3000,3900", "AddRFTwoDoors", "9000,0",
                 "UpdateDoorScale", "ALL", "100", "Y", "FlipDoorText", "ALL", "ToggleDoorText", "ToggleDoorScope",
                 "DoorTextDelete", "ALL", "LIST", "UpdateDoor", "ALL", "LIST", "SAVEAS " + saved);
 
             Assert.DoesNotContain("出错", output);
             Assert.True(deleted);
-            int updated = output.IndexOf("2个门更新成功！");
+            int updated = output.IndexOf("3个门更新成功！");
             Assert.True(updated > 0, output);
             // DoorTextDelete blanks the labels, UpdateDoor writes them again from the door's data.
             Assert.Contains("attributes{型号=@", output.Substring(0, updated));
+            Assert.Contains("attributes{型号1=@", output.Substring(0, updated));
             Assert.Contains("型号=HFM1020(6)@", output.Substring(updated));
+            // The two-door block's labels as AddRFTwoDoors wrote them: door 1 mirrored (右开 unwritten), door 2 左开.
+            Assert.Contains("型号1=HFM1020(6)@", output.Substring(updated));
+            Assert.Contains("型号2=HM1020左开@", output.Substring(updated));
             // 1:100 gives text 350 high, moved under the wall (Text Position Y = -300 - 0.8 * 350); flipped by π.
             Assert.Contains("Text Position Y=-580", Blocks(output.Substring(updated), "Door_RF_Single")[0]);
             var (labels, layersOff) = Read(saved, (db, tr, objects) => (
@@ -260,7 +263,7 @@ namespace Tests
         [Fact]
         public void PositionTableAndWarBlockListDoorsAndBlockingsByAxisGrid()
         {
-            var models = new Queue<string>(new[] { "HFM1020(6)", "HM1020" });
+            var models = new Queue<string>(new[] { "HFM1520(6)", "HM1020" });
             int warBlock = 0;
             string saved = Path.Combine(dir, "position.dwg");
             var cad = new CadHost(form =>
@@ -277,7 +280,7 @@ namespace Tests
                 }
                 else FillAddDialogs(form, models);
             });
-            string output = cad.Run(Plan, CadHost.Netload, "AddRFDoor", "2000,0", "AddRFDoor", "8000,4000",
+            string output = cad.Run(Plan, CadHost.Netload, "AddRFDoor", "4900,0", "AddRFDoor", "8000,4000",
                 "PositionTable", "ALL", "0,-6000",
                 "WarBlock", "6500,0", "8000,0", "",
                 "SELECT", "ALL",
@@ -290,7 +293,8 @@ namespace Tests
             Assert.Equal(2, output.Split('\n').Count(l => l.Contains("ACAD_TABLE") && l.Contains("xdata{TABLETYPE: WARBLOCK}")));
             var rows = TableRows(saved);
             Assert.Equal("防护单元1", rows[0][0]);
-            Assert.Equal(new[] { "1", "J01-1", "固定门槛防护密闭门", "扇", "1", "(1)轴 ~(2)轴 / (A)轴", "HFM1020(6)" }, rows[2]);
+            // 4900 .. 6400 (HOR follows 门洞宽 1500) reaches axis 2 at 6000.
+            Assert.Equal(new[] { "1", "J01-1", "固定门槛防护密闭门", "扇", "1", "(2)轴 / (A)轴", "HFM1520(6)" }, rows[2]);
             Assert.Equal(new[] { "2", "J02-1", "固定门槛密闭门", "扇", "1", "(2)轴 ~(3)轴 / (A)轴 ~(B)轴", "HM1020" }, rows[3]);
             Assert.Equal("战时封堵表", rows[4][0]);
             Assert.Equal(new[] { "1", "F01-1", "钢构件", "1500×2100", "处", "1", "(2)轴 ~(3)轴 / (A)轴" }, rows[6]);
