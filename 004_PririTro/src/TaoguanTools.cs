@@ -342,6 +342,7 @@ namespace PririTro
             XDataTools.AddXData(infoId, "类型", XDataTools.GetXDataValue(blockRC.ObjectId, "类型"));
             XDataTools.AddXData(infoId, "尺寸", XDataTools.GetXDataValue(blockRC.ObjectId, "尺寸"));
             XDataTools.AddXData(infoId, "代号", XDataTools.GetXDataValue(blockRC.ObjectId, "代号"));
+            XDataTools.AddXData(infoId, "标高", XDataTools.GetXDataValue(blockRC.ObjectId, "标高"));
             XDataTools.AddXData(infoId, "大样", XDataTools.GetXDataValue(blockRC.ObjectId, "大样"));
             XDataTools.AddXData(infoId, "备注", XDataTools.GetXDataValue(blockRC.ObjectId, "备注"));
             XDataTools.AddXData(infoId, "单位", XDataTools.GetXDataValue(blockRC.ObjectId, "单位"));
