@@ -73,17 +73,17 @@ namespace PririTro.Taoguan
             cbSubject.Text = Commands.ReadIniValue("套管", "专业", "给排水");
             cbScale.Text = Commands.ReadIniValue("套管", "比例", "1:100");
             nudX.Value = Convert.ToInt16(Commands.ReadIniValue("套管", "顶板", "250"));
-            if (Commands.ReadIniValue("套管", "已有信息", "覆盖") == "覆盖")
+            if (Commands.ReadIniValue("套管", "已有信息", "覆盖") != "覆盖")
             {
-                rbCoverInfo.Checked = true;
+                rbIngoreInfo.Checked = true;
             }
-            if (Commands.ReadIniValue("套管", "已有定位", "覆盖") == "覆盖")
+            if (Commands.ReadIniValue("套管", "已有定位", "覆盖") != "覆盖")
             {
-                rbCoverPosition.Checked = true;
+                rbIgnorePosition.Checked = true;
             }
-            if (Commands.ReadIniValue("套管", "方向", "右") == "右")
+            if (Commands.ReadIniValue("套管", "方向", "右") != "右")
             {
-                rbRight.Checked = true;
+                rbLeft.Checked = true;
             }
             nudX.Value = Convert.ToInt16(Commands.ReadIniValue("套管", "X", "1200"));
             nudY.Value = Convert.ToInt16(Commands.ReadIniValue("套管", "Y", "600"));
