@@ -61,7 +61,9 @@ namespace Tests
         {
             ["AddFrame"] = form =>
             {
-                Find(form, "cbSize").Text = sizes.Dequeue();
+                string size = sizes.Dequeue();
+                Find(form, "cbSize").Text = size.Substring(0, 2);
+                Find(form, "cbExtension").Text = size.Substring(2);
                 Find(form, "cbScale").Text = "1:100";
                 ((CheckBox)Find(form, "ckAutoSelect")).Checked = false;
                 Press(form, "buttonOK");
@@ -311,8 +313,8 @@ namespace Tests
         [Fact]
         public void FramePlotStampsPlotsOnePdfPerFrameWithItsPlotInfoAndFramePlotNotStampPlotsWithout()
         {
-            var atts = new[] { new[] { "图号", "JS-01", A1 }, new[] { "图号", "JS-02", A3 }, new[] { "图纸名称", "平面图", null }, new[] { "专业", "建筑", null } };
-            var forms = Framing(new Queue<string>(new[] { "A1", "A3" }), new Queue<string[]>(atts));
+            var atts = new[] { new[] { "图号", "JS-01", A1 }, new[] { "图号", "JS-02", "W 99999,-1 205200,59500" }, new[] { "图纸名称", "平面图", null }, new[] { "专业", "建筑", null } };
+            var forms = Framing(new Queue<string>(new[] { "A1", "A1+1/4" }), new Queue<string[]>(atts));
             var folders = new Queue<string>(new[] { Path.Combine(dir, "PDF"), Path.Combine(dir, "临时") });
             forms["FrameToPDF"] = form =>
             {
@@ -328,14 +330,15 @@ namespace Tests
             // The stage stamp (出图章) was placed on the stamp layer and erased after plotting.
             Assert.Contains("RasterImageDef", File.ReadAllText(dwg));
             Assert.DoesNotContain("IMAGE", output);
-            foreach (var sheet in new[] { ("JS-01", "A1", 841.0, 594.0, 671), ("JS-02", "A3", 420.0, 297.0, 250) })
+            // The extended frame (1051 mm wide) is fitted onto its base sheet A1: its stamp points where they land there.
+            foreach (var sheet in new[] { ("JS-01", "A1", 841.0, 594.0, (671, 40, 811, 25)), ("JS-02", "A1", 841.0, 594.0, (705, 91, 817, 79)) })
             {
                 string pdf = Path.Combine(dir, "PDF", sheet.Item1 + "_平面图.pdf");
                 Assert.Equal((sheet.Item3, sheet.Item4), PageMm(pdf));
                 // DesignMan's 签章设置 reads the plot info the PDF carries.
                 Assert.True(Authen.Args.GetPDFPlotInfo(pdf, out Authen.ServerArgs.PDFPlotInfo ppi));
                 Assert.Equal((sheet.Item1, "平面图", sheet.Item2), (ppi.FrameNo, ppi.FrameDrawingName, ppi.FrameSize));
-                Assert.Equal(new System.Drawing.Point(sheet.Item5, 40), ppi.FrameStampPlotPoint);
+                Assert.Equal(sheet.Item5, (ppi.FrameStampPlotPoint.X, ppi.FrameStampPlotPoint.Y, ppi.FrameQRCoderPoint.X, ppi.FrameQRCoderPoint.Y));
                 string temporary = Path.Combine(dir, "临时", sheet.Item1 + "_平面图.pdf");
                 Assert.Equal((sheet.Item3, sheet.Item4), PageMm(temporary));
                 Assert.False(Authen.Args.GetPDFPlotInfo(temporary, out ppi));
@@ -365,13 +368,13 @@ namespace Tests
         }
 
         [Fact]
-        public void FramePlotWithoutAFrameSaysSoAndPlotsNothing()
+        public void FramePlotAndBlockAttInputWithoutAFrameSaySoAndEndQuietly()
         {
             var cad = Host(new Dictionary<string, Action<Form>>());
-            string output = cad.Run(null, CadHost.Netload, "FramePlot");
+            string output = cad.Run(null, CadHost.Netload, "FramePlot", "BlockAttInput");
 
             Assert.DoesNotContain("出错", output);
-            Assert.Equal(new[] { "当前空间没有图框。" }, cad.Boxes);
+            Assert.Equal(new[] { "当前空间没有图框。", "\n当前图纸无图框。" }, cad.Boxes);
             Assert.DoesNotContain("已打印", output);
         }
     }

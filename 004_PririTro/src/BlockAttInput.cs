@@ -51,8 +51,8 @@ namespace PririTro
                 if (frames.Count == 0)
                 {
                     MessageBox.Show("\n当前图纸无图框。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    // With no frames, the dialog is disposed here and the list is never filled.
-                    Dispose();
+                    // With no frames, the dialog is closed here and the list is never filled.
+                    Close();
                     return;
                 }
                 labelNo.Text = $"{frames.Count}个";

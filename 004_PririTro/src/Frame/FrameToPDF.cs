@@ -165,7 +165,7 @@ namespace PririTro.Frame
                     FrameTools.PlotFrame(isPaperSpace, frame, cbStyle.Text, FrameTools.GetActuralPaperSize(frame.GetBlockName()), file, ckActualSize.Checked, "DWG To PDF.pc3");
                     if (File.Exists(file))
                     {
-                        files[file] = ToSheet(info, frame.BlockTransform.Inverse());
+                        files[file] = ToSheet(info, frame, file, ckActualSize.Checked);
                         ed.WriteMessage("\n已打印 " + file);
                     }
                 }
@@ -196,10 +196,17 @@ namespace PririTro.Frame
         }
 
         /// <summary>
-        /// 签章点位由图形坐标换成图纸上的毫米坐标（图框块以左下角为基点、按 1:1 毫米绘制）
+        /// 签章点位由图形坐标换成打印出的 PDF 页面上的毫米坐标（图框块按 1:1 毫米绘制）：
+        /// 同 FrameTools.PlotFrame，图框居中打印，缩放到页面内（加长图框按比例打印时为 1:1），加长图框的页面是其基本图幅
         /// </summary>
-        private static ServerArgs.PDFPlotInfo ToSheet(ServerArgs.PDFPlotInfoExt info, Matrix3d toBlock)
+        private static ServerArgs.PDFPlotInfo ToSheet(ServerArgs.PDFPlotInfoExt info, BlockReference frame, string file, bool useActualSize)
         {
+            Matrix3d toBlock = frame.BlockTransform.Inverse();
+            Extents3d box = frame.GetTransformedCopy(toBlock).GeometricExtents;
+            iText.Kernel.Geom.Rectangle page;
+            using (PdfDocument doc = new PdfDocument(new PdfReader(file))) page = doc.GetPage(1).GetMediaBox();
+            double w = box.MaxPoint.X - box.MinPoint.X, h = box.MaxPoint.Y - box.MinPoint.Y, pw = page.GetWidth() * 25.4 / 72, ph = page.GetHeight() * 25.4 / 72;
+            double scale = useActualSize && frame.Name.Contains("+") ? 1 : Math.Min(pw / w, ph / h);
             var ppi = new ServerArgs.PDFPlotInfo();
             foreach (var p in typeof(ServerArgs.PDFPlotInfo).GetProperties())
             {
@@ -207,7 +214,7 @@ namespace PririTro.Frame
                 if (value is System.Drawing.Point pt)
                 {
                     var sheet = new Point3d(pt.X, pt.Y, 0).TransformBy(toBlock);
-                    value = new System.Drawing.Point(Convert.ToInt32(sheet.X), Convert.ToInt32(sheet.Y));
+                    value = new System.Drawing.Point(Convert.ToInt32((pw - scale * w) / 2 + scale * (sheet.X - box.MinPoint.X)), Convert.ToInt32((ph - scale * h) / 2 + scale * (sheet.Y - box.MinPoint.Y)));
                 }
                 p.SetValue(ppi, value, null);
             }
