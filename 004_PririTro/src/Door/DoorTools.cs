@@ -231,9 +231,9 @@ namespace PririTro
             var id = br.ObjectId;
             if (DoorArgs.blockRFDoors_Two.Contains(br.GetBlockName()) && id.GetXDataValue("型号1") != string.Empty)
             {
-                bool right = br.ScaleFactors.X < 0;
-                id.UpdateAttributesInBlock("型号1", TwoDoorText(id, "1", right));
-                id.UpdateAttributesInBlock("型号2", TwoDoorText(id, "2", id.GetDynBlockValue("Mirror") == "1" ? right : !right));
+                bool left = br.ScaleFactors.X >= 0;
+                id.UpdateAttributesInBlock("型号1", ModelText(id, "1", left));
+                id.UpdateAttributesInBlock("型号2", ModelText(id, "2", id.GetDynBlockValue("Mirror") == "1" ? left : !left));
                 return;
             }
             string model = id.GetXDataValue("型号");
@@ -241,22 +241,22 @@ namespace PririTro
             {
                 return;
             }
-            if (DoorArgs.blockRFDoors.Contains(br.GetBlockName()) && id.GetXDataValue("门扇") != "双扇门" && id.GetXDataValue("类型") != "防爆波活门")
+            if (DoorArgs.blockRFDoors.Contains(br.GetBlockName()) && id.GetXDataValue("类型") != "防爆波活门")
             {
-                bool left = br.ScaleFactors.X < 0;
-                model = id.GetXDataValue("图集") == "07FJ03" ? (left ? "正" : "反") + model : model + (left ? "左开" : "");
+                model = ModelText(id, "", br.ScaleFactors.X < 0);
             }
             id.UpdateAttributesInBlock("型号", model);
         }
 
-        static string TwoDoorText(ObjectId id, string key, bool right)
+        /// <summary>XData 型号{key} 加开启方向：双扇门只写型号，07FJ03 的门“正/反”在前，其他左开写在后。</summary>
+        static string ModelText(ObjectId id, string key, bool left)
         {
             string model = id.GetXDataValue("型号" + key);
             if (id.GetXDataValue("门扇" + key) == "双扇门")
             {
                 return model;
             }
-            return id.GetXDataValue("图集" + key) == "07FJ03" ? (right ? "反" : "正") + model : model + (right ? "" : "左开");
+            return id.GetXDataValue("图集" + key) == "07FJ03" ? (left ? "正" : "反") + model : model + (left ? "左开" : "");
         }
 
         /// <summary>文字随门转动并保持正读：相对 UCS 朝左或朝下时转 180°。</summary>
