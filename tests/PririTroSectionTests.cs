@@ -149,6 +149,17 @@ namespace Tests
             Assert.Empty(Entities(output, "xdata\\{SECTION:"));
         }
 
+        /// <summary>The levels a section reads are those of the drawing's project, also while another project is current.</summary>
+        [Fact]
+        public void ProjectDetailIsTheAskedProjectsWhileAnotherProjectIsCurrent()
+        {
+            ServerFixture.SignIn();
+            Authen.Cmds.GetProject("RF2024-002");
+            Authen.Cmds.projectDetail = null;
+            Authen.Cmds.GetProDetail("RF2024-001");
+            Assert.Equal("RF2024-001", Authen.Cmds.projectDetail.Slug);
+        }
+
         [Fact]
         public void CutawayViewNewDrawsTheSectionFromTheProjectsElevationGroupSetThroughTheServer()
         {

@@ -151,7 +151,7 @@ namespace Authen
 			{
 				if (Cmds.listProjects != null || Cmds.GetListProjects())
 				{
-					if (Cmds.project != null || Cmds.GetProject(projectSlug))
+					if ((Cmds.project != null && Cmds.project.Slug == projectSlug) || Cmds.GetProject(projectSlug))
 					{
 						Cmds.projectDetail = ServerArgs.GetProjectDetail(Cmds.project);
 					}
