@@ -174,13 +174,10 @@ namespace Authen.V2.Service
         /// </summary>
         public void CreateAndUploadPersonalCertificate(string personalCertificateName, string certificateFileName, int owner)
         {
-            // Any old record with this name is deleted first, so each name has at most one
-            // personal record.
+            // Any old record with this name is deleted once the new upload succeeds, so each name
+            // has at most one personal record.
             RESTAPI.FileData oldfileData = GetPersonalCertificateInfo(personalCertificateName);
-            if (oldfileData != null)
-            {
-                ServerArgs.DeleteFileData(oldfileData);
-            }
+            RESTAPI.FileData previousFileData = oldfileData;
 
             // This temp file is created on disk but never used.
             string tmpFile = Path.GetTempFileName();
@@ -196,9 +193,23 @@ namespace Authen.V2.Service
             };
             // The record returned by the server supplies the Uuid that the upload URL needs.
             oldfileData = ServerArgs.AddFileData(oldfileData);
-            // Throws if the upload fails; the new record is already on the server and the old one
-            // is already deleted.
-            UpdatePersonalCertificate(oldfileData, certificateFileName);
+            // Throws if the upload fails; the new record is then removed and the old one is kept.
+            try
+            {
+                UpdatePersonalCertificate(oldfileData, certificateFileName);
+            }
+            catch
+            {
+                if (oldfileData != null)
+                {
+                    ServerArgs.DeleteFileData(oldfileData);
+                }
+                throw;
+            }
+            if (previousFileData != null)
+            {
+                ServerArgs.DeleteFileData(previousFileData);
+            }
         }
         /// <summary>
         /// 上传企业证书
@@ -209,17 +220,28 @@ namespace Authen.V2.Service
         /// <returns></returns>
         public void UpdateRootCertificate(RESTAPI.FileData fileData, X509Certificate2 certificate, string rootPwd)
         {
-            // A fixed temp path, so concurrent calls overwrite the same file. The file is left on
-            // disk afterwards.
+            // A fixed temp path, so concurrent calls overwrite the same file. The file is deleted
+            // after the upload.
             string tmpFile = Path.Combine(Path.GetTempPath(), rootCerfificateName);
             // Exports the private key with rootPwd; the certificate must have been loaded as
             // exportable, or Export throws.
             byte[] oldPfxData = certificate.Export(X509ContentType.Pfx, rootPwd); ;
-            File.WriteAllBytes(tmpFile, oldPfxData);
-            var url = Cmds.root.DataPath + fileData.Uuid + "/upload/";
-            // .Result blocks until the upload finishes. On the UI thread this can deadlock if the
-            // task resumes on the captured context.
-            var jsonStr = NetDifference.Upload(tmpFile, url, Cmds.loginUser.LoginInfoDetails.Token, "file").Result;
+            string jsonStr;
+            try
+            {
+                File.WriteAllBytes(tmpFile, oldPfxData);
+                var url = Cmds.root.DataPath + fileData.Uuid + "/upload/";
+                // .Result blocks until the upload finishes. On the UI thread this can deadlock if the
+                // task resumes on the captured context.
+                jsonStr = NetDifference.Upload(tmpFile, url, Cmds.loginUser.LoginInfoDetails.Token, "file").Result;
+            }
+            finally
+            {
+                if (File.Exists(tmpFile))
+                {
+                    File.Delete(tmpFile);
+                }
+            }
             var uploadFileDataResult = JsonConvert.DeserializeObject<RESTAPI.UploadFileDataResult>(jsonStr);
             // A response with no File value counts as a failed upload.
             if (uploadFileDataResult == null || string.IsNullOrEmpty(uploadFileDataResult.File))
