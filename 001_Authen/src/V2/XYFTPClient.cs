@@ -67,13 +67,9 @@ namespace Authen.V2
             // root, so folderName is compared as a single top-level name.
             if(!string.IsNullOrEmpty(folderName) && !_directories.Contains(folderName))
             {
-                // Retries with no delay or limit; if the folder cannot ever be created, for
-                // example because it already exists but was missing from the snapshot, this loop
-                // does not end.
-                while(!MakeDir(folderName))
-                {
-                    //创建不成功则一直创建
-                }
+                // Tries once; if the folder already exists but was missing from the snapshot, the
+                // attempt fails and the upload goes ahead.
+                MakeDir(folderName);
 
                 // Refreshes the snapshot so the new folder is not created again on the next call.
                 _directories = GetDirectoryList();
@@ -142,14 +138,11 @@ namespace Authen.V2
             bool result = false;
             try
             {
-                // Deleting inside a folder that is missing from the snapshot first creates that
-                // folder, under the same endless retry as Upload.
+                // Deleting inside a folder that is missing from the snapshot first tries once to
+                // create that folder, as Upload does.
                 if (!string.IsNullOrEmpty(folderName) && !_directories.Contains(folderName))
                 {
-                    while (!MakeDir(folderName))
-                    {
-                        //创建不成功则一直创建
-                    }
+                    MakeDir(folderName);
 
                     _directories = GetDirectoryList();
                 }
@@ -173,13 +166,13 @@ namespace Authen.V2
                 sr.Close();
                 datastream.Close();
                 response.Close();
+                result = true;
             }
             catch (Exception ex)
             {
                 errMsg = ex.Message;
             }
-            // Result is never set to true, so callers see false even after a successful delete;
-            // errMsg tells the two cases apart.
+            // Result is true only after a successful delete; errMsg holds the reason otherwise.
             return result;
         }
         /// <summary>
