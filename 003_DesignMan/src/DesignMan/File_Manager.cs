@@ -113,7 +113,7 @@ namespace DesignMan
                     using (var frameDB = new FrameDBDataContext(ServerArgs.GetConnectionString()))
                     {
                         var names = (from f in frameDB.tFiles
-                                     where f.IsGeneral || f.Company == Cmds.userInfo.Company
+                                     where !f.IsGeneral && f.Company == Cmds.userInfo.Company && f.ToolName == this.cbTools.Text
                                      select f.FileName).ToList();
                         foreach (string file in files)
                         {
@@ -122,7 +122,7 @@ namespace DesignMan
                             sizeMb += fileInfo.Length / 1024 / 1024.0;
                             if (names.Contains(fileName))
                             {
-                                var attFile = frameDB.tFiles.Where(d => d.FileName == fileName).FirstOrDefault();
+                                var attFile = frameDB.tFiles.Where(d => d.FileName == fileName && !d.IsGeneral && d.Company == Cmds.userInfo.Company && d.ToolName == this.cbTools.Text).FirstOrDefault();
                                 if (attFile != null)
                                 {
                                     attFile.FileContent = fileInfo;
