@@ -450,7 +450,7 @@ namespace DesignMan
                         {
                             // A blank cell falls back to that file's current value. A multi-file
                             // edit therefore changes only the fields the user filled in.
-                            string nullValue = defInfo.GetType().GetProperties().Where(d => d.Name == key).FirstOrDefault().GetValue(defInfo, null).ToString();
+                            string nullValue = defInfo.GetType().GetProperties().Where(d => d.Name == key).FirstOrDefault().GetValue(defInfo, null)?.ToString();
                             dicEdit.Add(key, nullValue);
                         }
                     }
@@ -505,10 +505,20 @@ namespace DesignMan
 
             if (editInfo.ShowDialog() == DialogResult.OK)
             {
-                // The map is rebuilt from the dialog rows. A duplicate key makes Add throw.
-                dicAddressReplace.Clear();
-                foreach (DataGridViewRow row in editInfo.dgvEdit.Rows)
-                    dicAddressReplace.Add(row.Cells[editInfo.dgv_Key.Name].Value.ToString(), row.Cells[editInfo.dgv_Value.Name].Value.ToString());
+                // The map is rebuilt from the dialog rows. A duplicate key or an empty value shows
+                // the error and keeps the old map.
+                Dictionary<string, string> newMap = new Dictionary<string, string>();
+                try
+                {
+                    foreach (DataGridViewRow row in editInfo.dgvEdit.Rows)
+                        newMap.Add(row.Cells[editInfo.dgv_Key.Name].Value.ToString(), row.Cells[editInfo.dgv_Value.Name].Value.ToString());
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                dicAddressReplace = newMap;
 
                 try
                 {
