@@ -463,7 +463,7 @@ namespace DesignMan
             listData.Add(titles);
             // The sheet is reloaded first so the export merges with what is currently in the file
             // rather than with an older in-memory table.
-            GetSizePoints(comboBoxTable.Text);
+            if (!GetSizePoints(comboBoxTable.Text)) return;
             foreach (var pdf in fileNames)
             {
                 ServerArgs.PDFPlotInfo ppi;
