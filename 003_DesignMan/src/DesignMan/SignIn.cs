@@ -209,7 +209,7 @@ namespace DesignMan
 
 					RESTAPI.LoginUserResponse loginUserResponse;
 					string failMsg = string.Empty;
-					bool flag = ServerArgs.Login4DesiginMan(this.tbEmail.Text, this.tbPwd.Text, out loginUserResponse, ref failMsg);
+					bool flag = ServerArgs.Login4DesiginMan(this.tbEmail.Text, this.shaedPwd != string.Empty ? ServerArgs.Decrypt(this.shaedPwd) : this.tbPwd.Text, out loginUserResponse, ref failMsg);
 					if (!flag)
 					{
 						if (!string.IsNullOrEmpty(failMsg)) this.labelMsg.Text = "登录失败：" + failMsg;
