@@ -210,7 +210,7 @@ namespace SolviVio
                 // Polls once a second for at most 30 seconds on the UI thread. Success means only
                 // that the updater process is no longer found; its result is not checked.
                 int time = 30;
-                while (AppIsRunning("AutoUpdate.exe"))
+                while (AppIsRunning("AutoUpdate"))
                 {
                     if (time == 0) { break; }
                     Thread.Sleep(1000);
