@@ -215,7 +215,7 @@ namespace PririTro
                             xx.First().Unit,
                             Num = xx.Sum(z => z.Num),
                             xx.First().Remark
-                        }).ToList().OrderBy(y => y.Code + y.Thickness);//需要转为list
+                        }).ToList().OrderBy(y => y.Code).ThenBy(y => y.Thickness);//需要转为list
 
                         //汇总相同代号的
                         var mergeCells = rcTableData1.GroupBy(x => x.Code).Select(xx => new
