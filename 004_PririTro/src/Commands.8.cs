@@ -237,8 +237,8 @@ namespace PririTro
             // The Support folder sits next to the assembly. Stripping "net35\" resolves it one
             // level up when the DLL is loaded from a net35 subfolder.
             string path = Path.Combine(
-                            Path.GetDirectoryName(
-                              Assembly.GetExecutingAssembly().Location).Replace("net35\\", ""), "Support");
+                            (Path.GetDirectoryName(
+                              Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar).Replace("net35\\", ""), "Support");
             // Preferences.Files.SupportPath is reached through late-bound COM reflection rather
             // than typed interop.
             dynamic acApp = Application.ZcadApplication;
