@@ -67,7 +67,7 @@ namespace PririTro.Common.WinControls
             string tmpText = Text;
             if (DisabledButtonStatusEvent != null)
             {
-                enabledValue = DisabledButtonStatusEvent(this.DataGridView, this.RowIndex, ref tmpText);
+                enabledValue = DisabledButtonStatusEvent(this.DataGridView, rowIndex, ref tmpText);
             }
 
             if (!enabledValue)
