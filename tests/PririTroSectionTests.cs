@@ -207,6 +207,7 @@ namespace Tests
 
             Assert.DoesNotContain("出错", output);
             Assert.Contains(cad.Boxes, b => b.Contains("本次绘制成功 1 个剖立面，失败 0 个"));
+            Assert.DoesNotContain(cad.Boxes, b => b.Contains("使用中的问题"));
             // the group's floor -1 was changed on the server, and the section reads it back
             JObject elevation = JArray.Parse(string.Join("\n", File.ReadAllLines(Path.Combine(server.Data, "projects.json")).Where(l => !l.StartsWith("//"))))
                 .SelectMany(p => p["projectelevation_list"]).OfType<JObject>().Single(e => (string)e["tag"] == "主体" && (int)e["floor_no"] == -1);

@@ -235,9 +235,13 @@ namespace PririTro
 
             internal void GetErrorContent(ICvError cvError)
             {
-                // Adds the source's error text even when it is empty; Distinct in Prompt then
+                // Adds the source's error text only when it is not empty; Distinct in Prompt then
                 // folds repeated strings.
-                this.Errors.Add(cvError.GetError());
+                string error = cvError.GetError();
+                if (!string.IsNullOrEmpty(error))
+                {
+                    this.Errors.Add(error);
+                }
                 this.ErrorIds.AddRange(cvError.GetErrorIds());
             }
 
