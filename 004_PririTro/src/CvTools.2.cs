@@ -301,7 +301,7 @@ namespace PririTro
                 if (Math.Abs((int)CVD) == 2)
                 {
                     //对应墙内尺寸
-                    var walls = ListWalls.Where(d => d.ProjectionLine.IsOn(d.ProjectionLine.GetClosestPointTo(ProjectionLine.MidPoint).Point)).ToList();
+                    var walls = ListWalls.Where(d => d.ProjectionLine.IntersectWith(new Line3d(ProjectionLine.MidPoint, SectionLine.AxisY.Direction)) != null).ToList();
                     if (walls.Count() > 0)
                     {
                         var wallWidth = walls.FirstOrDefault().ProjectionLine.Length;
