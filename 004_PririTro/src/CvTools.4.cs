@@ -313,7 +313,7 @@ namespace PririTro
                 // A column is dropped when its position projects onto the projection line of an
                 // object already kept. This stops a column being drawn twice where a wall is
                 // already drawn.
-                ListColumns = ListColumns.Where(col => ListCvos.Where(d => d.ProjectionLine.IsOn(d.ProjectionLine.GetClosestPointTo(col.Position).Point)).ToList().Count == 0).ToList();
+                ListColumns = ListColumns.Where(col => ListCvos.Where(d => d.ProjectionLine.IntersectWith(new Line3d(col.Position, Source.SectionLine.AxisY.Direction)) != null).ToList().Count == 0).ToList();
                 // Columns are added only after SortCvos has run, so they never enter the
                 // hidden-wall pass.
                 ListCvos.AddRange(ListColumns.Select(d => d as CvObject));
