@@ -164,7 +164,7 @@ namespace PririTro
             {
                 // The test uses currTolerance, so a point within that distance of the segment
                 // counts as on it.
-                return wLine.IsOn(wLine.GetClosestPointTo(pt).Point, currTolerance);
+                return wLine.IsOn(pt, currTolerance);
             }
             internal void GetNewSectionLine()
             {
