@@ -234,11 +234,21 @@ namespace PririTro
                 IEnumerable<ProjectElevation> projectElevations = DicGroupElvs.Values.SelectMany(d => d.DicFloorElvs.Values).Select(d => d.ConvertPe());
                 foreach (ProjectElevation fe in projectElevations)
                 {
-                    // Only Ids not yet in the list are added. Entries already present are left as
-                    // they are.
-                    if (ProjectDetail.ListProjectelevation.Where(d => d.Id == fe.Id).FirstOrDefault() is null)
+                    // Ids not yet in the list are added. Entries already present take the current
+                    // values.
+                    ProjectElevation old = ProjectDetail.ListProjectelevation.Where(d => d.Id == fe.Id).FirstOrDefault();
+                    if (old is null)
                     {
                         ProjectDetail.ListProjectelevation.Add(fe);
+                    }
+                    else
+                    {
+                        old.Arch_Elv = fe.Arch_Elv;
+                        old.Stru_Elv = fe.Stru_Elv;
+                        old.Plate_Thick = fe.Plate_Thick;
+                        old.Project = fe.Project;
+                        old.Tag = fe.Tag;
+                        old.Floor_No = fe.Floor_No;
                     }
                 };
                 // Every Id still listed but no longer in DicGroupElvs is removed from the list and
