@@ -95,8 +95,8 @@ namespace PririTro
                             new FloorElv(new ProjectElevation()
                             {
                                 Floor_No = 1,
-                                Arch_Elv = Convert.ToDecimal(sect.GetAttributeInBlockReference("D").Replace("%%p", "") + "" +
-                                (Convert.ToUInt32(sect.GetAttributeInBlockReference("C1").Replace("%%p", "")) / 1000).ToString()),
+                                Arch_Elv = Convert.ToDecimal(sect.GetAttributeInBlockReference("D").Replace("%%p", "")) +
+                                (Convert.ToUInt32(sect.GetAttributeInBlockReference("C1").Replace("%%p", "")) / 1000m),
                                 Stru_Elv = Convert.ToDecimal(sect.GetAttributeInBlockReference("D").Replace("%%p", "")),
                                 Plate_Thick = Convert.ToUInt32(sect.GetAttributeInBlockReference("D1").Replace("%%p", "")),
                             })
@@ -139,7 +139,7 @@ namespace PririTro
         {
             ext = new Extents3d();
             List<BlockReference> blocks;
-            if (group.GetExtBlocks(out blocks, hasTitle, oneGroup))
+            if (group.GetExtBlocks(out blocks, oneGroup, hasTitle))
             {
                 var extArea = new Extents3d();
                 blocks.Select(d => d.Position).ToList().ForEach(d => extArea.AddPoint(d));
