@@ -157,6 +157,41 @@ namespace Tests
         }
 
         [Fact]
+        public void EditDoorOfAWindowShowsAndKeepsTheWindowsOwnSizes()
+        {
+            string cls = PririTro.Commands.ReadIniValue("门窗", "分类", "门");
+            var heights = new Queue<decimal>(new[] { 1500m, 1800m });
+            var opened = new List<string>();
+            var cad = new CadHost(form =>
+            {
+                if (!(form is PririTro.Door.AddFHDoor)) return;
+                if (heights.Count == 0)
+                    opened.Add(Find<NumericUpDown>(form, "nudHeight").Value + "/" + Find(form, "cbClass").Enabled);
+                else
+                {
+                    Find<ComboBox>(form, "cbClass").Text = "窗";
+                    Find<NumericUpDown>(form, "nudHeight").Value = heights.Dequeue();
+                    Find<CheckBox>(form, "ckWall").Checked = false;
+                    Find<CheckBox>(form, "ckOffset").Checked = false;
+                }
+                Press(form, "buttonOK");
+            });
+            string output;
+            try
+            {
+                output = cad.Run(Plan, CadHost.Netload, "AddFHDW", "3000,3900", "AddFHDW", "6000,3900", "EditDoor", "C 3500,3790 3600,3810", "LIST");
+            }
+            finally
+            {
+                PririTro.Commands.WriteIniValue("门窗", "分类", cls);
+            }
+
+            Assert.DoesNotContain("出错", output);
+            Assert.Equal(new[] { "1500/False" }, opened);
+            Assert.Contains(Blocks(output, "Window_FH"), l => l.Contains("position=(3000,3900,0)") && l.Contains("型号=LC1015@") && l.Contains("门洞高: 1500 "));
+        }
+
+        [Fact]
         public void EditDoorParaSwitchesWidthThresholdGradeAndTypeToTheCatalogueTwin()
         {
             var models = new Queue<string>(new[] { "HFM1020(6)", "HM1020", "HFM1020(6)" });

@@ -101,6 +101,20 @@ namespace PririTro.Door
                 else
                 {
                     WindowInterface();
+                    nudWidth.Value = Convert.ToDecimal(doorStatusData.Width);
+                    nudHeight.Value = Convert.ToDecimal(doorStatusData.Height);
+                    nudThre.Value = Convert.ToDecimal(doorStatusData.Thre);
+                    cbMaterial.Text = doorStatusData.Material;
+                    cbType.Text = doorStatusData.Type;
+                    cbClass.Enabled = false;
+                    rbSingle.Enabled = rbDouble.Enabled = false;
+                    ckWall.Enabled = nudWall.Enabled = false;
+                    ckDoorway.Enabled = false;
+                    ckOffset.Enabled = nudOffset.Enabled = false;
+                    cbScale.Enabled = false;
+                    btTurnLeft.Enabled = btTurnRight.Enabled = false;
+                    rbAntiClockwise.Enabled = rbClockwise.Enabled = false;
+                    buttonOK.Text = "修改 (&E)";
                 }
                 //根据图块本身名字来确定看向
                 if (oldDoorId.GetBlockName().EndsWith("_p", StringComparison.OrdinalIgnoreCase))
@@ -508,6 +522,7 @@ namespace PririTro.Door
             if (ds != null)
             {
 
+                nudWidth.Value = Convert.ToDecimal(doorStatusData.Width);
                 if (ds.DoorNum == "双扇门")
                 {
                     nudLeft.Value = Convert.ToInt32(ds.LeftWidth);
@@ -524,7 +539,6 @@ namespace PririTro.Door
                 cbClass.Enabled = false;
                 rbSingle.Enabled = rbDouble.Enabled = false;
 
-                nudWidth.Value = Convert.ToDecimal(doorStatusData.Width);
                 nudHeight.Value = Convert.ToDecimal(doorStatusData.Height);
                 nudThre.Value = Convert.ToDecimal(doorStatusData.Thre);
                 cbStandard.Text = doorStatusData.Standard;
