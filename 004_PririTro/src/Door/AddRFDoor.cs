@@ -411,7 +411,7 @@ namespace PririTro.Door
 				}
 				if (rFDoor != null)
 				{
-					lbModel.SelectedItem = rFDoor.Model;
+					lbModel.SelectedItem = rFDoor;
 				}
 			}
 		}
@@ -677,7 +677,7 @@ namespace PririTro.Door
 
 		private void GetDoorInfo()
 		{
-			if (lbModel.SelectedItem.ToString() == "")
+			if (lbModel.SelectedItem == null || lbModel.SelectedItem.ToString() == "")
 			{
 				foreach (KeyValuePair<string, TextBox> item in dicDeailTb)
 				{
@@ -746,6 +746,7 @@ namespace PririTro.Door
 
 		private void SetPicture()
 		{
+			if (currentDoor == null) return;
 			// Either the hinge box or a non-zero offset selects the "_hinge" preview variant.
 			bool flag = ckHinge.Checked || nudIncrement.Value != 0m;
 			// A freshly loaded preview image is unrotated and unmirrored. Angle, direction and
@@ -1039,6 +1040,7 @@ namespace PririTro.Door
 
 		private void SetDoorText()
 		{
+			if (currentDoor == null || lbModel.SelectedItem == null) return;
 			// Blast valves and double doors show the bare model. Single doors append or prepend
 			// the checked direction text.
 			if (cbType.Text == "防爆波活门" || currentDoor.Number == "双扇门")
