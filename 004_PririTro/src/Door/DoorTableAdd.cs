@@ -71,8 +71,8 @@ namespace PririTro.Door
                                 System.Windows.Forms.MessageBox.Show("\n亮显的门参数有误，建议修改，确认门参数。", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                                 // Committing here keeps the model refreshes done above and the
                                 // highlighting of the faulty block. Every other early return
-                                // leaves the transaction uncommitted, so disposing it discards
-                                // those refreshes.
+                                // except a saved spreadsheet leaves the transaction uncommitted,
+                                // so disposing it discards those refreshes.
                                 trans.Commit();
                                 return;
                             }
@@ -128,13 +128,13 @@ namespace PririTro.Door
                                 {
                                     FileInfo file = new FileInfo(fileDialog.FileName);
                                     pck.SaveAs(file);
+                                    // A saved spreadsheet keeps the door refreshes done above.
+                                    trans.Commit();
                                     if (System.Windows.Forms.MessageBox.Show($"是否打开文件\n{fileDialog.FileName}？", "打开文件", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes)
                                     {
                                         Process.Start(fileDialog.FileName);
                                     }
                                 }
-                                // The spreadsheet path returns without committing, so the door
-                                // refreshes are rolled back even after a successful save.
                                 return;
                             }
                         }
@@ -201,7 +201,7 @@ namespace PririTro.Door
                                 table.Cells[i, 3].Value = model.First().Size;//指定洞口
                                 table.Cells[i, 4].Value = model.Count().ToString();//计个数
                                 table.Cells[i, 5].Value = model.First().DesingStandardPageNo;//获取设计图集页码
-                                table.Cells[i, 6].Value = model.First().Remarks;//备注
+                                table.Cells[i, 7].Value = model.First().Remarks;//备注
                                 i++;
                             }
                         }
