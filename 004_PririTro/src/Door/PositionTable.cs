@@ -210,7 +210,7 @@ namespace PririTro.Door
                         // A door belongs to a unit when the midpoint of its location extents lies
                         // inside that unit's closed outline. The unit is keyed by the outline's
                         // color index, so outlines sharing a color end up in one table.
-                        if (CommonTools.GetIsInside(GeoTools.MidPoint(item.Value.MaxPoint, item.Value.MinPoint), temp))
+                        if (!needDoors.ContainsKey(item.Key) && CommonTools.GetIsInside(GeoTools.MidPoint(item.Value.MaxPoint, item.Value.MinPoint), temp))
                         {
                             needDoors.Add(item.Key, temp.ColorIndex);
                         }
