@@ -109,9 +109,9 @@ namespace PririTro
 
         private void SearchProject()
         {
-            // Keywords are split on single spaces. A project matches if any keyword is found in
+            // Keywords are split on runs of spaces. A project matches if any keyword is found in
             // its slug or title, case-sensitive, so "A B" finds titles containing either A or B.
-            string[] kws = tbFind.Text.Trim().Split(' ');
+            string[] kws = tbFind.Text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             List<Authen.RESTAPI.Project> pros = Authen.Cmds.listProjects.Where(d => kws.Any(k => d.Slug.Contains(k) || d.Title.Contains(k))).ToList();
             // When nothing matches, the grid keeps the rows it already showed.
             if (pros == null || pros.Count == 0)
