@@ -69,7 +69,8 @@ namespace PririTro.Frame
             if (lvFiles.Items[0].SubItems[1].Text == "")
             {
                 MessageBox.Show("请先保存当前文件！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                Dispose();
+                Close();
+                return;
             }
             cbSubject.DataSource = Cmds.si.ListDataSubjects.Select(d => d.Subject_name).ToList();
             cbSubject.Text = Commands.ReadIniValue("图框信息", "专业", Cmds.defaultSubject);
@@ -101,7 +102,7 @@ namespace PririTro.Frame
             using (Transaction trans = db.TransactionManager.StartTransaction())
             {
                 // 生成图号
-                string numFrame = frameData.FirstOrDefault().No;
+                string numFrame = frameData.FirstOrDefault()?.No;
                 // The manual number is built from the subject alias, the stage alias and "-000".
                 // It is then reshaped to match the length of the first frame's number. If that
                 // number is all digits, the result is zeros of the same width: "0123" gives
@@ -489,7 +490,7 @@ namespace PririTro.Frame
                 labelEquip.Text = "材料表： " + equipData.Count.ToString();
                 labelNote.Text = "通知单： " + noteData.Count.ToString();
                 tssLabel.Text = "提示：【检查】成功，单击【确定】生成目录。";
-                buttonOK.Enabled = true;
+                buttonOK.Enabled = Cmds.CheckPower(Authen.ServerArgs.SydaNor.绘图员);
             }
             else
             {
@@ -582,8 +583,15 @@ namespace PririTro.Frame
                 // open be read too. CloseInput(true) loads the file fully so it can be released.
                 using (Database db = new Database(false, true))
                 {
-                    db.ReadDwgFile(file, FileOpenMode.OpenForReadAndAllShare, true, null);
-                    db.CloseInput(true);
+                    try
+                    {
+                        db.ReadDwgFile(file, FileOpenMode.OpenForReadAndAllShare, true, null);
+                        db.CloseInput(true);
+                    }
+                    catch (System.Exception)
+                    {
+                        continue;
+                    }
                     using (Transaction trans = db.TransactionManager.StartTransaction())
                     {
                         BlockTable bt = trans.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable;
@@ -699,7 +707,7 @@ namespace PririTro.Frame
         {
             // Counts table rows, not frames. One row is for the catalog itself, one for the
             // material lists as a group, one per non-blank word of each frame title, and one per
-            // notice. Pages round up: 26 rows give 1 page and 27 rows give 2. Frames numbered with
+            // non-blank word of each notice title. Pages round up: 26 rows give 1 page and 27 rows give 2. Frames numbered with
             // "修-" are still in frameData here, so their title words are counted.
             int sum = 1;
             if (equipData.Count > 0)
@@ -718,7 +726,7 @@ namespace PririTro.Frame
                     }
                 }
             }
-            sum += noteData.Count;
+            sum += noteData.Sum(f => f.Title.Split(' ').Count(t => t != ""));
 
             if (sum % rowsPerPage == 0)
             {
