@@ -407,8 +407,18 @@ namespace PririTro.Frame
                 // That date becomes the cross-check date written to the frames.
                 if (deliverTimes.Count == 1 && !string.IsNullOrEmpty(deliverTimes[0]))
                 {
-                    buttonOK.Enabled = true;
-                    dtpDate.Value = Convert.ToDateTime(deliverTimes[0]);
+                    DateTime deliverDate;
+                    if (DateTime.TryParse(deliverTimes[0], out deliverDate))
+                    {
+                        buttonOK.Enabled = Cmds.CheckPower(ServerArgs.SydaNor.powerEditIan);
+                        dtpDate.Value = deliverDate;
+                    }
+                    else
+                    {
+                        buttonOK.Enabled = false;
+                        MessageBox.Show("选择的图框中的出图日期无法识别。", "错误", MessageBoxButtons.OK,
+                            MessageBoxIcon.Error);
+                    }
                 }else if (deliverTimes.Count != 1)
                 {
                     buttonOK.Enabled = false;
@@ -438,7 +448,11 @@ namespace PririTro.Frame
                         MessageBoxIcon.Error);
                 }
             }
-            else ShowFrameInfoAndClearStaff(false);
+            else
+            {
+                buttonOK.Enabled = false;
+                ShowFrameInfoAndClearStaff(false);
+            }
         }
 
         private void WriteIni()
