@@ -270,21 +270,26 @@ namespace PririTro
 
                 // The publish engine calls must stay in this nested Begin/End order. Destroy
                 // releases the engine afterwards.
-                pe.BeginPlot(null, null);
-                pe.BeginDocument(pi, doc.Name, null, 1, true, fileName);
+                try
+                {
+                    pe.BeginPlot(null, null);
+                    pe.BeginDocument(pi, doc.Name, null, 1, true, fileName);
 
-                pe.BeginPage(new PlotPageInfo(), pi, true, null);
+                    pe.BeginPage(new PlotPageInfo(), pi, true, null);
 
-                pe.BeginGenerateGraphics(null);
+                    pe.BeginGenerateGraphics(null);
 
-                pe.EndGenerateGraphics(null);
+                    pe.EndGenerateGraphics(null);
 
-                pe.EndPage(null);
+                    pe.EndPage(null);
 
-                pe.EndDocument(null);
-                pe.EndPlot(null);
-
-                pe.Destroy();
+                    pe.EndDocument(null);
+                    pe.EndPlot(null);
+                }
+                finally
+                {
+                    pe.Destroy();
+                }
 
                 tran.Commit();
             }
@@ -368,11 +373,11 @@ namespace PririTro
                 }
                 PlotSettings ps = new PlotSettings(layout.ModelType);
 
+                ps.CopyFrom(layout);
+
                 psv.SetPlotConfigurationName(ps, plotDvi, null);
 
                 psv.RefreshLists(ps);
-
-                ps.CopyFrom(layout);
 
                 // This overload always plots unrotated, whatever the frame rotation is.
                 psv.SetPlotRotation(ps, PlotRotation.Degrees000);
@@ -429,23 +434,28 @@ namespace PririTro
 
                 PlotEngine pe = PlotFactory.CreatePublishEngine();
 
-                pe.BeginPlot(null, null);
-                // This needs plotSizeKeyword to be at least three characters long. For example,
-                // "A1_xx" appends "_A1_", and any "_200" in the resulting name is then dropped.
-                fileName = fileName + "_" + plotSizeKeyword.Substring(0, 3);   //PDF文件命名上有A0,A1,A2,A3
-                fileName = fileName.Replace("_200", "");
-                pe.BeginDocument(pi, doc.Name, null, 1, true, fileName);
+                try
+                {
+                    pe.BeginPlot(null, null);
+                    // This needs plotSizeKeyword to be at least three characters long. For example,
+                    // "A1_xx" appends "_A1_", and any "_200" in the resulting name is then dropped.
+                    fileName = fileName + "_" + plotSizeKeyword.Substring(0, 3);   //PDF文件命名上有A0,A1,A2,A3
+                    fileName = fileName.Replace("_200", "");
+                    pe.BeginDocument(pi, doc.Name, null, 1, true, fileName);
 
-                pe.BeginPage(new PlotPageInfo(), pi, true, null);
-                pe.BeginGenerateGraphics(null);
-                pe.EndGenerateGraphics(null);
+                    pe.BeginPage(new PlotPageInfo(), pi, true, null);
+                    pe.BeginGenerateGraphics(null);
+                    pe.EndGenerateGraphics(null);
 
-                pe.EndPage(null);
+                    pe.EndPage(null);
 
-                pe.EndDocument(null);
-                pe.EndPlot(null);
-
-                pe.Destroy();
+                    pe.EndDocument(null);
+                    pe.EndPlot(null);
+                }
+                finally
+                {
+                    pe.Destroy();
+                }
 
                 tran.Commit();
             }
