@@ -117,16 +117,17 @@ namespace PririTro.Library
             {
                 try
                 {
-                    int rowIndex = dgvRoomElvs.Rows.Add(new DataGridViewRow());
                     string[] ds = dgv.Split(',');
+                    // The offset is in millimetres and the base level is in metres. For example, a
+                    // base of 5.000 with offset 150 gives 5.150. Any failure on a record is
+                    // swallowed so one bad record does not stop the rest from loading.
+                    string elvValue = (CodeElvs[ds[1]] + Convert.ToDouble(ds[2]) / 1000).ToString("F3");
+                    int rowIndex = dgvRoomElvs.Rows.Add(new DataGridViewRow());
                     dgvRoomElvs.Rows[rowIndex].Cells["RoomName"].Value = ds[0];
                     dgvRoomElvs.Rows[rowIndex].Cells["ElvCode"].Value = ds[1];
                     dgvRoomElvs.Rows[rowIndex].Cells["ElvIncrement"].Value = ds[2];
                     dgvRoomElvs.Rows[rowIndex].Cells["ElvName"].Value = CodeElvNames.ContainsKey(ds[1]) ? CodeElvNames[ds[1]] : cbElvName.Text;
-                    // The offset is in millimetres and the base level is in metres. For example, a
-                    // base of 5.000 with offset 150 gives 5.150. Any failure on a record is
-                    // swallowed so one bad record does not stop the rest from loading.
-                    dgvRoomElvs.Rows[rowIndex].Cells["ElvValue"].Value = (CodeElvs[ds[1]] + Convert.ToDouble(ds[2]) / 1000).ToString("F3");
+                    dgvRoomElvs.Rows[rowIndex].Cells["ElvValue"].Value = elvValue;
                 }
                 catch
                 { }
@@ -267,7 +268,7 @@ namespace PririTro.Library
                                 // later without the table.
                                 var attributes = new Dictionary<string, string>
                                   {
-                                      {"标高",roomElv.ElvValue.ToString("F3").Replace("0.000","%%p0.000")},
+                                      {"标高",ElvText(roomElv.ElvValue)},
                                       {"基础标高",roomElv.Code},
                                       {"浮动值",roomElv.Increment.ToString()},
                                   };
@@ -293,7 +294,7 @@ namespace PririTro.Library
                             var roomElv = elvTextTemp.Value.FirstOrDefault().Value;
                             blockRefrence.UpgradeOpen();
                             blockRefrence.Move(blockRefrence.Position, textInsPt);
-                            blockRefrence.ObjectId.UpdateAttributesInBlock("标高", roomElv.ElvValue.ToString("F3").Replace("0.000", "%%p0.000"));
+                            blockRefrence.ObjectId.UpdateAttributesInBlock("标高", ElvText(roomElv.ElvValue));
                             blockRefrence.ObjectId.UpdateAttributesInBlock("基础标高", roomElv.Code);
                             blockRefrence.ObjectId.UpdateAttributesInBlock("浮动值", roomElv.Increment.ToString());
                             blockRefrence.DowngradeOpen();
@@ -398,9 +399,8 @@ namespace PririTro.Library
                         dgvr.Cells["ElvCode"].Value = GetKey(CodeElvNames, cbElvName.Text);
                         dgvr.Cells["ElvName"].Value = cbElvName.Text;
                         dgvr.Cells["ElvIncrement"].Value = Convert.ToDouble(tbElvIncrement.Text);
-                        // The level is taken as last computed into tbElvValue, which refreshes
-                        // only on a combo change or on leaving the offset box.
-                        dgvr.Cells["ElvValue"].Value = tbElvValue.Text;
+                        // The level is recomputed from the chosen base level and the offset.
+                        dgvr.Cells["ElvValue"].Value = (CodeElvs[GetKey(CodeElvNames, cbElvName.Text)] + Convert.ToDouble(tbElvIncrement.Text) / 1000).ToString("F3");
                         break;
                     }
                 }
@@ -412,7 +412,7 @@ namespace PririTro.Library
                 dgvRoomElvs.Rows[rowIndex].Cells["RoomName"].Value = tbRoomName.Text;
                 dgvRoomElvs.Rows[rowIndex].Cells["ElvCode"].Value = GetKey(CodeElvNames, cbElvName.Text);
                 dgvRoomElvs.Rows[rowIndex].Cells["ElvName"].Value = cbElvName.Text;
-                dgvRoomElvs.Rows[rowIndex].Cells["ElvValue"].Value = tbElvValue.Text;
+                dgvRoomElvs.Rows[rowIndex].Cells["ElvValue"].Value = (CodeElvs[GetKey(CodeElvNames, cbElvName.Text)] + Convert.ToDouble(tbElvIncrement.Text) / 1000).ToString("F3");
                 dgvRoomElvs.Rows[rowIndex].Cells["ElvIncrement"].Value = Convert.ToDouble(tbElvIncrement.Text);
                 MessageBox.Show("已新增【" + tbRoomName.Text + "】的标高信息。");
             }
@@ -430,11 +430,12 @@ namespace PririTro.Library
 
         private void CbElvName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cbElvName.Text != string.Empty && tbElvIncrement.Text != string.Empty)
+            double increment;
+            if (cbElvName.Text != string.Empty && double.TryParse(tbElvIncrement.Text, out increment))
             {
                 // This is also wired to the offset box's Leave event. The formula matches Load:
                 // base + offset/1000, shown to three decimals.
-                tbElvValue.Text = (CodeElvs[GetKey(CodeElvNames, cbElvName.Text)] + Convert.ToDouble(tbElvIncrement.Text) / 1000).ToString("F3");
+                tbElvValue.Text = (CodeElvs[GetKey(CodeElvNames, cbElvName.Text)] + increment / 1000).ToString("F3");
             }
         }
         private string GetKey(Dictionary<string, string> dic, string name)
@@ -442,6 +443,11 @@ namespace PririTro.Library
             // This is a reverse lookup from display name to code, giving the code string stored in
             // rows, attributes and the registry.
             return dic.Where(d => d.Value == name).FirstOrDefault().Key;
+        }
+        private static string ElvText(double elv)
+        {
+            string text = elv.ToString("F3");
+            return text == "0.000" ? "%%p0.000" : text;
         }
 
         //更新标高
@@ -526,7 +532,7 @@ namespace PririTro.Library
                         // The level is recomputed only from what the block itself stores. For
                         // example, a base of 3.000 with offset -50 gives 2.950. The table rows are
                         // not consulted here.
-                        blkRef.ObjectId.UpdateAttributesInBlock("标高", (CodeElvs[oldccElvName] + oldFloat / 1000).ToString("F3").Replace("0.000", "%%p0.000"));
+                        blkRef.ObjectId.UpdateAttributesInBlock("标高", ElvText(CodeElvs[oldccElvName] + oldFloat / 1000));
                     }
                     result += string.Format("\n\t更新{0}个标高。", blkRefs.Count());
                     if (result != string.Empty)
