@@ -149,16 +149,16 @@ namespace PririTro.Library
                                             // Integer division truncates before the result becomes
                                             // a double, so 长度1 = 2000 gives 2 units, not 2.5. The
                                             // same applies to every shape below.
-                                            total = Convert.ToInt32(blockObj.ObjectId.GetDynBlockValue("长度1")) / 800;
+                                            total = Convert.ToInt32(Convert.ToDouble(blockObj.ObjectId.GetDynBlockValue("长度1"))) / 800;
                                             break;
                                         case "二":
-                                            total = (Convert.ToInt32(blockObj.ObjectId.GetDynBlockValue("长度1"))+ Convert.ToInt32(blockObj.ObjectId.GetDynBlockValue("长度2"))) / 800;
+                                            total = (Convert.ToInt32(Convert.ToDouble(blockObj.ObjectId.GetDynBlockValue("长度1")))+ Convert.ToInt32(Convert.ToDouble(blockObj.ObjectId.GetDynBlockValue("长度2")))) / 800;
                                             break;
                                         case "L":
-                                            total = (Convert.ToInt32(blockObj.ObjectId.GetDynBlockValue("长度1")) + Convert.ToInt32(blockObj.ObjectId.GetDynBlockValue("宽度1"))) / 800;
+                                            total = (Convert.ToInt32(Convert.ToDouble(blockObj.ObjectId.GetDynBlockValue("长度1"))) + Convert.ToInt32(Convert.ToDouble(blockObj.ObjectId.GetDynBlockValue("宽度1")))) / 800;
                                             break;
                                         case "U":
-                                            total = (Convert.ToInt32(blockObj.ObjectId.GetDynBlockValue("长度1")) + Convert.ToInt32(blockObj.ObjectId.GetDynBlockValue("宽度2")) + Convert.ToInt32(blockObj.ObjectId.GetDynBlockValue("长度3"))) / 800;
+                                            total = (Convert.ToInt32(Convert.ToDouble(blockObj.ObjectId.GetDynBlockValue("长度1"))) + Convert.ToInt32(Convert.ToDouble(blockObj.ObjectId.GetDynBlockValue("宽度2"))) + Convert.ToInt32(Convert.ToDouble(blockObj.ObjectId.GetDynBlockValue("长度3")))) / 800;
                                             break;
                                     }
                                     frm.Total += total;
