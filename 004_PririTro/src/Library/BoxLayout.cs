@@ -658,6 +658,8 @@ namespace PririTro.Library
                         // Every selected layout block is tagged with the "防护单元" xdata value.
                         XDataTools.AddXData(brs.ObjectId, CommonArgs.xdataUnit, "防护单元");
                     }
+
+                    trans.Commit();
                 }
             }
         }
