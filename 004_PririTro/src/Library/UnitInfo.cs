@@ -61,9 +61,11 @@ namespace PririTro.Library
                 List<BlockReference> boxlayouts =
                     db.GetNestedBlockreference(CommonArgs.boxlayoutKey, true);//获取盒子块参照的集合
 
+                this.plans = this.plans.Select(p => (Polyline)tr.GetObject(p.ObjectId, OpenMode.ForRead)).ToList();
+
                 if (this.radioButtonUp.Checked)//如果是从上到下
                 {
-                    this.plans = this.plans.OrderBy(p => p.GeometricExtents.MinPoint.X).
+                    this.plans = this.plans.OrderByDescending(p => p.GeometricExtents.MaxPoint.Y).
                     ThenBy(p => p.GeometricExtents.MinPoint.X).ToList();
                 }
                 else
