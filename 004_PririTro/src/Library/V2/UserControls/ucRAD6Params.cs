@@ -197,7 +197,7 @@ namespace PririTro.Library.V2.UserControls
             // ignores case.
             var cannister = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Cannister.ToUpper())).First().Id;
             var airtightValve = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(AirtightValve.ToUpper())).First().Id;
-            var doorType = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First();
+            var doorType = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
 
             userDefaultSelection.Add("Cannister", cannister.ToString());
             userDefaultSelection.Add("AirtightValue", airtightValve.ToString());
