@@ -172,8 +172,8 @@ namespace PririTro.Library.V2.UserControls
             int can = cans.Id;
             int air = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(AirtightValve.ToUpper())).First().Id;
 
-            var with = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(CANISTERWITHSV)).First();
-            var door = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First() ;
+            var with = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(CANISTERWITHSV.ToUpper())).First();
+            var door = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First() ;
 
             userDefaultSelection.Add("Cannister", can.ToString());
             userDefaultSelection.Add("AirtightValue", air.ToString());
