@@ -31,9 +31,8 @@ namespace PririTro.Library.V2.UserControls
         }
 
         /// <summary>
-        /// Runs only outside the designer. The cannister and measuring-device position restore a
-        /// saved Id only when it exists in the freshly bound list. The airtight valve restores any
-        /// non-empty saved value.
+        /// Runs only outside the designer. The cannister, airtight valve and measuring-device
+        /// position restore a saved Id only when it exists in the freshly bound list.
         /// </summary>
         private void ucRHD6Params_Load(object sender, EventArgs e)
         {
@@ -51,7 +50,7 @@ namespace PririTro.Library.V2.UserControls
                 this.cbAirtightValue.DataSource = pds2;
                 this.cbAirtightValue.ValueMember = "Id";
                 this.cbAirtightValue.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(this.userDefaultSelection["AirtightValue"]))
+                if (pds2.Where(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["AirtightValue"])).Count() > 0)
                 {
                     this.cbAirtightValue.SelectedValue = Convert.ToInt32(this.userDefaultSelection["AirtightValue"]);
                 }
