@@ -152,18 +152,21 @@ namespace PririTro.Library.V2.UserControls
             }
             else
             {
-                result.Add(cbDoorType.SelectedValue.ToString());
+                result.Add(Convert.ToString(cbDoorType.SelectedValue));
             }
 
-            // Only CheckDoor is guarded against no selection. The other three are written
-            // unconditionally.
+            // Only CheckDoor and DoorType are guarded against no selection. The other two are
+            // written unconditionally.
             if (cbCheckDoor.SelectedValue != null)
             {
                 iniClass.Write(StoreKey, "CheckDoor", cbCheckDoor.SelectedValue.ToString());
             }
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
 
             return result;
         }
