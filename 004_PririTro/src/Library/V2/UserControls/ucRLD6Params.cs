@@ -136,12 +136,11 @@ namespace PririTro.Library.V2.UserControls
             string EVACUATIONWIDTH = items[3];
             string RUNNINGNUMBER = items[4];
             string TREADWIDTH = items[5];
-            // Codes are upper-cased before comparing, but only the tread width field is
-            // upper-cased too, so the other fields must already be upper case to match. First
+            // Codes and fields are both upper-cased before comparing. First
             // throws when no code matches.
-            ParameterDetail stairHeightPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(STAIRHEIGHT)).First();
-            ParameterDetail evacuationWidthPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(EVACUATIONWIDTH)).First();
-            ParameterDetail runningNumberPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(RUNNINGNUMBER)).First();
+            ParameterDetail stairHeightPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(STAIRHEIGHT.ToUpper())).First();
+            ParameterDetail evacuationWidthPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(EVACUATIONWIDTH.ToUpper())).First();
+            ParameterDetail runningNumberPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(RUNNINGNUMBER.ToUpper())).First();
             ParameterDetail treadWidthPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(TREADWIDTH.ToUpper())).First();
             userDefaultSelection.Add("STAIRHEIGHT", stairHeightPd.Id.ToString());
             userDefaultSelection.Add("EVACUATIONWIDTH", evacuationWidthPd.Id.ToString());
