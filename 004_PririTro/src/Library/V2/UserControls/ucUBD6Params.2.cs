@@ -284,8 +284,8 @@ namespace PririTro.Library.V2.UserControls
             int CANISTERWITHSVGINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(CANISTERWITHSVG.ToUpper())).First().Id;
             int POSITIONOFAVMDINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(POSITIONOFAVMD.ToUpper())).First().Id;
             int AirtightValueINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(AirtightValve.ToUpper())).First().Id;
-            // Only Code is upper-cased here, so Door must already be upper case to match.
-            ParameterDetail doorPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First();
+            // Both Code and Door are upper-cased here, so the match ignores case.
+            ParameterDetail doorPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
             userDefaultSelection.Add("AIRINLETMETHOD", AIRINLETMETHODINDEX.ToString());
             userDefaultSelection.Add("DUSTRFRNTSETUP", DUSTRFRNTSETUPINDEX.ToString());
             userDefaultSelection.Add("Cannister", CannisterINDEX.ToString());
