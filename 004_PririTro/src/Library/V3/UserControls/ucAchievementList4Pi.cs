@@ -83,7 +83,10 @@ namespace PririTro.Library.V3.UserControls
                 }
 
                 PiProjectEngineering eng = this.cbEngineering.SelectedItem as PiProjectEngineering;
-                Refresh(eng.id.ToString());
+                if (eng != null)
+                {
+                    Refresh(eng.id.ToString());
+                }
                 btnSearch.Enabled = true;
             }
         }
