@@ -24,11 +24,11 @@ namespace PririTro.Library.V3.UserControls
                 
                 // SelectedValue yields the item's dictValue, not its shown label, because Init
                 // sets ValueMember to "dictValue".
-                _piProjectHavcInfo.normalVentilationForm = cbnormalVentilationForm.SelectedValue.ToString();
-                _piProjectHavcInfo.smokeExhaustForm = cbsmokeExhaustForm.SelectedValue.ToString();
-                _piProjectHavcInfo.airOutletForm = cbairOutletForm.SelectedValue.ToString();
-                _piProjectHavcInfo.airDuctInterfacePosition = cbairDuctInterfacePosition.SelectedValue.ToString();
-                _piProjectHavcInfo.wartimeVentilationForm = cbwartimeVentilationForm.SelectedValue.ToString();
+                _piProjectHavcInfo.normalVentilationForm = cbnormalVentilationForm.SelectedValue?.ToString() ?? _piProjectHavcInfo.normalVentilationForm;
+                _piProjectHavcInfo.smokeExhaustForm = cbsmokeExhaustForm.SelectedValue?.ToString() ?? _piProjectHavcInfo.smokeExhaustForm;
+                _piProjectHavcInfo.airOutletForm = cbairOutletForm.SelectedValue?.ToString() ?? _piProjectHavcInfo.airOutletForm;
+                _piProjectHavcInfo.airDuctInterfacePosition = cbairDuctInterfacePosition.SelectedValue?.ToString() ?? _piProjectHavcInfo.airDuctInterfacePosition;
+                _piProjectHavcInfo.wartimeVentilationForm = cbwartimeVentilationForm.SelectedValue?.ToString() ?? _piProjectHavcInfo.wartimeVentilationForm;
 
                 return _piProjectHavcInfo;
             }
