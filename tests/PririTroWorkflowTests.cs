@@ -160,6 +160,13 @@ namespace Tests
                         seen.Add(grid.RowCount + "/" + Find(form, "btnNextPage").Enabled);
                         ((Button)Find(form, "btnClose")).PerformClick();
                         break;
+                    case "TaskDetail4Pi" when ((TabControl)Find(form, "tabControl1")).SelectedTab.Text == "给排水":
+                        // The first water unit's faucet position, shown and saved as its own field.
+                        seen.Add(Find(form, "tbwashingRoomFaucetPos").Text);
+                        Find(form, "tbwashingRoomFaucetPos").Text = "洗消间北侧";
+                        ((Button)Find(form, "btnSaveParams")).PerformClick();
+                        ((Button)Find(form, "btnClose")).PerformClick();
+                        break;
                     case "TaskDetail4Pi":
                         Control electrical = Find(form, "ucElectricalInfo1");
                         seen.Add(((TabControl)Find(form, "tabControl1")).SelectedTab.Text + "/" + Find(electrical, "cbloadLevel1Content").Text);
@@ -176,18 +183,20 @@ namespace Tests
                         break;
                 }
             });
-            string output = cad.Run(null, CadHost.Netload, "TaskDetail4Pi", "1_1_1", "M01", "TaskDetail4Pi", "1_1_1", "M04");
+            string output = cad.Run(null, CadHost.Netload, "TaskDetail4Pi", "1_1_1", "M01", "TaskDetail4Pi", "1_1_1", "M04", "TaskDetail4Pi", "1_1_1", "M05");
 
             Assert.DoesNotContain("出错", output);
             Assert.Equal(new[] { "示例花园人防工程/1#地下室人防工程/3900/防护单元1,防护单元2", "防护单元1,防护单元2,防护单元3", "20", "25/False",
-                "电气/基本通信设备,应急照明" }, seen);
-            Assert.Equal(new[] { "建筑专业参数保存成功!", "新增单元成功！", "电气专业参数保存成功" }, cad.Boxes);
+                "电气/基本通信设备,应急照明", "洗消间" }, seen);
+            Assert.Equal(new[] { "建筑专业参数保存成功!", "新增单元成功！", "电气专业参数保存成功", "水专业参数保存成功" }, cad.Boxes);
             PiProjectEngineering saved = WorkflowHelper.Instance.GetPiProjectEngineering("1").data;
             Assert.Equal(4000f, saved.piProjectArchitectureInfo.defenseArea);
             Assert.Equal("2", saved.piProjectArchitectureInfo.roofDrainageMethod);
             Assert.Equal("防护单元3", saved.piProjectArchitectureUnitInfos.Last().unitName);
             Assert.Equal("1,3", saved.piProjectElectricalInfo.loadLevel1Content);
             Assert.Equal(4f, saved.piProjectElectricalInfo.cableCores);
+            Assert.Equal("口部", saved.piProjectWaterUnitInfos[0].collectingWellPos);
+            Assert.Equal("洗消间北侧", saved.piProjectWaterUnitInfos[0].washingRoomFaucetPos);
         }
     }
 }

@@ -73,7 +73,7 @@ namespace PririTro.Library.V3.UserControls
                 _piProjectWaterUnitInfo.drinkingWaterPos = tbdrinkingWaterPos.Text;
                 _piProjectWaterUnitInfo.washingWaterPos = tbwashingWaterPos.Text;
                 _piProjectWaterUnitInfo.collectingWellPos = tbcollectingWellPos.Text;
-                _piProjectWaterUnitInfo.collectingWellPos = tbwashingRoomFaucetPos.Text;
+                _piProjectWaterUnitInfo.washingRoomFaucetPos = tbwashingRoomFaucetPos.Text;
                 _piProjectWaterUnitInfo.floorDrainPos = tbfloorDrainPos.Text;
                 return _piProjectWaterUnitInfo;
             }
@@ -101,7 +101,7 @@ namespace PririTro.Library.V3.UserControls
             tbdrinkingWaterPos.Text = _piProjectWaterUnitInfo.drinkingWaterPos;
             tbwashingWaterPos.Text = _piProjectWaterUnitInfo.washingWaterPos;
             tbcollectingWellPos.Text = _piProjectWaterUnitInfo.collectingWellPos;
-            tbwashingRoomFaucetPos.Text = _piProjectWaterUnitInfo.collectingWellPos;
+            tbwashingRoomFaucetPos.Text = _piProjectWaterUnitInfo.washingRoomFaucetPos;
             tbfloorDrainPos.Text = _piProjectWaterUnitInfo.floorDrainPos;
 
         }
