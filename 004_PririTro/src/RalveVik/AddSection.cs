@@ -91,7 +91,7 @@ namespace PririTro.RalveVik
             Database db = doc.Database;
             Editor ed = doc.Editor;
             //1.1 剖切位置编号
-            int sectionId = Convert.ToInt32(tbSectionId.Text);
+            int sectionId = tbSectionId.Text == string.Empty ? 1 : Convert.ToInt32(tbSectionId.Text);
             #region 选择剖切号
             PromptEntityOptions peo = new PromptEntityOptions($"\n请继续选择 {sectionId} - {sectionId} 剖切号：");
             peo.SetRejectMessage("只能选择块\n");
@@ -468,7 +468,6 @@ namespace PririTro.RalveVik
                     else
                     {
                         MessageBox.Show("所选的块非剖切符号。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        trans.Commit();
                         #region 显示主窗口
                         Show();
                         #endregion
@@ -720,7 +719,7 @@ namespace PririTro.RalveVik
             Editor ed = doc.Editor;
 
             //3.剖切位置编号
-            int sectionId = Convert.ToInt32(tbSectionId.Text);
+            int sectionId = tbSectionId.Text == string.Empty ? 1 : Convert.ToInt32(tbSectionId.Text);
 
 
             ObjectId resultId = ObjectId.Null;
