@@ -35,6 +35,8 @@ namespace PririTro.RalveVik
 
         private bool init ;
 
+        private bool canAdd = true;
+
         private IContainer components;
 
         private Button buttonOK;
@@ -108,6 +110,7 @@ namespace PririTro.RalveVik
             {
                 if (!Cmds.CheckPower(ServerArgs.SydaNor.土建通风风管))
                 {
+                    canAdd = false;
                     this.buttonOK.Enabled = false;
                 }
                 // The number is read from the drawing before being shown. The control accepts 1 to
@@ -127,7 +130,8 @@ namespace PririTro.RalveVik
             // Adding markers and applying a group are only allowed while a group is selected.
             if (listBoxGroupName.SelectedItem != null && listBoxGroupName.SelectedItem.ToString() != string.Empty)
             {
-                buttonApplyElvGroup.Enabled = buttonOK.Enabled = true;
+                buttonApplyElvGroup.Enabled = true;
+                buttonOK.Enabled = canAdd;
             }
             else
             {
@@ -322,6 +326,7 @@ namespace PririTro.RalveVik
                 Cmds.GetProject(textBoxProjectSlug.Text);
                 Cmds.UpdateProjectDetail();
                 pe = new CvTools.ProjectElv(Cmds.projectDetail);
+                this.GetProjectElvInfo();
             }
             else
             {
@@ -465,7 +470,7 @@ namespace PririTro.RalveVik
             }
             if (listBoxGroupName.Text != string.Empty)
             {
-                buttonOK.Enabled = true;
+                buttonOK.Enabled = canAdd;
             }
             else
             {
