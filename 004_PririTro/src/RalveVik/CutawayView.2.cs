@@ -82,9 +82,9 @@ namespace PririTro.RalveVik
                     if (!allContains || !dicAttributes.ContainsKey(DoorArgs.Att_Hor) || !dicAttributes.ContainsKey(DoorArgs.Att_Ver) || !dicAttributes.ContainsKey(DoorArgs.Att_S1))
                     {
                         MessageBox.Show(sd.GetBlockName() + " 非最新块，请点击【更新图块】按钮之后再重试。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        // The form is shown again, but the loop continues validating the same mark
-                        // instead of leaving.
+                        // The form is shown again and the run stops.
                         Show();
+                        return;
                     }
 
                     // The first call sets attribute angles from the UCS angle; the second sets the
@@ -100,9 +100,8 @@ namespace PririTro.RalveVik
                         int sectNum_S3 = Convert.ToInt32(sd.ObjectId.GetAttributeInBlockReference(DoorArgs.Att_S3));
 
                         // S1 is the authority. A differing S2 or S3 is overwritten with S1, and
-                        // only one of them is corrected per pass. When a correction happens, the
-                        // duplicate check in the else branch is skipped for that mark, and its
-                        // number is not added to the list.
+                        // only one of them is corrected per pass. The duplicate check below runs
+                        // for every mark.
                         if (sectNum_S1 != sectNum_S2)
                         {
                             sd.ObjectId.UpdateAttributesInBlock(DoorArgs.Att_S2, sectNum_S1.ToString());
@@ -111,7 +110,6 @@ namespace PririTro.RalveVik
                         {
                             sd.ObjectId.UpdateAttributesInBlock(DoorArgs.Att_S3, sectNum_S1.ToString());
                         }
-                        else
                         {
                             // Duplicate section numbers would make two elevations share one title.
                             // The transaction is committed so the highlight and any S2/S3
@@ -157,8 +155,7 @@ namespace PririTro.RalveVik
                 dimStyleId = db.AddDimStyle(50);
 
                 // The drawing order follows ascending S1. Convert.ToInt32 here cannot fail for
-                // marks that passed validation, but a mark whose S2 or S3 was corrected was never
-                // checked for duplicates.
+                // marks that passed validation.
                 sections = sections.OrderBy(d => Convert.ToInt32(d.ObjectId.GetAttributeInBlockReference(DoorArgs.Att_S1)));
 
                 foreach (var sd in sections)
@@ -362,7 +359,7 @@ namespace PririTro.RalveVik
                                 // window and its grip segment does not cross the cut line.
                                 if (!CommonTools.GetIsInside(Pt1, Pts) && !CommonTools.GetIsInside(Pt2, Pts))
                                 {
-                                    if (!GeoMath.Plsls(new Line(Pt1, Pt2), new Line(point11, point12), out Point3d Pt3))
+                                    if (!GeoMath.Plsls(new Line(Pt1, Pt2), new Line(orgPt1, point11), out Point3d Pt3))
                                     {
                                         continue;
                                     }
