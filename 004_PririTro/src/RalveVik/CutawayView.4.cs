@@ -163,7 +163,7 @@ namespace PririTro.RalveVik
             string doorType = XDataTools.GetXDataValue(block.ObjectId, "型号");
             var door = Authen.Cmds.allDoors.Where(d => d.Model == doorType).FirstOrDefault();
 
-            if (doorType is null)
+            if (door is null)
             {
                 return ObjectId.Null;
             }
@@ -277,7 +277,7 @@ namespace PririTro.RalveVik
                     Pts_Surface.Add(ProjectToWall(sp, Pts_Surface));
                     Pts_Surface.Add(ProjectToWall(ep, Pts_Surface));
                 }
-                if (dw_Threshold == "固定门槛")
+                if (doorDetail.Threshold == "固定门槛")
                 {
                     insertPt = insertPt + new Vector3d(0, doorHeight, 0);
                     tp = tp + new Vector3d(0, doorHeight, 0);
