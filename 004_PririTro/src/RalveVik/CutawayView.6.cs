@@ -174,9 +174,9 @@ namespace PririTro.RalveVik
 			}
 			foreach (ObjectId objectId in promptSelectionResult.Value.GetObjectIds())
 			{
-				// Matched by DXF name, so lightweight polylines (LWPOLYLINE) are not picked up
-				// here.
-				if (objectId.ObjectClass.DxfName == "LINE" || objectId.ObjectClass.DxfName == "POLYLINE")
+				// Matched by DXF name; lines, polylines and lightweight polylines (LWPOLYLINE)
+				// are picked up here.
+				if (objectId.ObjectClass.DxfName == "LINE" || objectId.ObjectClass.DxfName == "POLYLINE" || objectId.ObjectClass.DxfName == "LWPOLYLINE")
 				{
 					Curve curve = (Curve)objectId.GetObject(OpenMode.ForRead);
 					if (curve.Layer == CommonArgs.layerShade && GeoMath.GetOrthogonal(GeoTools.AngleFromXAxis(pt, block.Position) - new Line(curve.StartPoint, curve.EndPoint).Angle, true))
