@@ -189,8 +189,8 @@ namespace PririTro.RalveVik
                 listPl = dxfObjects.Value
                             .GetObjectIds()
                                 .Where(d => d.ObjectClass.DxfName.EndsWith("POLYLINE"))
-                                .Select(d => (Polyline)d.GetObject(OpenMode.ForRead))
-                                .Where(d => d.Layer == CommonArgs.layerLead && d.Closed)
+                                .Select(d => d.GetObject(OpenMode.ForRead) as Polyline)
+                                .Where(d => d != null && d.Layer == CommonArgs.layerLead && d.Closed)
                                 .OrderByDescending(d => CommonTools.GetMidPt(d).Y)
                                 .ThenBy(d => CommonTools.GetMidPt(d).X)
                                 .ToList();
@@ -545,9 +545,9 @@ namespace PririTro.RalveVik
             #region 图名集合
             // Saved room name lists replace the defaults only when at least one non-empty list is
             // stored.
-            if (keyRoomName.GetSubKeyNames().Count() == 0) return;
+            if (keyRoomName.GetValueNames().Count() == 0) return;
             Dictionary<string, List<string>> dicTemp = new Dictionary<string, List<string>>();
-            foreach (string name in keyRoomName.GetSubKeyNames())
+            foreach (string name in keyRoomName.GetValueNames())
             {
                 List<string> listRN = Authen.ServerArgs.GetListRegValue(keyRoomName, name, new List<string>());
                 if (listRN.Count > 0)
@@ -578,6 +578,11 @@ namespace PririTro.RalveVik
             Authen.ServerArgs.SetRegValue(keyInterceptPara, "axisBlockName", axisBlockName);
             Authen.ServerArgs.SetListRegValue<string>(keyInterceptPara, "deleteLayer", deleteLayer);
             Authen.ServerArgs.SetListRegValue<string>(keyInterceptPara, "dimLayer", dimLayer);
+            foreach (string name in keyRoomName.GetValueNames())
+            {
+                if (!dicRoomName.ContainsKey(name))
+                    keyRoomName.DeleteValue(name, false);
+            }
             foreach (KeyValuePair<string, List<string>> item in dicRoomName)
             {
                 Authen.ServerArgs.SetListRegValue<string>(keyRoomName, item.Key, item.Value);
@@ -610,7 +615,9 @@ namespace PririTro.RalveVik
                         bool blIsExplodable = btr.Explodable;
                         if (!btr.Explodable)
                         {
+                            btr.UpgradeOpen();
                             btr.Explodable = true;
+                            btr.DowngradeOpen();
                         }
                         blIsTrue |= ExplodeBackDrawing(db, item);
                         if (!blIsExplodable)
@@ -1111,7 +1118,7 @@ namespace PririTro.RalveVik
                         // times the scale apart. With 3 lines at scale 50, the offsets are +250, 0
                         // and -250, and the text height is 175.
                         dbText.AlignmentPoint = ptmiddle + new Vector3d(0, ((dbObjs.Count - 1) / 2.0 - i) * (5 * scale), 0);
-                        ids.Add(dbText.ObjectId);
+                        ids.Add(Tools.AddToCurrentSpace(db, dbText));
                         roomNames.Add(dbText.TextString);
                     }
                     #endregion
@@ -1619,9 +1626,9 @@ namespace PririTro.RalveVik
                     string titleName = gr.GetAllEntityIds().Where(d => d.ObjectClass.DxfName == "INSERT")
                                                               .Select(d => d.GetObject(OpenMode.ForRead) as BlockReference)
                                                               .Where(d => d.GetBlockName() == CvTools.bn_Lead)
-                                                              .FirstOrDefault().ObjectId.GetAttributeInBlockReference("图名");
+                                                              .FirstOrDefault()?.ObjectId.GetAttributeInBlockReference("图名");
                     // Groups whose index mark has an empty 图名 are not placed.
-                    if (titleName == string.Empty) continue;
+                    if (string.IsNullOrEmpty(titleName)) continue;
                     dicGroups.Add(gr, titleName);
                 }
                 if (dicGroups.Count == 0) return;
