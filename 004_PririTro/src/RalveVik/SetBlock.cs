@@ -86,9 +86,12 @@ namespace PririTro.RalveVik
                     {
                         // targetBlock is set only if all three parameters read. On failure the
                         // previous target is kept.
-                        length = Convert.ToDouble(temp.ObjectId.GetDynBlockValue("长度"));
-                        width = Convert.ToDouble(temp.ObjectId.GetDynBlockValue("宽度"));
-                        height = Convert.ToDouble(temp.ObjectId.GetDynBlockValue("深度"));
+                        double newLength = Convert.ToDouble(temp.ObjectId.GetDynBlockValue("长度"));
+                        double newWidth = Convert.ToDouble(temp.ObjectId.GetDynBlockValue("宽度"));
+                        double newHeight = Convert.ToDouble(temp.ObjectId.GetDynBlockValue("深度"));
+                        length = newLength;
+                        width = newWidth;
+                        height = newHeight;
                         targetBlock = temp;
                         richTextBoxTarget.Text = $"{targetBlock.Layer}\n{targetBlock.GetBlockName()}\n" +
                             $"{length} x {width} x {height}";
@@ -136,6 +139,7 @@ namespace PririTro.RalveVik
                 {
                     using (Transaction trans = db.TransactionManager.StartTransaction())
                     {
+                        targetBlock = (BlockReference)targetBlock.ObjectId.GetObject(OpenMode.ForRead);
                         // Largest XY area first, so big shapes start groups and smaller shapes
                         // whose corner falls inside join them rather than starting their own.
                         List<Entity> entities = selResult.Value.GetObjectIds().Where(d => d.ObjectClass.DxfName == sourctDxfName)
