@@ -38,7 +38,7 @@ namespace PririTro
         {
             Cmds.project = Commands.Find_Project();
 
-            if(Cmds.project != null)
+            if(Cmds.project == null)
             {
                 MessageBox.Show("未指定项目文件夹，或该文件夹不存在。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -52,7 +52,7 @@ namespace PririTro
         internal void GetFolders()
         {
             tvProject.Nodes.Clear();
-            AddSubNode(tvProject.Nodes, tbDir.Text);
+            if (Directory.Exists(tbDir.Text)) AddSubNode(tvProject.Nodes, tbDir.Text);
             // Old rows and the file label belong to the previous folder, so they are reset too.
             tvProject.SelectedNode = null;
             dgvFrame.Rows.Clear();
