@@ -434,7 +434,7 @@ namespace Authen
                 GroupCollection gc = Regex.Match(p.Comment, pattern).Groups;
                 string folder = gc["c"].Value;
 
-                string filePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).Replace("net35\\", ""), folder);
+                string filePath = Path.Combine((Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar).Replace("net35\\", ""), folder);
                 string file = Path.Combine(filePath, p.Title);
 
                 if (File.Exists(file))
@@ -1682,11 +1682,10 @@ namespace Authen
                 else
                 {
                     string errMsg = "";
-                    bool success = false;
-                    do
+                    if (!XYFTPClient.Instance.Upload(file, ref errMsg, folderName))
                     {
-                        success = XYFTPClient.Instance.Upload(file, ref errMsg,folderName);
-                    } while (!success);
+                        throw new Exception(roomFile.Block_Name + "模板上传失败!" + errMsg);
+                    }
                 }
             }
 
@@ -1719,11 +1718,10 @@ namespace Authen
                 else
                 {
                     string errMsg = "";
-                    bool success = false;
-                    do
+                    if (!XYFTPClient.Instance.Upload(file, ref errMsg, folderName))
                     {
-                        success = XYFTPClient.Instance.Upload(file, ref errMsg,folderName);
-                    } while (!success);
+                        throw new Exception(roomFile.Block_Name + "模板上传失败!" + errMsg);
+                    }
                 }
             }
         }
