@@ -113,10 +113,9 @@ namespace AppManage
                                     Tool = cbTools.Text,
                                     Comment = mark + "_" + usage + "_" + desp,
                                 };
-                                // Names are matched against every record in the cache, not only
-                                // those for the selected tool. An existing title is updated in
-                                // place and keeps its own tool and comment.
-                                var datass = filedatas.Where(d => d.Title == name).FirstOrDefault();
+                                // Names are matched against the records of the selected tool. An
+                                // existing title is updated in place and keeps its own comment.
+                                var datass = filedatas.Where(d => d.Title == name && d.Tool == cbTools.Text).FirstOrDefault();
 
                                 if (datass == null)
                                 {
