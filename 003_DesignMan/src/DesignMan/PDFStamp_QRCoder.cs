@@ -392,7 +392,7 @@ namespace DesignMan
                             {
                                 // A blank cell falls back to the row's current property value,
                                 // read by property name through reflection.
-                                string oldValue = rowPpi.GetType().GetProperties().Where(d => d.Name == key).FirstOrDefault().GetValue(rowPpi, null).ToString();
+                                string oldValue = rowPpi.GetType().GetProperties().Where(d => d.Name == key).FirstOrDefault().GetValue(rowPpi, null)?.ToString();
                                 dicPpi.Add(key, oldValue);
                             }
                         }
@@ -569,9 +569,19 @@ namespace DesignMan
             }
             if (fileEdit.ShowDialog() == DialogResult.OK)
             {
-                dicAddressReplace.Clear();
-                foreach (DataGridViewRow row in fileEdit.dgvEdit.Rows)
-                    dicAddressReplace.Add(row.Cells[fileEdit.dgv_Key.Name].Value.ToString(), row.Cells[fileEdit.dgv_Value.Name].Value.ToString());
+                Dictionary<string, string> newMap = new Dictionary<string, string>();
+                try
+                {
+                    foreach (DataGridViewRow row in fileEdit.dgvEdit.Rows)
+                        newMap.Add(row.Cells[fileEdit.dgv_Key.Name].Value.ToString(), row.Cells[fileEdit.dgv_Value.Name].Value.ToString());
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    fileEdit.Dispose();
+                    return;
+                }
+                dicAddressReplace = newMap;
                 try
                 {
                     //保存注册表
