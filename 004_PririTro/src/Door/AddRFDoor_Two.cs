@@ -366,6 +366,7 @@ namespace PririTro.Door
 				currentDoor1 = ServerArgs.GetDoorDetail(Cmds.allDoors.Where(d => d.Model == lbModel1.SelectedItem.ToString()).FirstOrDefault());
 				SetDoorType(currentDoor1, dicDeailTb1, gbDoorInfo1);
 				TrendSet();
+				if (currentDoor1 == null) { initial = true; return; }
 				List<object> para = DoorTools.GetDoorModelPara(currentDoor1.Model);
 				// The second list is limited to models containing door 1's model parameters 1 and
 				// 2 joined, with the same Code, Number, Material and Threshold.
@@ -397,7 +398,7 @@ namespace PririTro.Door
 			{
 				currentDoor2 = ServerArgs.GetDoorDetail(Cmds.allDoors.Where(d => d.Model == lbModel2.SelectedItem.ToString()).FirstOrDefault());
 				SetDoorType(currentDoor2, dicDeailTb2, gbDoorInfo2);
-				bool flag2 = currentDoor1.Genre == "密闭门" && currentDoor2.Genre == "密闭门";
+				bool flag2 = currentDoor1?.Genre == "密闭门" && currentDoor2?.Genre == "密闭门";
 				if (flag2)
 				{
 					cbStatus.Enabled = false;
@@ -448,6 +449,7 @@ namespace PririTro.Door
 		/// </summary>
 		private void SetDoorImage(RFDoorDetail door, PictureBox pb, bool isFirst)
 		{
+			if (door == null) return;
 			string text = door.Number;
 			if (!(text == "单扇门"))
 			{
