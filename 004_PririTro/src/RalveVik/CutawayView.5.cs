@@ -41,9 +41,8 @@ namespace PririTro.RalveVik
             RFDoor door1 = Cmds.allDoors.Where(d => d.Model == doorModel1).FirstOrDefault();
             RFDoor door2 = Cmds.allDoors.Where(d => d.Model == doorModel2).FirstOrDefault();
 
-            // Only the first door is required. door2 may still be null here and is passed to
-            // GetDoorDetail unchecked.
-            if (door1 == null)
+            // Both doors are required.
+            if (door1 == null || door2 == null)
                 return ObjectId.Null;
 
             RFDoorDetail doorDetail1 = ServerArgs.GetDoorDetail(door1);
