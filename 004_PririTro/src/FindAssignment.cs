@@ -93,7 +93,7 @@ namespace PririTro
 
         private void SearchAssignment()
         {
-            string[] kws = tbFind.Text.Trim().Split(' ');
+            string[] kws = tbFind.Text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             List<XYAssignment> assignments = Authen.Cmds.listAssignments
                 .Where(d => kws.Any(k => d.assignmentSlug.Contains(k) || d.name.Contains(k))).ToList();
             if (assignments.Count == 0)

@@ -548,10 +548,9 @@ namespace DesignMan
         /// </summary>
         private void SearchProjects()
         {
-            // Keywords are OR-ed. Empty text or repeated spaces produce an empty keyword, which
-            // Contains matches, so every project is listed.
-            string[] kws = textBoxSearch.Text.Trim().Split(' ');
-            projects = ServerArgs.GetProjects().Where(d => kws.Any(k => d.Slug.Contains(k))).ToList();
+            // Keywords are OR-ed and split on runs of spaces. Empty text lists every project.
+            string[] kws = textBoxSearch.Text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            projects = ServerArgs.GetProjects().Where(d => kws.Length == 0 || kws.Any(k => d.Slug.Contains(k))).ToList();
             if (projects.Count > 0)
             {
                 comboBoxProjectSlug.DataSource = projects.Select(d => d.Slug).ToList();
