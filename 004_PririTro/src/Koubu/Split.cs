@@ -127,12 +127,12 @@ namespace PririTro.Koubu
                 dicIdName.Clear();
                 using (Database db = new Database(false, true))
                 {
-                    // CloseInput(true) loads every object now and lets go of the source file
-                    // before any output is written.
-                    db.ReadDwgFile(file, FileOpenMode.OpenForReadAndAllShare, true, null);
-                    db.CloseInput(true);
                     try
                     {
+                        // CloseInput(true) loads every object now and lets go of the source file
+                        // before any output is written.
+                        db.ReadDwgFile(file, FileOpenMode.OpenForReadAndAllShare, true, null);
+                        db.CloseInput(true);
                         using (Transaction ts = db.TransactionManager.StartTransaction())
                         {
                             using (BlockTable bt = ts.GetObject(db.BlockTableId, OpenMode.ForRead) as BlockTable)

@@ -144,12 +144,12 @@ namespace PririTro.Koubu.V2
                 dicIdName.Clear();
                 using (Database db = new Database(false, true))
                 {
-                    db.ReadDwgFile(path, FileOpenMode.OpenForReadAndAllShare, true, null);
-                    // CloseInput(true) loads the whole file into memory and releases it, so Wblock
-                    // and SaveAs below work on the in-memory copy only.
-                    db.CloseInput(true);
                     try
                     {
+                        db.ReadDwgFile(path, FileOpenMode.OpenForReadAndAllShare, true, null);
+                        // CloseInput(true) loads the whole file into memory and releases it, so Wblock
+                        // and SaveAs below work on the in-memory copy only.
+                        db.CloseInput(true);
 
                         using (Transaction trans = db.TransactionManager.StartTransaction())
                         {
