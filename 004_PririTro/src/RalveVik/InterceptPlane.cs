@@ -132,7 +132,7 @@ namespace PririTro.RalveVik
                                                         .GetObjectIds()
                                                             .Where(d => d.ObjectClass.DxfName.EndsWith("POLYLINE"))
                                                             .Select(d => d.GetObject(OpenMode.ForRead) as Polyline)
-                                                            .Where(d => d.Layer == CommonArgs.layerLead && d.Closed)
+                                                            .Where(d => d != null && d.Layer == CommonArgs.layerLead && d.Closed)
                                                             .ToList();
                             if (listPl.Count != 0)
                             {
