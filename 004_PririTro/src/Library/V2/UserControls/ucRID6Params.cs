@@ -166,9 +166,9 @@ namespace PririTro.Library.V2.UserControls
                 DoorWidth = Door.Substring(Door.Length - 4, 4);//获取门型号中的门宽1018
             }
 
-            // The catalogue code is upper-cased but the segment is not, so the segment must
-            // already be upper case. Tags[0] holds the standard id and Tags[1] the threshold id.
-            ParameterDetail pdDoor = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First();
+            // The catalogue code and the segment are both upper-cased, so the match ignores
+            // case. Tags[0] holds the standard id and Tags[1] the threshold id.
+            ParameterDetail pdDoor = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
             userDefaultSelection.Add("DoorStandard", pdDoor.Tags[0].ToString());
             userDefaultSelection.Add("DoorThresholdType", pdDoor.Tags[1].ToString());
             userDefaultSelection.Add("DoorType", pdDoor.Id.ToString());

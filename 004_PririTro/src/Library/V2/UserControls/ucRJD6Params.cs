@@ -79,8 +79,8 @@ namespace PririTro.Library.V2.UserControls
             // The third underscore-separated segment of the block name is the area code.
             string area = parts[2];//"2M62"
 
-            // It must equal an upper-cased catalogue code exactly, or First throws.
-            ParameterDetail pdArea = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(area)).First();
+            // Both it and the catalogue code are upper-cased; if none matches, First throws.
+            ParameterDetail pdArea = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(area.ToUpper())).First();
             userDefaultSelection.Add("Area", pdArea.Id.ToString());
         }
 

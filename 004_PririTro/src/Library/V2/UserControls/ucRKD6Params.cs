@@ -208,9 +208,9 @@ namespace PririTro.Library.V2.UserControls
             {
                 DoorWidth = Door.Substring(Door.Length - 4, 4);
             }
-            // Only the parameter code is upper-cased, so Door must already be upper case. First
+            // Both the parameter code and Door are upper-cased, so the match ignores case. First
             // throws if no code matches.
-            var param = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First();
+            var param = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
             // The same Id is stored as both CheckDoor and DoorType.
             userDefaultSelection.Add("CheckDoor", param.Id.ToString());
             // Tags hold the standard, then the threshold. Empty strings make Load skip these and

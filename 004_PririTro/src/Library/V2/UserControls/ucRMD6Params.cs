@@ -184,7 +184,7 @@ namespace PririTro.Library.V2.UserControls
             // First throws when no code matches. Tags[0] and Tags[1] of the matched detail supply
             // the standard and threshold Ids, so BindDoorType rebuilds a list that contains this
             // door.
-            ParameterDetail doorPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First();
+            ParameterDetail doorPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
             userDefaultSelection.Add("DoorStandard", doorPd.Tags[0].ToString());
             userDefaultSelection.Add("DoorThresholdType", doorPd.Tags[1].ToString());
             userDefaultSelection.Add("DoorType", doorPd.Id.ToString());

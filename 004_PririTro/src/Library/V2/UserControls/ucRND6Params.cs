@@ -82,11 +82,11 @@ namespace PririTro.Library.V2.UserControls
         public override void ReadUserSelectionFromBlockName()
         {
             // Part 2 of the split name is the size code, for example "X" in "DWJ_GEN_X". It is
-            // matched like the RSD6 parts: the part must be upper case and must match some code.
+            // matched like the RSD6 parts: both sides are upper-cased and it must match some code.
             var blockNameList = BlockName.Split("_".ToCharArray());
             //DWJ_GEN_CABLEWELLSIZE
             var blockNameCable = blockNameList[2];
-            var CABLEWELLSIZE = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(blockNameCable)).First();
+            var CABLEWELLSIZE = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(blockNameCable.ToUpper())).First();
             userDefaultSelection.Add("CABLEWELLSIZE", CABLEWELLSIZE.Id.ToString());
         }
 
@@ -270,11 +270,11 @@ namespace PririTro.Library.V2.UserControls
             var Depth = blockNameList[2];
             var PUMPOPMODE = blockNameList[3];
             var PUMPPOWER = blockNameList[4];
-            // The upper-cased Code is compared with the part as written, so the part must already
-            // be upper case. First() throws if no code matches.
-            var deep = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Depth)).First();
-            var pumpopmode = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(PUMPOPMODE)).First();
-            var pumppower = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(PUMPPOWER)).First();
+            // The Code and the part are both upper-cased before comparing, so the match ignores
+            // case. First() throws if no code matches.
+            var deep = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Depth.ToUpper())).First();
+            var pumpopmode = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(PUMPOPMODE.ToUpper())).First();
+            var pumppower = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(PUMPPOWER.ToUpper())).First();
             userDefaultSelection.Add("Depth", deep.Id.ToString());
             userDefaultSelection.Add("PUMPOPMODE", pumpopmode.Id.ToString());
             userDefaultSelection.Add("PUMPPOWER", pumppower.Id.ToString());
