@@ -32,20 +32,24 @@ namespace PririTro.Library.V2.UserControls
 
         /// <summary>
         /// Returns cannister, valve and door-type Ids in that order. Every call also persists all
-        /// five choices under StoreKey. Standard and threshold are saved but not returned.
+        /// five choices under StoreKey, the door type only when one is selected. Standard and
+        /// threshold are saved but not returned.
         /// </summary>
         public override List<string> GetParams()
         {
             List<string> parlist = new List<string>();
             parlist.Add(cbCannister.SelectedValue.ToString());
             parlist.Add(cbAirtightValue.SelectedValue.ToString());
-            parlist.Add(cbDoorType.SelectedValue.ToString());
+            parlist.Add(Convert.ToString(cbDoorType.SelectedValue));
 
             iniClass.Write(StoreKey, "Cannister", cbCannister.SelectedValue.ToString());
             iniClass.Write(StoreKey, "AirtightValue", cbAirtightValue.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
             return parlist;
         }
 

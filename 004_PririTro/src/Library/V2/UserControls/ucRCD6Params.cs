@@ -83,6 +83,7 @@ namespace PririTro.Library.V2.UserControls
 
         private void BindOTLENFROMBW()
         {
+            if (this.cbDoorType.SelectedItem == null) return;
             var mapping = _mapping[(this.cbDoorType.SelectedItem as ParameterDetail).Name];
             this.cbOTLENFROMBW.DataSource = mapping;
             // A saved length is restored only if the new door model offers it; otherwise the first
@@ -126,7 +127,7 @@ namespace PririTro.Library.V2.UserControls
         {
             List<string> lists = new List<string>();
             // BLOCK_RCD6_DoorType_OTLENFROMBW
-            lists.Add(this.cbDoorType.SelectedValue.ToString());
+            lists.Add(Convert.ToString(this.cbDoorType.SelectedValue));
             // First throws if no detail Code equals the length text, so every length in the arrays
             // needs a matching detail.
             lists.Add(_OTLENFROMBWList.Where(d => d.Code.Equals(this.cbOTLENFROMBW.SelectedItem.ToString())).First().Id.ToString());
@@ -134,7 +135,10 @@ namespace PririTro.Library.V2.UserControls
             // These writes run only after both ids have resolved, so a failed lookup leaves the
             // stored choices unchanged.
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", this.cbDoorType.SelectedValue.ToString());
+            if (this.cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", this.cbDoorType.SelectedValue.ToString());
+            }
             iniClass.Write(StoreKey, "OTLENFROMBW", this.cbOTLENFROMBW.SelectedItem.ToString());
 
             return lists;

@@ -104,6 +104,7 @@ namespace PririTro.Library.V2.UserControls
 
         private void BindOILCOLLLAYOUT()
         {
+            if (this.cbDoorType.SelectedItem == null) return;
             var mapping = _mapping[(this.cbDoorType.SelectedItem as ParameterDetail).Name];
             this.cbOILCOLLLAYOUT.DataSource = mapping;
             // A saved layout is kept only if the new door model offers it. For example, "单列(1BX1)"
@@ -118,13 +119,16 @@ namespace PririTro.Library.V2.UserControls
         {
             List<string> lists = new List<string>();
             // BLOCK_RDD6_DoorType_OILCOLLLAYOUT
-            lists.Add(this.cbDoorType.SelectedValue.ToString());
+            lists.Add(Convert.ToString(this.cbDoorType.SelectedValue));
             // First throws unless some detail Name equals the shown layout text exactly.
             lists.Add(_OILCOLLLAYOUTList.Where(d => d.Name.Equals(this.cbOILCOLLLAYOUT.SelectedItem.ToString())).First().Id.ToString());
 
             // Stored only after both ids resolve, so a failed lookup changes nothing saved.
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", this.cbDoorType.SelectedValue.ToString());
+            if (this.cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", this.cbDoorType.SelectedValue.ToString());
+            }
             iniClass.Write(StoreKey, "OILCOLLLAYOUT", this.cbOILCOLLLAYOUT.SelectedItem.ToString());
 
             return lists;

@@ -125,7 +125,9 @@ namespace PririTro.Library.V2.UserControls
 
     private void BindOILCOLLLAYOUT()
     {
-      // Throws if no model is selected or its Name has no layout list.
+      // With no model selected nothing is bound. Throws if its Name has no layout list.
+      if (this.cbDoorType.SelectedItem == null)
+        return;
       string[] strArray = this._mapping[(this.cbDoorType.SelectedItem as ParameterDetail).Name];
       this.cbOILCOLLLAYOUT.DataSource = (object) strArray;
       // A saved layout the model does not offer is ignored. For example, "单列(1BX1)" falls back to
@@ -142,11 +144,12 @@ namespace PririTro.Library.V2.UserControls
     public override List<string> GetParams()
     {
       List<string> stringList = new List<string>();
-      stringList.Add(this.cbDoorType.SelectedValue.ToString());
+      stringList.Add(Convert.ToString(this.cbDoorType.SelectedValue));
       // First throws if no OILCOLLLAYOUT detail has this exact Name.
       stringList.Add(this._OILCOLLLAYOUTList.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (d => d.Name.Equals(this.cbOILCOLLLAYOUT.SelectedItem.ToString()))).First<ParameterDetail>().Id.ToString());
       this.iniClass.Write(this.StoreKey, "DoorStandard", this.cbDoorStandard.SelectedValue.ToString());
-      this.iniClass.Write(this.StoreKey, "DoorType", this.cbDoorType.SelectedValue.ToString());
+      if (this.cbDoorType.SelectedValue != null)
+        this.iniClass.Write(this.StoreKey, "DoorType", this.cbDoorType.SelectedValue.ToString());
       this.iniClass.Write(this.StoreKey, "OILCOLLLAYOUT", this.cbOILCOLLLAYOUT.SelectedItem.ToString());
       return stringList;
     }

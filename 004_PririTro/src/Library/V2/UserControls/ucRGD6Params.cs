@@ -127,12 +127,15 @@ namespace PririTro.Library.V2.UserControls
             result.Add(this.cbCannister.SelectedValue.ToString());
             result.Add(this.cbAirtightValue.SelectedValue.ToString());
             result.Add(this.cbCANISTERWITHSV.SelectedValue.ToString());
-            result.Add(this.cbDoorType.SelectedValue.ToString());
+            result.Add(Convert.ToString(this.cbDoorType.SelectedValue));
             this.iniClass.Write(this.StoreKey, "Cannister", this.cbCannister.SelectedValue.ToString());
             this.iniClass.Write(this.StoreKey, "AirtightValue", this.cbAirtightValue.SelectedValue.ToString());
             this.iniClass.Write(this.StoreKey, "CANISTERWITHSV", this.cbCANISTERWITHSV.SelectedValue.ToString());
             this.iniClass.Write(this.StoreKey, "DoorStandard", this.cbDoorStandard.SelectedValue.ToString());
-            this.iniClass.Write(this.StoreKey, "DoorType", this.cbDoorType.SelectedValue.ToString());
+            if (this.cbDoorType.SelectedValue != null)
+            {
+                this.iniClass.Write(this.StoreKey, "DoorType", this.cbDoorType.SelectedValue.ToString());
+            }
             return result;
         }
 

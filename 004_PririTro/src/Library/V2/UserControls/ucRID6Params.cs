@@ -117,16 +117,19 @@ namespace PririTro.Library.V2.UserControls
 
         /// <summary>
         /// Returns only the door type id. All three ids are saved as the user's defaults for next
-        /// time.
+        /// time, the door type only when one is selected.
         /// </summary>
         public override List<string> GetParams()
         {
             List<string> result = new List<string>();
-            result.Add(cbDoorType.SelectedValue.ToString());
+            result.Add(Convert.ToString(cbDoorType.SelectedValue));
 
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
 
             return result;
         }

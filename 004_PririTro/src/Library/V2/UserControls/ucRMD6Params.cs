@@ -130,11 +130,14 @@ namespace PririTro.Library.V2.UserControls
             List<string> list = new List<string>();
             // Only the door type is returned. The standard and threshold are saved so the next
             // session can restore them.
-            list.Add(cbDoorType.SelectedValue.ToString());
+            list.Add(Convert.ToString(cbDoorType.SelectedValue));
 
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
             return list;
         }
 

@@ -141,8 +141,8 @@ namespace PririTro.Library.V2.UserControls
     }
 
     /// <summary>
-    /// Every list needs a selection here. The result holds method, duct, canister, valve and door
-    /// in that order. Standard and threshold are only saved, not returned.
+    /// Every list but the door needs a selection here. The result holds method, duct, canister,
+    /// valve and door in that order. Standard and threshold are only saved, not returned.
     /// </summary>
     public override List<string> GetParams()
     {
@@ -151,7 +151,7 @@ namespace PririTro.Library.V2.UserControls
       result.Add(cbEXHSTDUCTINSTLL.SelectedValue.ToString());
       result.Add(cbCannister.SelectedValue.ToString());
       result.Add(cbAirtightValue.SelectedValue.ToString());
-      result.Add(cbDoorType.SelectedValue.ToString());
+      result.Add(Convert.ToString(cbDoorType.SelectedValue));
 
       iniClass.Write(StoreKey, "VNTMETHOD", cbVNTMETHOD.SelectedValue.ToString());
       iniClass.Write(StoreKey, "EXHSTDUCTINSTLL", cbEXHSTDUCTINSTLL.SelectedValue.ToString());
@@ -159,7 +159,10 @@ namespace PririTro.Library.V2.UserControls
       iniClass.Write(StoreKey, "AirtightValue", cbAirtightValue.SelectedValue.ToString());
       iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
       iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-      iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+      if (cbDoorType.SelectedValue != null)
+      {
+        iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+      }
 
       return result;
     }

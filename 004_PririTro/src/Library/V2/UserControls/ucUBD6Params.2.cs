@@ -200,7 +200,8 @@ namespace PririTro.Library.V2.UserControls
         /// <summary>
         /// The order of p is positional: inlet, dust pre-room, canister, oil collector layout,
         /// canister valve, AVMD position, airtight valve, door model. Door standard and threshold
-        /// are not returned, only stored. Each call also writes all ten selections under StoreKey.
+        /// are not returned, only stored. Each call also writes all ten selections under StoreKey,
+        /// the door model only when one is selected.
         /// </summary>
         public override List<string> GetParams()
         {
@@ -212,7 +213,7 @@ namespace PririTro.Library.V2.UserControls
             p.Add(cbCANISTERWITHSVG.SelectedValue.ToString());
             p.Add(cbPOSITIONOFAVMD.SelectedValue.ToString());
             p.Add(cbAirtightValue.SelectedValue.ToString());//气密阀
-            p.Add(cbDoorType.SelectedValue.ToString());//门型号
+            p.Add(Convert.ToString(cbDoorType.SelectedValue));//门型号
 
             iniClass.Write(StoreKey, "AIRINLETMETHOD", cbAIRINLETMETHOD.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DUSTRFRNTSETUP", cbDUSTRFRNTSETUP.SelectedValue.ToString());
@@ -223,7 +224,10 @@ namespace PririTro.Library.V2.UserControls
             iniClass.Write(StoreKey, "AirtightValue", cbAirtightValue.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
             return p;
         }
 
