@@ -63,11 +63,11 @@ namespace PririTro.Library.V2.UserControls
                 cbCannister.ValueMember = "Id";
                 cbCannister.DisplayMember = "Code";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["Cannister"]))
+                if (cannisterList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Cannister"])).Count() > 0)
                 {
                     // The stored string is converted to int so it equals the bound Id values; a
-                    // string would match no item. If nothing is stored, the first bound item stays
-                    // selected.
+                    // string would match no item. If the list does not hold the stored Id, the
+                    // first bound item stays selected.
                     cbCannister.SelectedValue = Convert.ToInt32(userDefaultSelection["Cannister"]);
                 }
 
@@ -76,7 +76,7 @@ namespace PririTro.Library.V2.UserControls
                 cbAirtightValue.ValueMember = "Id";
                 cbAirtightValue.DisplayMember = "Name";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["AirtightValue"]))
+                if (airtightValueList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["AirtightValue"])).Count() > 0)
                 {
                     cbAirtightValue.SelectedValue = Convert.ToInt32(userDefaultSelection["AirtightValue"]);
                 }
@@ -89,7 +89,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorStandard.DataSource = doorStandardList;
                 cbDoorStandard.ValueMember = "Id";
                 cbDoorStandard.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+                if (doorStandardList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
                 {
                     cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
                 }
@@ -99,7 +99,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorThresholdType.DataSource = doorThresholdTypeList;
                 cbDoorThresholdType.ValueMember = "Id";
                 cbDoorThresholdType.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+                if (doorThresholdTypeList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
                 {
                     cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
                 }

@@ -10,7 +10,7 @@ namespace PririTro.Library.V2.UserControls
         public ucRBD6Params() => InitializeComponent();
 
         /// <summary>
-        /// Each combo binds its cache list, then restores the stored Id if one is present. The
+        /// Each combo binds its cache list, then restores the stored Id if the list holds it. The
         /// string is converted to int to equal the bound Ids; otherwise the first item stays
         /// selected.
         /// </summary>
@@ -20,7 +20,7 @@ namespace PririTro.Library.V2.UserControls
             cbCannister.DataSource = cannister;
             cbCannister.ValueMember = "Id";
             cbCannister.DisplayMember = "Code";
-            if (!string.IsNullOrEmpty(userDefaultSelection["Cannister"]))
+            if (cannister.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Cannister"])).Count() > 0)
             {
                 cbCannister.SelectedValue = Convert.ToInt32(userDefaultSelection["Cannister"]);
             }
@@ -29,7 +29,7 @@ namespace PririTro.Library.V2.UserControls
             cbAirtightValue.DataSource = airtightValveList;
             cbAirtightValue.ValueMember = "Id";
             cbAirtightValue.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["AirtightValue"]))
+            if (airtightValveList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["AirtightValue"])).Count() > 0)
             {
                 cbAirtightValue.SelectedValue = Convert.ToInt32(userDefaultSelection["AirtightValue"]);
             }
@@ -40,7 +40,7 @@ namespace PririTro.Library.V2.UserControls
             cbFanPositioin.DataSource = fanPositioinList;
             cbFanPositioin.ValueMember = "Id";
             cbFanPositioin.DisplayMember = "Code";
-            if (!string.IsNullOrEmpty(userDefaultSelection["FanPositioin"]))
+            if (fanPositioinList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["FanPositioin"])).Count() > 0)
             {
                 cbFanPositioin.SelectedValue = Convert.ToInt32(userDefaultSelection["FanPositioin"]);
             }

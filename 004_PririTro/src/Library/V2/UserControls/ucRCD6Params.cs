@@ -67,7 +67,7 @@ namespace PririTro.Library.V2.UserControls
             // This reads keys that ReadUserSelection or ReadUserSelectionFromBlockName add, so one
             // of them must run before Load. Setting SelectedValue raises SelectedIndexChanged,
             // which rebinds the door list and then the length list.
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+            if (standards.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
             {
                 this.cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
             }

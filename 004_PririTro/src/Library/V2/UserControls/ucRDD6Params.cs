@@ -62,7 +62,7 @@ namespace PririTro.Library.V2.UserControls
             this.cbDoorStandard.DisplayMember = "Name";
             // One of the ReadUserSelection methods must fill this key before Load. Selecting the
             // standard cascades to the door list and then the layout list.
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+            if (standards.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
             {
                 this.cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
             }

@@ -90,7 +90,7 @@ namespace PririTro.Library.V2.UserControls
       this.cbDoorStandard.ValueMember = "Id";
       this.cbDoorStandard.DisplayMember = "Name";
       // The value is saved as text and converted so it compares equal to the bound Id.
-      if (!string.IsNullOrEmpty(this.userDefaultSelection["DoorStandard"]))
+      if (parameters.Where<Parameter>((System.Func<Parameter, bool>) (dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["DoorStandard"]))).Count<Parameter>() > 0)
         this.cbDoorStandard.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["DoorStandard"]);
       this._OILCOLLLAYOUTList = CacheManager.Instance.GetParamDetails("OILCOLLLAYOUT");
     }

@@ -34,13 +34,13 @@ namespace PririTro.Library.V2.UserControls
       this.cbOILCOLLLAYOUT.DataSource = (object) paramDetails1;
       this.cbOILCOLLLAYOUT.ValueMember = "id";
       this.cbOILCOLLLAYOUT.DisplayMember = "Name";
-      if (!string.IsNullOrEmpty(this.userDefaultSelection["OILCOLLLAYOUT"]))
+      if (paramDetails1.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["OILCOLLLAYOUT"]))).Count<ParameterDetail>() > 0)
         this.cbOILCOLLLAYOUT.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["OILCOLLLAYOUT"]);
       List<ParameterDetail> paramDetails2 = CacheManager.Instance.GetParamDetails("OILCOLLVRTCLNO");
       this.cbOILCOLLVRTCLNO.DataSource = (object) paramDetails2;
       this.cbOILCOLLVRTCLNO.ValueMember = "id";
       this.cbOILCOLLVRTCLNO.DisplayMember = "Name";
-      if (!string.IsNullOrEmpty(this.userDefaultSelection["OILCOLLVRTCLNO"]))
+      if (paramDetails2.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["OILCOLLVRTCLNO"]))).Count<ParameterDetail>() > 0)
         this.cbOILCOLLVRTCLNO.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["OILCOLLVRTCLNO"]);
     }
 

@@ -51,7 +51,7 @@ namespace PririTro.Library.V2.UserControls
                 this.cbCannister.DataSource = pds1;
                 this.cbCannister.ValueMember = "Id";
                 this.cbCannister.DisplayMember = "Code";
-                if (!string.IsNullOrEmpty(this.userDefaultSelection["Cannister"]))
+                if (pds1.Where(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["Cannister"])).Count() > 0)
                 {
                     this.cbCannister.SelectedValue = Convert.ToInt32(this.userDefaultSelection["Cannister"]);
                 }
@@ -59,7 +59,7 @@ namespace PririTro.Library.V2.UserControls
                 this.cbAirtightValue.DataSource = pds2;
                 this.cbAirtightValue.ValueMember = "Id";
                 this.cbAirtightValue.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(this.userDefaultSelection["AirtightValue"]))
+                if (pds2.Where(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["AirtightValue"])).Count() > 0)
                 {
                     this.cbAirtightValue.SelectedValue = Convert.ToInt32(this.userDefaultSelection["AirtightValue"]);
                 }
@@ -67,7 +67,7 @@ namespace PririTro.Library.V2.UserControls
                 this.cbCANISTERWITHSV.DataSource = pds3;
                 this.cbCANISTERWITHSV.ValueMember = "Id";
                 this.cbCANISTERWITHSV.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(this.userDefaultSelection["CANISTERWITHSV"]))
+                if (pds3.Where(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["CANISTERWITHSV"])).Count() > 0)
                 {
                     this.cbCANISTERWITHSV.SelectedValue = Convert.ToInt32(this.userDefaultSelection["CANISTERWITHSV"]);
                 }
@@ -78,7 +78,7 @@ namespace PririTro.Library.V2.UserControls
                 this.cbDoorStandard.DataSource = pds4;
                 this.cbDoorStandard.ValueMember = "Id";
                 this.cbDoorStandard.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(this.userDefaultSelection["DoorStandard"]))
+                if (pds4.Where(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["DoorStandard"])).Count() > 0)
                 {
                     this.cbDoorStandard.SelectedValue = Convert.ToInt32(this.userDefaultSelection["DoorStandard"]);
                 }

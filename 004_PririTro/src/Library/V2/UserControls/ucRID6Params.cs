@@ -52,7 +52,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorStandard.ValueMember = "Id";
                 cbDoorStandard.DisplayMember = "Name";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+                if (paramDoorStandard.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
                 {
                     cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
                 }
@@ -64,7 +64,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorThresholdType.ValueMember = "Id";
                 cbDoorThresholdType.DisplayMember = "Name";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+                if (paramDoorThresholdType.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
                 {
                     cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
                 }

@@ -46,7 +46,7 @@ namespace PririTro.Library.V2.UserControls
                 // The list shows the area code rather than a name.
                 cbArea.DisplayMember = "Code";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["Area"]))
+                if (paramArea.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Area"])).Count() > 0)
                 {
                     cbArea.SelectedValue = Convert.ToInt32(userDefaultSelection["Area"]);
                 }

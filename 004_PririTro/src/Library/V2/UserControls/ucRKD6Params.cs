@@ -54,7 +54,7 @@ namespace PririTro.Library.V2.UserControls
             cbDoorStandard.DataSource = standards;
             cbDoorStandard.ValueMember = "Id";
             cbDoorStandard.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+            if (standards.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
             {
                 cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
             }
@@ -80,7 +80,7 @@ namespace PririTro.Library.V2.UserControls
             }
             // This runs after the name match above, so a saved threshold overrides the default
             // found by name.
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+            if (thresholds.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
             {
                 cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
             }

@@ -41,10 +41,9 @@ namespace PririTro.Library.V2.UserControls
                 cbSTAIRHEIGHT.DataSource = stairheightParams;
                 cbSTAIRHEIGHT.ValueMember = "Id";
                 cbSTAIRHEIGHT.DisplayMember = "Code";
-                // An empty saved value leaves the item the binding chose. A saved value is
-                // converted to int so it matches the bound Ids, and a non-numeric value throws
-                // FormatException.
-                if (!string.IsNullOrEmpty(userDefaultSelection["STAIRHEIGHT"]))
+                // A saved value the list does not hold leaves the item the binding chose. A saved
+                // value is converted to int so it matches the bound Ids.
+                if (stairheightParams.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["STAIRHEIGHT"])).Count() > 0)
                 {
                     cbSTAIRHEIGHT.SelectedValue = Convert.ToInt32(userDefaultSelection["STAIRHEIGHT"]);
                 }
@@ -53,7 +52,7 @@ namespace PririTro.Library.V2.UserControls
                 cbEVACUATIONWIDTH.DataSource = evacuationWidthParams;
                 cbEVACUATIONWIDTH.ValueMember = "Id";
                 cbEVACUATIONWIDTH.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["EVACUATIONWIDTH"]))
+                if (evacuationWidthParams.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["EVACUATIONWIDTH"])).Count() > 0)
                 {
                     cbEVACUATIONWIDTH.SelectedValue = Convert.ToInt32(userDefaultSelection["EVACUATIONWIDTH"]);
                 }
@@ -62,7 +61,7 @@ namespace PririTro.Library.V2.UserControls
                 cbRUNNINGNUMBER.DataSource = runningNumberParams;
                 cbRUNNINGNUMBER.ValueMember = "Id";
                 cbRUNNINGNUMBER.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["RUNNINGNUMBER"]))
+                if (runningNumberParams.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["RUNNINGNUMBER"])).Count() > 0)
                 {
                     cbRUNNINGNUMBER.SelectedValue = Convert.ToInt32(userDefaultSelection["RUNNINGNUMBER"]);
                 }
@@ -71,7 +70,7 @@ namespace PririTro.Library.V2.UserControls
                 cbTREADWIDTH.DataSource = treadWidthParams;
                 cbTREADWIDTH.ValueMember = "Id";
                 cbTREADWIDTH.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["TREADWIDTH"]))
+                if (treadWidthParams.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["TREADWIDTH"])).Count() > 0)
                 {
                     cbTREADWIDTH.SelectedValue = Convert.ToInt32(userDefaultSelection["TREADWIDTH"]);
                 }

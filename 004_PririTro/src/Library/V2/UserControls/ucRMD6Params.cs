@@ -44,7 +44,7 @@ namespace PririTro.Library.V2.UserControls
             cbDoorStandard.DataSource = QFMList;
             cbDoorStandard.ValueMember = "Id";
             cbDoorStandard.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+            if (QFMList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
             {
                 cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
             }
@@ -72,7 +72,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorThresholdType.Enabled = true;
             }
 
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+            if (mjltxList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
             {
                 cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
             }

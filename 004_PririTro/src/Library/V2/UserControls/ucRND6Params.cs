@@ -38,7 +38,7 @@ namespace PririTro.Library.V2.UserControls
                 // This reads a key that only ReadUserSelection or ReadUserSelectionFromBlockName
                 // add, so one of them must run before Load. A stored value must be an integer Id,
                 // because it is matched against ValueMember "Id".
-                if (!string.IsNullOrEmpty(userDefaultSelection["CABLEWELLSIZE"]))
+                if (header.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["CABLEWELLSIZE"])).Count() > 0)
                 {
                     cbCABLEWELLSIZE.SelectedValue = Convert.ToInt32(userDefaultSelection["CABLEWELLSIZE"]);
                 }
@@ -186,7 +186,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDeep.DataSource = header;
                 cbDeep.ValueMember = "Id";
                 cbDeep.DisplayMember = "Code";
-                if (!string.IsNullOrEmpty(userDefaultSelection["Depth"]))
+                if (header.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Depth"])).Count() > 0)
                 {
                     // SelectedValue is set only after DataSource and ValueMember, so the Id can be
                     // matched against the bound items.
@@ -202,7 +202,7 @@ namespace PririTro.Library.V2.UserControls
                 cbPUMPOPMODE.DataSource = pm;
                 cbPUMPOPMODE.ValueMember = "Id";
                 cbPUMPOPMODE.DisplayMember = "Code";
-                if (!string.IsNullOrEmpty(userDefaultSelection["PUMPOPMODE"]))
+                if (pm.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["PUMPOPMODE"])).Count() > 0)
                 {
                     cbPUMPOPMODE.SelectedValue = Convert.ToInt32(userDefaultSelection["PUMPOPMODE"]);
                 }
@@ -214,7 +214,7 @@ namespace PririTro.Library.V2.UserControls
                 cbPUMPPOWER.ValueMember = "Id";
                 // Power items are filtered by Code but shown by Name.
                 cbPUMPPOWER.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["PUMPPOWER"]))
+                if (pp.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["PUMPPOWER"])).Count() > 0)
                 {
                     cbPUMPPOWER.SelectedValue = Convert.ToInt32(userDefaultSelection["PUMPPOWER"]);
                 }

@@ -24,7 +24,7 @@ namespace PririTro.Library.V2.UserControls
       cbVNTMETHOD.DisplayMember = "Name";
       // The keys read here must be filled first by ReadUserSelection or
       // ReadUserSelectionFromBlockName.
-      if (!string.IsNullOrEmpty(userDefaultSelection["VNTMETHOD"]))
+      if (vnt_items.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["VNTMETHOD"])).Count() > 0)
       {
         cbVNTMETHOD.SelectedValue = Convert.ToInt32(userDefaultSelection["VNTMETHOD"]);
       }
@@ -33,7 +33,7 @@ namespace PririTro.Library.V2.UserControls
       cbEXHSTDUCTINSTLL.DataSource = exh_items;
       cbEXHSTDUCTINSTLL.ValueMember = "Id";
       cbEXHSTDUCTINSTLL.DisplayMember = "Name";
-      if (!string.IsNullOrEmpty(userDefaultSelection["EXHSTDUCTINSTLL"]))
+      if (exh_items.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["EXHSTDUCTINSTLL"])).Count() > 0)
       {
         cbEXHSTDUCTINSTLL.SelectedValue = Convert.ToInt32(userDefaultSelection["EXHSTDUCTINSTLL"]);
       }
@@ -42,13 +42,13 @@ namespace PririTro.Library.V2.UserControls
       cbCannister.DataSource = cannister_items;
       cbCannister.ValueMember = "Id";
       cbCannister.DisplayMember = "Name";
-      if (!string.IsNullOrEmpty(userDefaultSelection["Cannister"]))
+      if (cannister_items.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Cannister"])).Count() > 0)
       {
         cbCannister.SelectedValue = Convert.ToInt32(userDefaultSelection["Cannister"]);
       }
       else
       {
-        // With nothing stored, the canister list starts at the item with Id 3.
+        // With no stored Id in the list, the canister list starts at the item with Id 3.
         cbCannister.SelectedValue = 3; //DEFAULT VALUE
       }
 
@@ -56,7 +56,7 @@ namespace PririTro.Library.V2.UserControls
       cbAirtightValue.DataSource = airtightvalue_items;
       cbAirtightValue.ValueMember = "Id";
       cbAirtightValue.DisplayMember = "Name";
-      if (!string.IsNullOrEmpty(userDefaultSelection["AirtightValue"]))
+      if (airtightvalue_items.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["AirtightValue"])).Count() > 0)
       {
         cbAirtightValue.SelectedValue = Convert.ToInt32(userDefaultSelection["AirtightValue"]);
       }
@@ -68,7 +68,7 @@ namespace PririTro.Library.V2.UserControls
       cbDoorStandard.DataSource = standard_items;
       cbDoorStandard.ValueMember = "Id";
       cbDoorStandard.DisplayMember = "Name";
-      if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+      if (standard_items.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
       {
         cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
       }
@@ -77,7 +77,7 @@ namespace PririTro.Library.V2.UserControls
       cbDoorThresholdType.DataSource = threshold_items;
       cbDoorThresholdType.ValueMember = "Id";
       cbDoorThresholdType.DisplayMember = "Name";
-      if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+      if (threshold_items.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
       {
         cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
       }

@@ -44,11 +44,10 @@ namespace PririTro.Library.V2.UserControls
             cbAIRINLETMETHOD.DataSource = pdAIRINLETMETHODS;
             cbAIRINLETMETHOD.ValueMember = "Id";
             cbAIRINLETMETHOD.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["AIRINLETMETHOD"]))
+            if (pdAIRINLETMETHODS.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["AIRINLETMETHOD"])).Count() > 0)
             {
                 // The stored text is converted to int because the bound Id is an int and is
-                // matched by value. A non-numeric stored string makes Convert.ToInt32 throw
-                // FormatException.
+                // matched by value. Only a stored Id the list holds gets here.
                 cbAIRINLETMETHOD.SelectedValue = Convert.ToInt32(userDefaultSelection["AIRINLETMETHOD"]);
             }
 
@@ -58,7 +57,7 @@ namespace PririTro.Library.V2.UserControls
             cbDUSTRFRNTSETUP.DataSource = pdDUSTRFRNTSETUP;
             cbDUSTRFRNTSETUP.ValueMember = "Id";
             cbDUSTRFRNTSETUP.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["DUSTRFRNTSETUP"]))
+            if (pdDUSTRFRNTSETUP.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DUSTRFRNTSETUP"])).Count() > 0)
             {
                 cbDUSTRFRNTSETUP.SelectedValue = Convert.ToInt32(userDefaultSelection["DUSTRFRNTSETUP"]);
             }
@@ -67,7 +66,7 @@ namespace PririTro.Library.V2.UserControls
             cbCannister.DataSource = metFilterModels;
             cbCannister.ValueMember = "Id";
             cbCannister.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["Cannister"]))
+            if (metFilterModels.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Cannister"])).Count() > 0)
             {
                 cbCannister.SelectedValue = Convert.ToInt32(userDefaultSelection["Cannister"]);
             }
@@ -82,7 +81,7 @@ namespace PririTro.Library.V2.UserControls
             cbOILCOLLLAYOUT.DataSource = oilCOLLLAYOUTs;
             cbOILCOLLLAYOUT.ValueMember = "Id";
             cbOILCOLLLAYOUT.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["OILCOLLLAYOUT"]))
+            if (oilCOLLLAYOUTs.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["OILCOLLLAYOUT"])).Count() > 0)
             {
                 cbOILCOLLLAYOUT.SelectedValue = Convert.ToInt32(userDefaultSelection["OILCOLLLAYOUT"]);
             }
@@ -91,7 +90,7 @@ namespace PririTro.Library.V2.UserControls
             cbCANISTERWITHSVG.DataSource = cANISTERWITHSVGs;
             cbCANISTERWITHSVG.ValueMember = "Id";
             cbCANISTERWITHSVG.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["CANISTERWITHSVG"]))
+            if (cANISTERWITHSVGs.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["CANISTERWITHSVG"])).Count() > 0)
             {
                 cbCANISTERWITHSVG.SelectedValue = Convert.ToInt32(userDefaultSelection["CANISTERWITHSVG"]);
             }
@@ -100,7 +99,7 @@ namespace PririTro.Library.V2.UserControls
             cbPOSITIONOFAVMD.DataSource = pOSITIONOFAVMDs;
             cbPOSITIONOFAVMD.ValueMember = "Id";
             cbPOSITIONOFAVMD.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["POSITIONOFAVMD"]))
+            if (pOSITIONOFAVMDs.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["POSITIONOFAVMD"])).Count() > 0)
             {
                 cbPOSITIONOFAVMD.SelectedValue= Convert.ToInt32(userDefaultSelection["POSITIONOFAVMD"]);
             }
@@ -109,7 +108,7 @@ namespace PririTro.Library.V2.UserControls
             cbAirtightValue.DataSource = vp;
             cbAirtightValue.ValueMember = "Id";
             cbAirtightValue.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["AirtightValue"]))
+            if (vp.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["AirtightValue"])).Count() > 0)
             {
                 cbAirtightValue.SelectedValue = Convert.ToInt32(userDefaultSelection["AirtightValue"]);
             }
@@ -121,7 +120,7 @@ namespace PririTro.Library.V2.UserControls
             cbDoorStandard.DataSource = doorStandards;
             cbDoorStandard.ValueMember = "Id";
             cbDoorStandard.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+            if (doorStandards.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
             {
                 cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
             }
@@ -132,7 +131,7 @@ namespace PririTro.Library.V2.UserControls
             cbDoorThresholdType.DataSource = thresholdTypes;
             cbDoorThresholdType.ValueMember = "Id";
             cbDoorThresholdType.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+            if (thresholdTypes.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
             {
                 cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
             }
