@@ -149,6 +149,17 @@ namespace Tests
             Assert.Empty(Entities(output, "xdata\\{SECTION:"));
         }
 
+        /// <summary>The levels a section reads are those of the drawing's project, also while another project is current.</summary>
+        [Fact]
+        public void ProjectDetailIsTheAskedProjectsWhileAnotherProjectIsCurrent()
+        {
+            ServerFixture.SignIn();
+            Authen.Cmds.GetProject("RF2024-002");
+            Authen.Cmds.projectDetail = null;
+            Authen.Cmds.GetProDetail("RF2024-001");
+            Assert.Equal("RF2024-001", Authen.Cmds.projectDetail.Slug);
+        }
+
         [Fact]
         public void CutawayViewNewDrawsTheSectionFromTheProjectsElevationGroupSetThroughTheServer()
         {
@@ -196,6 +207,7 @@ namespace Tests
 
             Assert.DoesNotContain("出错", output);
             Assert.Contains(cad.Boxes, b => b.Contains("本次绘制成功 1 个剖立面，失败 0 个"));
+            Assert.DoesNotContain(cad.Boxes, b => b.Contains("使用中的问题"));
             // the group's floor -1 was changed on the server, and the section reads it back
             JObject elevation = JArray.Parse(string.Join("\n", File.ReadAllLines(Path.Combine(server.Data, "projects.json")).Where(l => !l.StartsWith("//"))))
                 .SelectMany(p => p["projectelevation_list"]).OfType<JObject>().Single(e => (string)e["tag"] == "主体" && (int)e["floor_no"] == -1);

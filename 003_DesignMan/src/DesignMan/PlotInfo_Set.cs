@@ -463,7 +463,7 @@ namespace DesignMan
             listData.Add(titles);
             // The sheet is reloaded first so the export merges with what is currently in the file
             // rather than with an older in-memory table.
-            GetSizePoints(comboBoxTable.Text);
+            if (!GetSizePoints(comboBoxTable.Text)) return;
             foreach (var pdf in fileNames)
             {
                 ServerArgs.PDFPlotInfo ppi;
@@ -548,10 +548,9 @@ namespace DesignMan
         /// </summary>
         private void SearchProjects()
         {
-            // Keywords are OR-ed. Empty text or repeated spaces produce an empty keyword, which
-            // Contains matches, so every project is listed.
-            string[] kws = textBoxSearch.Text.Trim().Split(' ');
-            projects = ServerArgs.GetProjects().Where(d => kws.Any(k => d.Slug.Contains(k))).ToList();
+            // Keywords are OR-ed and split on runs of spaces. Empty text lists every project.
+            string[] kws = textBoxSearch.Text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            projects = ServerArgs.GetProjects().Where(d => kws.Length == 0 || kws.Any(k => d.Slug.Contains(k))).ToList();
             if (projects.Count > 0)
             {
                 comboBoxProjectSlug.DataSource = projects.Select(d => d.Slug).ToList();

@@ -32,20 +32,24 @@ namespace PririTro.Library.V2.UserControls
 
         /// <summary>
         /// Returns cannister, valve and door-type Ids in that order. Every call also persists all
-        /// five choices under StoreKey. Standard and threshold are saved but not returned.
+        /// five choices under StoreKey, the door type only when one is selected. Standard and
+        /// threshold are saved but not returned.
         /// </summary>
         public override List<string> GetParams()
         {
             List<string> parlist = new List<string>();
             parlist.Add(cbCannister.SelectedValue.ToString());
             parlist.Add(cbAirtightValue.SelectedValue.ToString());
-            parlist.Add(cbDoorType.SelectedValue.ToString());
+            parlist.Add(Convert.ToString(cbDoorType.SelectedValue));
 
             iniClass.Write(StoreKey, "Cannister", cbCannister.SelectedValue.ToString());
             iniClass.Write(StoreKey, "AirtightValue", cbAirtightValue.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
             return parlist;
         }
 
@@ -59,11 +63,11 @@ namespace PririTro.Library.V2.UserControls
                 cbCannister.ValueMember = "Id";
                 cbCannister.DisplayMember = "Code";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["Cannister"]))
+                if (cannisterList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Cannister"])).Count() > 0)
                 {
                     // The stored string is converted to int so it equals the bound Id values; a
-                    // string would match no item. If nothing is stored, the first bound item stays
-                    // selected.
+                    // string would match no item. If the list does not hold the stored Id, the
+                    // first bound item stays selected.
                     cbCannister.SelectedValue = Convert.ToInt32(userDefaultSelection["Cannister"]);
                 }
 
@@ -72,7 +76,7 @@ namespace PririTro.Library.V2.UserControls
                 cbAirtightValue.ValueMember = "Id";
                 cbAirtightValue.DisplayMember = "Name";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["AirtightValue"]))
+                if (airtightValueList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["AirtightValue"])).Count() > 0)
                 {
                     cbAirtightValue.SelectedValue = Convert.ToInt32(userDefaultSelection["AirtightValue"]);
                 }
@@ -85,7 +89,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorStandard.DataSource = doorStandardList;
                 cbDoorStandard.ValueMember = "Id";
                 cbDoorStandard.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+                if (doorStandardList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
                 {
                     cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
                 }
@@ -95,7 +99,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorThresholdType.DataSource = doorThresholdTypeList;
                 cbDoorThresholdType.ValueMember = "Id";
                 cbDoorThresholdType.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+                if (doorThresholdTypeList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
                 {
                     cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
                 }
@@ -197,7 +201,7 @@ namespace PririTro.Library.V2.UserControls
             // ignores case.
             var cannister = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Cannister.ToUpper())).First().Id;
             var airtightValve = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(AirtightValve.ToUpper())).First().Id;
-            var doorType = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First();
+            var doorType = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
 
             userDefaultSelection.Add("Cannister", cannister.ToString());
             userDefaultSelection.Add("AirtightValue", airtightValve.ToString());

@@ -52,7 +52,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorStandard.ValueMember = "Id";
                 cbDoorStandard.DisplayMember = "Name";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+                if (paramDoorStandard.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
                 {
                     cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
                 }
@@ -64,7 +64,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorThresholdType.ValueMember = "Id";
                 cbDoorThresholdType.DisplayMember = "Name";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+                if (paramDoorThresholdType.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
                 {
                     cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
                 }
@@ -117,16 +117,19 @@ namespace PririTro.Library.V2.UserControls
 
         /// <summary>
         /// Returns only the door type id. All three ids are saved as the user's defaults for next
-        /// time.
+        /// time, the door type only when one is selected.
         /// </summary>
         public override List<string> GetParams()
         {
             List<string> result = new List<string>();
-            result.Add(cbDoorType.SelectedValue.ToString());
+            result.Add(Convert.ToString(cbDoorType.SelectedValue));
 
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
 
             return result;
         }
@@ -166,9 +169,9 @@ namespace PririTro.Library.V2.UserControls
                 DoorWidth = Door.Substring(Door.Length - 4, 4);//获取门型号中的门宽1018
             }
 
-            // The catalogue code is upper-cased but the segment is not, so the segment must
-            // already be upper case. Tags[0] holds the standard id and Tags[1] the threshold id.
-            ParameterDetail pdDoor = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First();
+            // The catalogue code and the segment are both upper-cased, so the match ignores
+            // case. Tags[0] holds the standard id and Tags[1] the threshold id.
+            ParameterDetail pdDoor = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
             userDefaultSelection.Add("DoorStandard", pdDoor.Tags[0].ToString());
             userDefaultSelection.Add("DoorThresholdType", pdDoor.Tags[1].ToString());
             userDefaultSelection.Add("DoorType", pdDoor.Id.ToString());

@@ -46,7 +46,7 @@ namespace PririTro.Library.V2.UserControls
                 // The list shows the area code rather than a name.
                 cbArea.DisplayMember = "Code";
 
-                if (!string.IsNullOrEmpty(userDefaultSelection["Area"]))
+                if (paramArea.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Area"])).Count() > 0)
                 {
                     cbArea.SelectedValue = Convert.ToInt32(userDefaultSelection["Area"]);
                 }
@@ -79,8 +79,8 @@ namespace PririTro.Library.V2.UserControls
             // The third underscore-separated segment of the block name is the area code.
             string area = parts[2];//"2M62"
 
-            // It must equal an upper-cased catalogue code exactly, or First throws.
-            ParameterDetail pdArea = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(area)).First();
+            // Both it and the catalogue code are upper-cased; if none matches, First throws.
+            ParameterDetail pdArea = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(area.ToUpper())).First();
             userDefaultSelection.Add("Area", pdArea.Id.ToString());
         }
 

@@ -54,7 +54,7 @@ namespace PririTro.Library.V2.UserControls
             cbDoorStandard.DataSource = standards;
             cbDoorStandard.ValueMember = "Id";
             cbDoorStandard.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+            if (standards.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
             {
                 cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
             }
@@ -80,7 +80,7 @@ namespace PririTro.Library.V2.UserControls
             }
             // This runs after the name match above, so a saved threshold overrides the default
             // found by name.
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+            if (thresholds.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
             {
                 cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
             }
@@ -152,18 +152,21 @@ namespace PririTro.Library.V2.UserControls
             }
             else
             {
-                result.Add(cbDoorType.SelectedValue.ToString());
+                result.Add(Convert.ToString(cbDoorType.SelectedValue));
             }
 
-            // Only CheckDoor is guarded against no selection. The other three are written
-            // unconditionally.
+            // Only CheckDoor and DoorType are guarded against no selection. The other two are
+            // written unconditionally.
             if (cbCheckDoor.SelectedValue != null)
             {
                 iniClass.Write(StoreKey, "CheckDoor", cbCheckDoor.SelectedValue.ToString());
             }
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
 
             return result;
         }
@@ -205,9 +208,9 @@ namespace PririTro.Library.V2.UserControls
             {
                 DoorWidth = Door.Substring(Door.Length - 4, 4);
             }
-            // Only the parameter code is upper-cased, so Door must already be upper case. First
+            // Both the parameter code and Door are upper-cased, so the match ignores case. First
             // throws if no code matches.
-            var param = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First();
+            var param = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
             // The same Id is stored as both CheckDoor and DoorType.
             userDefaultSelection.Add("CheckDoor", param.Id.ToString());
             // Tags hold the standard, then the threshold. Empty strings make Load skip these and

@@ -41,10 +41,9 @@ namespace PririTro.Library.V2.UserControls
                 cbSTAIRHEIGHT.DataSource = stairheightParams;
                 cbSTAIRHEIGHT.ValueMember = "Id";
                 cbSTAIRHEIGHT.DisplayMember = "Code";
-                // An empty saved value leaves the item the binding chose. A saved value is
-                // converted to int so it matches the bound Ids, and a non-numeric value throws
-                // FormatException.
-                if (!string.IsNullOrEmpty(userDefaultSelection["STAIRHEIGHT"]))
+                // A saved value the list does not hold leaves the item the binding chose. A saved
+                // value is converted to int so it matches the bound Ids.
+                if (stairheightParams.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["STAIRHEIGHT"])).Count() > 0)
                 {
                     cbSTAIRHEIGHT.SelectedValue = Convert.ToInt32(userDefaultSelection["STAIRHEIGHT"]);
                 }
@@ -53,7 +52,7 @@ namespace PririTro.Library.V2.UserControls
                 cbEVACUATIONWIDTH.DataSource = evacuationWidthParams;
                 cbEVACUATIONWIDTH.ValueMember = "Id";
                 cbEVACUATIONWIDTH.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["EVACUATIONWIDTH"]))
+                if (evacuationWidthParams.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["EVACUATIONWIDTH"])).Count() > 0)
                 {
                     cbEVACUATIONWIDTH.SelectedValue = Convert.ToInt32(userDefaultSelection["EVACUATIONWIDTH"]);
                 }
@@ -62,7 +61,7 @@ namespace PririTro.Library.V2.UserControls
                 cbRUNNINGNUMBER.DataSource = runningNumberParams;
                 cbRUNNINGNUMBER.ValueMember = "Id";
                 cbRUNNINGNUMBER.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["RUNNINGNUMBER"]))
+                if (runningNumberParams.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["RUNNINGNUMBER"])).Count() > 0)
                 {
                     cbRUNNINGNUMBER.SelectedValue = Convert.ToInt32(userDefaultSelection["RUNNINGNUMBER"]);
                 }
@@ -71,7 +70,7 @@ namespace PririTro.Library.V2.UserControls
                 cbTREADWIDTH.DataSource = treadWidthParams;
                 cbTREADWIDTH.ValueMember = "Id";
                 cbTREADWIDTH.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["TREADWIDTH"]))
+                if (treadWidthParams.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["TREADWIDTH"])).Count() > 0)
                 {
                     cbTREADWIDTH.SelectedValue = Convert.ToInt32(userDefaultSelection["TREADWIDTH"]);
                 }
@@ -136,12 +135,11 @@ namespace PririTro.Library.V2.UserControls
             string EVACUATIONWIDTH = items[3];
             string RUNNINGNUMBER = items[4];
             string TREADWIDTH = items[5];
-            // Codes are upper-cased before comparing, but only the tread width field is
-            // upper-cased too, so the other fields must already be upper case to match. First
+            // Codes and fields are both upper-cased before comparing. First
             // throws when no code matches.
-            ParameterDetail stairHeightPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(STAIRHEIGHT)).First();
-            ParameterDetail evacuationWidthPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(EVACUATIONWIDTH)).First();
-            ParameterDetail runningNumberPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(RUNNINGNUMBER)).First();
+            ParameterDetail stairHeightPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(STAIRHEIGHT.ToUpper())).First();
+            ParameterDetail evacuationWidthPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(EVACUATIONWIDTH.ToUpper())).First();
+            ParameterDetail runningNumberPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(RUNNINGNUMBER.ToUpper())).First();
             ParameterDetail treadWidthPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(TREADWIDTH.ToUpper())).First();
             userDefaultSelection.Add("STAIRHEIGHT", stairHeightPd.Id.ToString());
             userDefaultSelection.Add("EVACUATIONWIDTH", evacuationWidthPd.Id.ToString());

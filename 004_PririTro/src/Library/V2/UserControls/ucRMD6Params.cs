@@ -44,7 +44,7 @@ namespace PririTro.Library.V2.UserControls
             cbDoorStandard.DataSource = QFMList;
             cbDoorStandard.ValueMember = "Id";
             cbDoorStandard.DisplayMember = "Name";
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorStandard"]))
+            if (QFMList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
             {
                 cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
             }
@@ -72,7 +72,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDoorThresholdType.Enabled = true;
             }
 
-            if (!string.IsNullOrEmpty(userDefaultSelection["DoorThresholdType"]))
+            if (mjltxList.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
             {
                 cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
             }
@@ -130,11 +130,14 @@ namespace PririTro.Library.V2.UserControls
             List<string> list = new List<string>();
             // Only the door type is returned. The standard and threshold are saved so the next
             // session can restore them.
-            list.Add(cbDoorType.SelectedValue.ToString());
+            list.Add(Convert.ToString(cbDoorType.SelectedValue));
 
             iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
             iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
-            iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
             return list;
         }
 
@@ -184,7 +187,7 @@ namespace PririTro.Library.V2.UserControls
             // First throws when no code matches. Tags[0] and Tags[1] of the matched detail supply
             // the standard and threshold Ids, so BindDoorType rebuilds a list that contains this
             // door.
-            ParameterDetail doorPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door)).First();
+            ParameterDetail doorPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
             userDefaultSelection.Add("DoorStandard", doorPd.Tags[0].ToString());
             userDefaultSelection.Add("DoorThresholdType", doorPd.Tags[1].ToString());
             userDefaultSelection.Add("DoorType", doorPd.Id.ToString());

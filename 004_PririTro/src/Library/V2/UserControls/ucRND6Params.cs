@@ -38,7 +38,7 @@ namespace PririTro.Library.V2.UserControls
                 // This reads a key that only ReadUserSelection or ReadUserSelectionFromBlockName
                 // add, so one of them must run before Load. A stored value must be an integer Id,
                 // because it is matched against ValueMember "Id".
-                if (!string.IsNullOrEmpty(userDefaultSelection["CABLEWELLSIZE"]))
+                if (header.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["CABLEWELLSIZE"])).Count() > 0)
                 {
                     cbCABLEWELLSIZE.SelectedValue = Convert.ToInt32(userDefaultSelection["CABLEWELLSIZE"]);
                 }
@@ -82,11 +82,11 @@ namespace PririTro.Library.V2.UserControls
         public override void ReadUserSelectionFromBlockName()
         {
             // Part 2 of the split name is the size code, for example "X" in "DWJ_GEN_X". It is
-            // matched like the RSD6 parts: the part must be upper case and must match some code.
+            // matched like the RSD6 parts: both sides are upper-cased and it must match some code.
             var blockNameList = BlockName.Split("_".ToCharArray());
             //DWJ_GEN_CABLEWELLSIZE
             var blockNameCable = blockNameList[2];
-            var CABLEWELLSIZE = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(blockNameCable)).First();
+            var CABLEWELLSIZE = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(blockNameCable.ToUpper())).First();
             userDefaultSelection.Add("CABLEWELLSIZE", CABLEWELLSIZE.Id.ToString());
         }
 
@@ -186,7 +186,7 @@ namespace PririTro.Library.V2.UserControls
                 cbDeep.DataSource = header;
                 cbDeep.ValueMember = "Id";
                 cbDeep.DisplayMember = "Code";
-                if (!string.IsNullOrEmpty(userDefaultSelection["Depth"]))
+                if (header.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Depth"])).Count() > 0)
                 {
                     // SelectedValue is set only after DataSource and ValueMember, so the Id can be
                     // matched against the bound items.
@@ -202,7 +202,7 @@ namespace PririTro.Library.V2.UserControls
                 cbPUMPOPMODE.DataSource = pm;
                 cbPUMPOPMODE.ValueMember = "Id";
                 cbPUMPOPMODE.DisplayMember = "Code";
-                if (!string.IsNullOrEmpty(userDefaultSelection["PUMPOPMODE"]))
+                if (pm.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["PUMPOPMODE"])).Count() > 0)
                 {
                     cbPUMPOPMODE.SelectedValue = Convert.ToInt32(userDefaultSelection["PUMPOPMODE"]);
                 }
@@ -214,7 +214,7 @@ namespace PririTro.Library.V2.UserControls
                 cbPUMPPOWER.ValueMember = "Id";
                 // Power items are filtered by Code but shown by Name.
                 cbPUMPPOWER.DisplayMember = "Name";
-                if (!string.IsNullOrEmpty(userDefaultSelection["PUMPPOWER"]))
+                if (pp.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["PUMPPOWER"])).Count() > 0)
                 {
                     cbPUMPPOWER.SelectedValue = Convert.ToInt32(userDefaultSelection["PUMPPOWER"]);
                 }
@@ -270,11 +270,11 @@ namespace PririTro.Library.V2.UserControls
             var Depth = blockNameList[2];
             var PUMPOPMODE = blockNameList[3];
             var PUMPPOWER = blockNameList[4];
-            // The upper-cased Code is compared with the part as written, so the part must already
-            // be upper case. First() throws if no code matches.
-            var deep = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Depth)).First();
-            var pumpopmode = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(PUMPOPMODE)).First();
-            var pumppower = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(PUMPPOWER)).First();
+            // The Code and the part are both upper-cased before comparing, so the match ignores
+            // case. First() throws if no code matches.
+            var deep = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Depth.ToUpper())).First();
+            var pumpopmode = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(PUMPOPMODE.ToUpper())).First();
+            var pumppower = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(PUMPPOWER.ToUpper())).First();
             userDefaultSelection.Add("Depth", deep.Id.ToString());
             userDefaultSelection.Add("PUMPOPMODE", pumpopmode.Id.ToString());
             userDefaultSelection.Add("PUMPPOWER", pumppower.Id.ToString());
