@@ -6,8 +6,7 @@ using Application = ZwSoft.ZwCAD.ApplicationServices.Application;
 
 namespace PririTro
 {
-    // Moved here from Commands.cs unchanged: these open FindAssignment, Frame.SetFrame and Frame.AddTitle
-    // (which needs AddTitle_Edit), not there yet; this part waits outside the build, Commands.cs compiles.
+    // These open FindAssignment, Frame.SetFrame and Frame.AddTitle.
     public partial class Commands
     {
         public static XYAssignment Find_Assignment()
