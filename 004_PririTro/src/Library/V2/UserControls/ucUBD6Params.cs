@@ -1,357 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Authen;
+using Authen.RESTAPI;
+using Authen.V2;
+
 namespace PririTro.Library.V2.UserControls
 {
-    partial class ucUBD6Params
+    public partial class ucUBD6Params : ucBase
     {
         /// <summary>
-        /// 必需的设计器变量。
+        /// Door model codes dropped from the SEALEDDOOR list in BindDoorType. They are matched
+        /// against Code exactly and case-sensitively.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
+        List<string> _removeDoorType = new List<string>()
+        {
+            "BFM0716", "BFM0820","HFM0716","HFM0820"
+        };
         /// <summary>
-        /// Each label's TabIndex is one less than its combo's, so the label's mnemonic moves focus
-        /// to the combo that follows it in tab order.
+        /// Dust pre-room codes dropped before binding. A remembered Id that points at one of these
+        /// finds no item in the combo.
         /// </summary>
-        private System.Windows.Forms.ComboBox cbDUSTRFRNTSETUP;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.ComboBox cbAIRINLETMETHOD;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.ComboBox cbDoorType;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.ComboBox cbDoorThresholdType;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.ComboBox cbDoorStandard;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.ComboBox cbAirtightValue;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.ComboBox cbCannister;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ComboBox cbOILCOLLLAYOUT;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.ComboBox cbCANISTERWITHSVG;
-        private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.ComboBox cbPOSITIONOFAVMD;
-        private System.Windows.Forms.Label label10;
+        List<string> _removeDUSTRFRNTSETUP = new List<string>()
+        {
+            "1BX3"
+        };
+
+        public ucUBD6Params()
+        {
+            InitializeComponent();
+        }
 
         /// <summary>
-        /// 清理所有正在使用的资源。
+        /// Binds each combo, then applies the remembered Id. Every key read here must already be in
+        /// userDefaultSelection, filled by ReadUserSelection or ReadUserSelectionFromBlockName.
         /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
+        private void ucUBD6Params_Load(object sender, EventArgs e)
         {
-            // components stays null when the designer adds no container-owned components, so the
-            // null check is required, not defensive.
-            if (disposing && (components != null))
+            List<ParameterDetail> pdAIRINLETMETHODS = CacheManager.Instance.GetParamDetails("AIRINLETMETHOD");
+            // DataSource is set before ValueMember, so the combo briefly binds with default
+            // members. Selecting by value works only after ValueMember is set.
+            cbAIRINLETMETHOD.DataSource = pdAIRINLETMETHODS;
+            cbAIRINLETMETHOD.ValueMember = "Id";
+            cbAIRINLETMETHOD.DisplayMember = "Name";
+            if (pdAIRINLETMETHODS.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["AIRINLETMETHOD"])).Count() > 0)
             {
-                components.Dispose();
+                // The stored text is converted to int because the bound Id is an int and is
+                // matched by value. Only a stored Id the list holds gets here.
+                cbAIRINLETMETHOD.SelectedValue = Convert.ToInt32(userDefaultSelection["AIRINLETMETHOD"]);
             }
-            // Always called, even when not disposing, so the base control can release its handle.
-            base.Dispose(disposing);
-        }
 
-        #region 组件设计器生成的代码
+            List<ParameterDetail> pdDUSTRFRNTSETUP = CacheManager.Instance.GetParamDetails("DUSTRFRNTSETUP");
+            //移除部分类型
+            pdDUSTRFRNTSETUP = pdDUSTRFRNTSETUP.Where(d => !_removeDUSTRFRNTSETUP.Contains(d.Code)).ToList();
+            cbDUSTRFRNTSETUP.DataSource = pdDUSTRFRNTSETUP;
+            cbDUSTRFRNTSETUP.ValueMember = "Id";
+            cbDUSTRFRNTSETUP.DisplayMember = "Name";
+            if (pdDUSTRFRNTSETUP.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DUSTRFRNTSETUP"])).Count() > 0)
+            {
+                cbDUSTRFRNTSETUP.SelectedValue = Convert.ToInt32(userDefaultSelection["DUSTRFRNTSETUP"]);
+            }
+
+            List<ParameterDetail> metFilterModels = CacheManager.Instance.GetParamDetails("CANNISTER");
+            cbCannister.DataSource = metFilterModels;
+            cbCannister.ValueMember = "Id";
+            cbCannister.DisplayMember = "Name";
+            if (metFilterModels.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["Cannister"])).Count() > 0)
+            {
+                cbCannister.SelectedValue = Convert.ToInt32(userDefaultSelection["Cannister"]);
+            }
+            else
+            {
+                // 3 is an Id compared against the Id member, not a list position and not a
+                // canister count.
+                cbCannister.SelectedValue = 3;
+            }
+
+            List<ParameterDetail> oilCOLLLAYOUTs = CacheManager.Instance.GetParamDetails("OILCOLLLAYOUT");
+            cbOILCOLLLAYOUT.DataSource = oilCOLLLAYOUTs;
+            cbOILCOLLLAYOUT.ValueMember = "Id";
+            cbOILCOLLLAYOUT.DisplayMember = "Name";
+            if (oilCOLLLAYOUTs.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["OILCOLLLAYOUT"])).Count() > 0)
+            {
+                cbOILCOLLLAYOUT.SelectedValue = Convert.ToInt32(userDefaultSelection["OILCOLLLAYOUT"]);
+            }
+
+            List<ParameterDetail> cANISTERWITHSVGs = CacheManager.Instance.GetParamDetails("CANISTERWITHSVG");
+            cbCANISTERWITHSVG.DataSource = cANISTERWITHSVGs;
+            cbCANISTERWITHSVG.ValueMember = "Id";
+            cbCANISTERWITHSVG.DisplayMember = "Name";
+            if (cANISTERWITHSVGs.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["CANISTERWITHSVG"])).Count() > 0)
+            {
+                cbCANISTERWITHSVG.SelectedValue = Convert.ToInt32(userDefaultSelection["CANISTERWITHSVG"]);
+            }
+
+            List<ParameterDetail> pOSITIONOFAVMDs = CacheManager.Instance.GetParamDetails("POSITIONOFAVMD");
+            cbPOSITIONOFAVMD.DataSource = pOSITIONOFAVMDs;
+            cbPOSITIONOFAVMD.ValueMember = "Id";
+            cbPOSITIONOFAVMD.DisplayMember = "Name";
+            if (pOSITIONOFAVMDs.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["POSITIONOFAVMD"])).Count() > 0)
+            {
+                cbPOSITIONOFAVMD.SelectedValue= Convert.ToInt32(userDefaultSelection["POSITIONOFAVMD"]);
+            }
+
+            List<ParameterDetail> vp = CacheManager.Instance.GetParamDetails("AIRTIGHTVALVE");
+            cbAirtightValue.DataSource = vp;
+            cbAirtightValue.ValueMember = "Id";
+            cbAirtightValue.DisplayMember = "Name";
+            if (vp.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["AirtightValue"])).Count() > 0)
+            {
+                cbAirtightValue.SelectedValue = Convert.ToInt32(userDefaultSelection["AirtightValue"]);
+            }
+
+            // Binding this list raises SelectedIndexChanged and calls BindDoorType. No threshold
+            // is bound yet, so the door list is skipped here. It is first filled when the
+            // threshold list is bound below.
+            List<Authen.RESTAPI.Parameter> doorStandards = CacheManager.Instance.GetParameters("STANDARD");
+            cbDoorStandard.DataSource = doorStandards;
+            cbDoorStandard.ValueMember = "Id";
+            cbDoorStandard.DisplayMember = "Name";
+            if (doorStandards.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorStandard"])).Count() > 0)
+            {
+                cbDoorStandard.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorStandard"]);
+            }
+
+            // Binding and then selecting a threshold each rebuild the door list. A selection made
+            // in BindDoorType may therefore be made more than once during Load.
+            List<Authen.RESTAPI.Parameter> thresholdTypes = CacheManager.Instance.GetParameters("THRESHOLD");
+            cbDoorThresholdType.DataSource = thresholdTypes;
+            cbDoorThresholdType.ValueMember = "Id";
+            cbDoorThresholdType.DisplayMember = "Name";
+            if (thresholdTypes.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorThresholdType"])).Count() > 0)
+            {
+                cbDoorThresholdType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorThresholdType"]);
+            }
+        }
 
         /// <summary>
-        /// 设计器支持所需的方法 - 不要修改
-        /// 使用代码编辑器修改此方法的内容。
+        /// Rebuilds the door model list from the selected standard and threshold Ids, and does so
+        /// only when both are selected. The remembered DoorType Id is preferred if it is still in
+        /// the filtered list. Otherwise the first model whose Name contains DoorWidth is chosen.
         /// </summary>
-        private void InitializeComponent()
+        void BindDoorType()
         {
-            this.cbDUSTRFRNTSETUP = new System.Windows.Forms.ComboBox();
-            this.label7 = new System.Windows.Forms.Label();
-            this.cbAIRINLETMETHOD = new System.Windows.Forms.ComboBox();
-            this.label6 = new System.Windows.Forms.Label();
-            this.cbDoorType = new System.Windows.Forms.ComboBox();
-            this.label5 = new System.Windows.Forms.Label();
-            this.cbDoorThresholdType = new System.Windows.Forms.ComboBox();
-            this.label3 = new System.Windows.Forms.Label();
-            this.cbDoorStandard = new System.Windows.Forms.ComboBox();
-            this.label4 = new System.Windows.Forms.Label();
-            this.cbAirtightValue = new System.Windows.Forms.ComboBox();
-            this.label2 = new System.Windows.Forms.Label();
-            this.cbCannister = new System.Windows.Forms.ComboBox();
-            this.label1 = new System.Windows.Forms.Label();
-            this.cbOILCOLLLAYOUT = new System.Windows.Forms.ComboBox();
-            this.label8 = new System.Windows.Forms.Label();
-            this.cbCANISTERWITHSVG = new System.Windows.Forms.ComboBox();
-            this.label9 = new System.Windows.Forms.Label();
-            this.cbPOSITIONOFAVMD = new System.Windows.Forms.ComboBox();
-            this.label10 = new System.Windows.Forms.Label();
-            this.SuspendLayout();
-            // 
-            // cbDUSTRFRNTSETUP
-            // 
-            this.cbDUSTRFRNTSETUP.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbDUSTRFRNTSETUP.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbDUSTRFRNTSETUP.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbDUSTRFRNTSETUP.FormattingEnabled = true;
-            this.cbDUSTRFRNTSETUP.Location = new System.Drawing.Point(139, 34);
-            this.cbDUSTRFRNTSETUP.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbDUSTRFRNTSETUP.Name = "cbDUSTRFRNTSETUP";
-            this.cbDUSTRFRNTSETUP.Size = new System.Drawing.Size(152, 25);
-            this.cbDUSTRFRNTSETUP.TabIndex = 61;
-            // 
-            // label7
-            // 
-            this.label7.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label7.AutoSize = true;
-            this.label7.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label7.Location = new System.Drawing.Point(36, 38);
-            this.label7.Name = "label7";
-            this.label7.Size = new System.Drawing.Size(96, 17);
-            this.label7.TabIndex = 60;
-            this.label7.Text = "除尘前室设置 (&I)";
-            this.label7.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // cbAIRINLETMETHOD
-            // 
-            this.cbAIRINLETMETHOD.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbAIRINLETMETHOD.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbAIRINLETMETHOD.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbAIRINLETMETHOD.FormattingEnabled = true;
-            this.cbAIRINLETMETHOD.Location = new System.Drawing.Point(139, 6);
-            this.cbAIRINLETMETHOD.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbAIRINLETMETHOD.Name = "cbAIRINLETMETHOD";
-            this.cbAIRINLETMETHOD.Size = new System.Drawing.Size(152, 25);
-            this.cbAIRINLETMETHOD.TabIndex = 59;
-            this.cbAIRINLETMETHOD.SelectedIndexChanged += new System.EventHandler(this.cbAIRINLETMETHOD_SelectedIndexChanged);
-            // 
-            // label6
-            // 
-            this.label6.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label6.AutoSize = true;
-            this.label6.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label6.Location = new System.Drawing.Point(56, 10);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(76, 17);
-            this.label6.TabIndex = 58;
-            this.label6.Text = "进风方式(&W)";
-            this.label6.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // cbDoorType
-            // 
-            this.cbDoorType.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbDoorType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbDoorType.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbDoorType.FormattingEnabled = true;
-            this.cbDoorType.Location = new System.Drawing.Point(139, 258);
-            this.cbDoorType.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbDoorType.Name = "cbDoorType";
-            this.cbDoorType.Size = new System.Drawing.Size(152, 25);
-            this.cbDoorType.TabIndex = 57;
-            // 
-            // label5
-            // 
-            this.label5.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label5.AutoSize = true;
-            this.label5.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label5.Location = new System.Drawing.Point(43, 262);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(89, 17);
-            this.label5.TabIndex = 56;
-            this.label5.Text = "人防门型号 (&D)";
-            this.label5.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // cbDoorThresholdType
-            // 
-            this.cbDoorThresholdType.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbDoorThresholdType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbDoorThresholdType.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbDoorThresholdType.FormattingEnabled = true;
-            this.cbDoorThresholdType.Location = new System.Drawing.Point(139, 230);
-            this.cbDoorThresholdType.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbDoorThresholdType.Name = "cbDoorThresholdType";
-            this.cbDoorThresholdType.Size = new System.Drawing.Size(152, 25);
-            this.cbDoorThresholdType.TabIndex = 55;
-            this.cbDoorThresholdType.SelectedIndexChanged += new System.EventHandler(this.cbDoorThresholdType_SelectedIndexChanged);
-            // 
-            // label3
-            // 
-            this.label3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label3.AutoSize = true;
-            this.label3.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label3.Location = new System.Drawing.Point(57, 235);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(75, 17);
-            this.label3.TabIndex = 54;
-            this.label3.Text = "门槛类型 (&T)";
-            this.label3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // cbDoorStandard
-            // 
-            this.cbDoorStandard.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbDoorStandard.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbDoorStandard.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbDoorStandard.FormattingEnabled = true;
-            this.cbDoorStandard.Location = new System.Drawing.Point(139, 202);
-            this.cbDoorStandard.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbDoorStandard.Name = "cbDoorStandard";
-            this.cbDoorStandard.Size = new System.Drawing.Size(152, 25);
-            this.cbDoorStandard.TabIndex = 53;
-            this.cbDoorStandard.SelectedIndexChanged += new System.EventHandler(this.cbDoorStandard_SelectedIndexChanged);
-            // 
-            // label4
-            // 
-            this.label4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label4.AutoSize = true;
-            this.label4.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label4.Location = new System.Drawing.Point(69, 206);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(63, 17);
-            this.label4.TabIndex = 52;
-            this.label4.Text = "门标准 (&S)";
-            this.label4.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // cbAirtightValue
-            // 
-            this.cbAirtightValue.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbAirtightValue.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbAirtightValue.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbAirtightValue.FormattingEnabled = true;
-            this.cbAirtightValue.Location = new System.Drawing.Point(139, 146);
-            this.cbAirtightValue.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbAirtightValue.Name = "cbAirtightValue";
-            this.cbAirtightValue.Size = new System.Drawing.Size(152, 25);
-            this.cbAirtightValue.TabIndex = 51;
-            // 
-            // label2
-            // 
-            this.label2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label2.AutoSize = true;
-            this.label2.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label2.Location = new System.Drawing.Point(32, 150);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(100, 17);
-            this.label2.TabIndex = 50;
-            this.label2.Text = "第一道密闭阀 (&V)";
-            this.label2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // cbCannister
-            // 
-            this.cbCannister.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbCannister.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbCannister.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbCannister.FormattingEnabled = true;
-            this.cbCannister.Location = new System.Drawing.Point(139, 174);
-            this.cbCannister.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbCannister.Name = "cbCannister";
-            this.cbCannister.Size = new System.Drawing.Size(152, 25);
-            this.cbCannister.TabIndex = 49;
-            // 
-            // label1
-            // 
-            this.label1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label1.AutoSize = true;
-            this.label1.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label1.Location = new System.Drawing.Point(42, 178);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(90, 17);
-            this.label1.TabIndex = 48;
-            this.label1.Text = "滤毒罐个数 (&N)";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // cbOILCOLLLAYOUT
-            // 
-            this.cbOILCOLLLAYOUT.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbOILCOLLLAYOUT.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbOILCOLLLAYOUT.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbOILCOLLLAYOUT.FormattingEnabled = true;
-            this.cbOILCOLLLAYOUT.Location = new System.Drawing.Point(139, 62);
-            this.cbOILCOLLLAYOUT.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbOILCOLLLAYOUT.Name = "cbOILCOLLLAYOUT";
-            this.cbOILCOLLLAYOUT.Size = new System.Drawing.Size(152, 25);
-            this.cbOILCOLLLAYOUT.TabIndex = 63;
-            // 
-            // label8
-            // 
-            this.label8.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label8.AutoSize = true;
-            this.label8.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label8.Location = new System.Drawing.Point(-2, 66);
-            this.label8.Name = "label8";
-            this.label8.Size = new System.Drawing.Size(138, 17);
-            this.label8.TabIndex = 62;
-            this.label8.Text = "油网除尘器平面布置 (&N)";
-            this.label8.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // cbCANISTERWITHSVG
-            // 
-            this.cbCANISTERWITHSVG.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbCANISTERWITHSVG.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbCANISTERWITHSVG.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbCANISTERWITHSVG.FormattingEnabled = true;
-            this.cbCANISTERWITHSVG.Location = new System.Drawing.Point(139, 90);
-            this.cbCANISTERWITHSVG.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbCANISTERWITHSVG.Name = "cbCANISTERWITHSVG";
-            this.cbCANISTERWITHSVG.Size = new System.Drawing.Size(152, 25);
-            this.cbCANISTERWITHSVG.TabIndex = 65;
-            // 
-            // label9
-            // 
-            this.label9.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label9.AutoSize = true;
-            this.label9.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label9.Location = new System.Drawing.Point(36, 94);
-            this.label9.Name = "label9";
-            this.label9.Size = new System.Drawing.Size(96, 17);
-            this.label9.TabIndex = 64;
-            this.label9.Text = "滤毒罐检修阀(&C)";
-            this.label9.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // cbPOSITIONOFAVMD
-            // 
-            this.cbPOSITIONOFAVMD.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.cbPOSITIONOFAVMD.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbPOSITIONOFAVMD.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.cbPOSITIONOFAVMD.FormattingEnabled = true;
-            this.cbPOSITIONOFAVMD.Location = new System.Drawing.Point(139, 118);
-            this.cbPOSITIONOFAVMD.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.cbPOSITIONOFAVMD.Name = "cbPOSITIONOFAVMD";
-            this.cbPOSITIONOFAVMD.Size = new System.Drawing.Size(152, 25);
-            this.cbPOSITIONOFAVMD.TabIndex = 67;
-            // 
-            // label10
-            // 
-            this.label10.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.label10.AutoSize = true;
-            this.label10.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.label10.Location = new System.Drawing.Point(9, 123);
-            this.label10.Name = "label10";
-            this.label10.Size = new System.Drawing.Size(123, 17);
-            this.label10.TabIndex = 66;
-            this.label10.Text = "风量测量装置位置 (&P)";
-            this.label10.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            // 
-            // ucUBD6Params
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 17F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.cbPOSITIONOFAVMD);
-            this.Controls.Add(this.label10);
-            this.Controls.Add(this.cbCANISTERWITHSVG);
-            this.Controls.Add(this.label9);
-            this.Controls.Add(this.cbOILCOLLLAYOUT);
-            this.Controls.Add(this.label8);
-            this.Controls.Add(this.cbDUSTRFRNTSETUP);
-            this.Controls.Add(this.label7);
-            this.Controls.Add(this.cbAIRINLETMETHOD);
-            this.Controls.Add(this.label6);
-            this.Controls.Add(this.cbDoorType);
-            this.Controls.Add(this.label5);
-            this.Controls.Add(this.cbDoorThresholdType);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.cbDoorStandard);
-            this.Controls.Add(this.label4);
-            this.Controls.Add(this.cbAirtightValue);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.cbCannister);
-            this.Controls.Add(this.label1);
-            this.Name = "ucUBD6Params";
-            this.Size = new System.Drawing.Size(296, 289);
-            this.Load += new System.EventHandler(this.ucUBD6Params_Load);
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            string ds = string.Empty, thr = string.Empty;
+            if (cbDoorStandard.SelectedItem != null) ds = (cbDoorStandard.SelectedItem as Authen.RESTAPI.Parameter).Id.ToString();
+            if (cbDoorThresholdType.SelectedItem != null) thr = (cbDoorThresholdType.SelectedItem as Authen.RESTAPI.Parameter).Id.ToString();
+
+            if (!string.IsNullOrEmpty(ds) && !string.IsNullOrEmpty(thr))
+            {
+                List<ParameterDetail> doorTypes = CacheManager.Instance.GetParamDetails("SEALEDDOOR", ds, thr);
+                doorTypes = doorTypes.Where(d => !_removeDoorType.Contains(d.Code)).ToList();
+                cbDoorType.DataSource = doorTypes;
+                cbDoorType.ValueMember = "id";
+                cbDoorType.DisplayMember = "Name";
+                // The comparison is done as strings, so the stored value must equal Id.ToString()
+                // exactly. This keeps Convert.ToInt32 from running on a value absent from the
+                // list.
+                if (doorTypes.Where(dtl => dtl.Id.ToString().Equals(userDefaultSelection["DoorType"])).Count() > 0)
+                {
+                    cbDoorType.SelectedValue = Convert.ToInt32(userDefaultSelection["DoorType"]);
+                }
+                else if (!string.IsNullOrEmpty(DoorWidth))
+                {
+                    // Only the first name match is taken. A width that appears in several names
+                    // selects the earliest one in the list.
+                    ParameterDetail door = doorTypes.Where(dtl => dtl.Name.Contains(DoorWidth)).FirstOrDefault();
+                    if (door != null)
+                        cbDoorType.SelectedValue = door.Id;
+                }
+            }
+
+            // This runs on every standard or threshold change, even when no door list was bound.
+            // cbCannister, cbDoorThresholdType and cbDoorType stay editable in both branches.
+            if (Cmds.loginUser.Logged)
+            {
+                cbAIRINLETMETHOD.Enabled = false;
+                cbDUSTRFRNTSETUP.Enabled = false;
+                cbOILCOLLLAYOUT.Enabled = false;
+                cbCANISTERWITHSVG.Enabled = false;
+                cbPOSITIONOFAVMD.Enabled = false;
+                cbAirtightValue.Enabled = false;
+                cbDoorStandard.Enabled = false;
+            }
+            else
+            {
+                cbAIRINLETMETHOD.Enabled = true;
+                cbDUSTRFRNTSETUP.Enabled = true;
+                cbOILCOLLLAYOUT.Enabled = true;
+                cbCANISTERWITHSVG.Enabled = true;
+                cbPOSITIONOFAVMD.Enabled = true;
+                cbAirtightValue.Enabled = true;
+                cbDoorStandard.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// The order of p is positional: inlet, dust pre-room, canister, oil collector layout,
+        /// canister valve, AVMD position, airtight valve, door model. Door standard and threshold
+        /// are not returned, only stored. Each call also writes all ten selections under StoreKey,
+        /// the door model only when one is selected.
+        /// </summary>
+        public override List<string> GetParams()
+        {
+            List<string> p = new List<string>();
+            p.Add(cbAIRINLETMETHOD.SelectedValue.ToString()); //进风方式
+            p.Add(cbDUSTRFRNTSETUP.SelectedValue.ToString());
+            p.Add(cbCannister.SelectedValue.ToString());
+            p.Add(cbOILCOLLLAYOUT.SelectedValue.ToString());
+            p.Add(cbCANISTERWITHSVG.SelectedValue.ToString());
+            p.Add(cbPOSITIONOFAVMD.SelectedValue.ToString());
+            p.Add(cbAirtightValue.SelectedValue.ToString());//气密阀
+            p.Add(Convert.ToString(cbDoorType.SelectedValue));//门型号
+
+            iniClass.Write(StoreKey, "AIRINLETMETHOD", cbAIRINLETMETHOD.SelectedValue.ToString());
+            iniClass.Write(StoreKey, "DUSTRFRNTSETUP", cbDUSTRFRNTSETUP.SelectedValue.ToString());
+            iniClass.Write(StoreKey, "Cannister", cbCannister.SelectedValue.ToString());
+            iniClass.Write(StoreKey, "OILCOLLLAYOUT", cbOILCOLLLAYOUT.SelectedValue.ToString());
+            iniClass.Write(StoreKey, "CANISTERWITHSVG", cbCANISTERWITHSVG.SelectedValue.ToString());
+            iniClass.Write(StoreKey, "POSITIONOFAVMD", cbPOSITIONOFAVMD.SelectedValue.ToString());
+            iniClass.Write(StoreKey, "AirtightValue", cbAirtightValue.SelectedValue.ToString());
+            iniClass.Write(StoreKey, "DoorStandard", cbDoorStandard.SelectedValue.ToString());
+            iniClass.Write(StoreKey, "DoorThresholdType", cbDoorThresholdType.SelectedValue.ToString());
+            if (cbDoorType.SelectedValue != null)
+            {
+                iniClass.Write(StoreKey, "DoorType", cbDoorType.SelectedValue.ToString());
+            }
+            return p;
+        }
+
+        /// <summary>
+        /// Canister, threshold and door type always come from the stored settings. The other seven
+        /// come from project parameters when they exist, and from the stored settings otherwise.
+        /// </summary>
+        public override void ReadUserSelection()
+        {
+            this.userDefaultSelection.Add("Cannister", iniClass.Read(StoreKey, "Cannister"));
+            this.userDefaultSelection.Add("DoorThresholdType", iniClass.Read(StoreKey, "DoorThresholdType"));
+            this.userDefaultSelection.Add("DoorType", iniClass.Read(StoreKey, "DoorType"));
+            if (Cmds.projectParams != null)
+            {
+                userDefaultSelection.Add("AIRINLETMETHOD", Cmds.projectParams.AIRINLETMETHOD.ToString());
+                userDefaultSelection.Add("DUSTRFRNTSETUP", Cmds.projectParams.DUSTRFRNTSETUP.ToString());
+                userDefaultSelection.Add("OILCOLLLAYOUT", Cmds.projectParams.OILCOLLLAYOUT.ToString());
+                userDefaultSelection.Add("CANISTERWITHSVG", Cmds.projectParams.CANISTERWITHSVG.ToString());
+                userDefaultSelection.Add("POSITIONOFAVMD", Cmds.projectParams.POSITIONOFAVMD.ToString());
+                userDefaultSelection.Add("AirtightValue", Cmds.projectParams.AirtightValue.ToString());
+                userDefaultSelection.Add("DoorStandard", Cmds.projectParams.DoorStandard.ToString());
+            }
+            else
+            {
+                this.userDefaultSelection.Add("AirtightValue", iniClass.Read(StoreKey, "AirtightValue"));
+                this.userDefaultSelection.Add("DoorStandard", iniClass.Read(StoreKey, "DoorStandard"));
+                this.userDefaultSelection.Add("POSITIONOFAVMD", iniClass.Read(StoreKey, "POSITIONOFAVMD"));
+                this.userDefaultSelection.Add("AIRINLETMETHOD", iniClass.Read(StoreKey, "AIRINLETMETHOD"));
+                this.userDefaultSelection.Add("DUSTRFRNTSETUP", iniClass.Read(StoreKey, "DUSTRFRNTSETUP"));
+                this.userDefaultSelection.Add("OILCOLLLAYOUT", iniClass.Read(StoreKey, "OILCOLLLAYOUT"));
+                this.userDefaultSelection.Add("CANISTERWITHSVG", iniClass.Read(StoreKey, "CANISTERWITHSVG"));
+            }
+        }
+
+        /// <summary>
+        /// BlockName is split on '_' and read by position 2 to 9, so it needs at least ten parts or
+        /// the indexing throws. Each code is matched case-insensitively, and First throws when no
+        /// Code matches.
+        /// </summary>
+        public override void ReadUserSelectionFromBlockName()
+        {
+            string[] strs = BlockName.Split("_".ToCharArray());
+            string AIRINLETMETHOD = strs[2];//进风方式
+            string DUSTRFRNTSETUP = strs[3];
+            string Cannister = strs[4];//滤毒罐个数
+            string OILCOLLLAYOUT = strs[5];//油网除尘器平面布置
+            string CANISTERWITHSVG = strs[6];//滤毒罐检修阀 
+            string POSITIONOFAVMD = strs[7];//风量测量装置位置 
+            string AirtightValve = strs[8];//气密阀配置方式 
+            string Door = strs[9];//人防门型号
+            if (!string.IsNullOrEmpty(Door))
+                DoorWidth = Door.Substring(Door.Length - 4, 4);
+
+            int AIRINLETMETHODINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(AIRINLETMETHOD.ToUpper())).First().Id;
+            int DUSTRFRNTSETUPINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(DUSTRFRNTSETUP.ToUpper())).First().Id;
+            int CannisterINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Cannister.ToUpper())).First().Id;
+            int OILCOLLLAYOUTINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(OILCOLLLAYOUT.ToUpper())).First().Id;
+            int CANISTERWITHSVGINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(CANISTERWITHSVG.ToUpper())).First().Id;
+            int POSITIONOFAVMDINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(POSITIONOFAVMD.ToUpper())).First().Id;
+            int AirtightValueINDEX = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(AirtightValve.ToUpper())).First().Id;
+            // Both Code and Door are upper-cased here, so the match ignores case.
+            ParameterDetail doorPd = ParameterDetails.Where(pd => pd.Code.ToUpper().Equals(Door.ToUpper())).First();
+            userDefaultSelection.Add("AIRINLETMETHOD", AIRINLETMETHODINDEX.ToString());
+            userDefaultSelection.Add("DUSTRFRNTSETUP", DUSTRFRNTSETUPINDEX.ToString());
+            userDefaultSelection.Add("Cannister", CannisterINDEX.ToString());
+            userDefaultSelection.Add("OILCOLLLAYOUT", OILCOLLLAYOUTINDEX.ToString());
+            userDefaultSelection.Add("CANISTERWITHSVG", CANISTERWITHSVGINDEX.ToString());
+            userDefaultSelection.Add("POSITIONOFAVMD", POSITIONOFAVMDINDEX.ToString());
+            userDefaultSelection.Add("AirtightValue", AirtightValueINDEX.ToString());
+            // Tags[0] holds the door standard Id and Tags[1] the threshold Id. BindDoorType needs
+            // both selected before the door Id can be applied.
+            userDefaultSelection.Add("DoorStandard", doorPd.Tags[0].ToString());
+            userDefaultSelection.Add("DoorThresholdType", doorPd.Tags[1].ToString());
+            userDefaultSelection.Add("DoorType", doorPd.Id.ToString());
+        }
+
+        private void cbAIRINLETMETHOD_SelectedIndexChanged(object sender, EventArgs e)
+        {
 
         }
 
-        #endregion
+        /// <summary>
+        /// Also fires when DataSource and SelectedValue are set in Load, which is how the door list
+        /// gets its first binding.
+        /// </summary>
+        private void cbDoorStandard_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            BindDoorType();
+        }
+
+        private void cbDoorThresholdType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            BindDoorType();
+        }
     }
 }
