@@ -46,9 +46,9 @@ namespace PririTro
 
                         // Despite the name, this is the first point picked and may be any corner;
                         // the copy base is worked out separately below.
-                        Point3d lefowBottomPoint = promptPointResult.Value;
+                        Point3d leftBottomPoint = promptPointResult.Value;
 
-                        PromptCornerOptions promptCornerOptions = new PromptCornerOptions("\n选择另一角点", lefowBottomPoint);
+                        PromptCornerOptions promptCornerOptions = new PromptCornerOptions("\n选择另一角点", leftBottomPoint);
                         promptCornerOptions.UseDashedLine = true;
                         promptPointResult = ed.GetCorner(promptCornerOptions);
                         if(promptPointResult.Status != PromptStatus.OK)
@@ -60,7 +60,7 @@ namespace PririTro
 
                         // Crossing selection also picks entities that only touch the window, so
                         // copied lines can run past the frame and are trimmed below.
-                        PromptSelectionResult ssResult = ed.SelectCrossingWindow(lefowBottomPoint, rightTopPoint);
+                        PromptSelectionResult ssResult = ed.SelectCrossingWindow(leftBottomPoint, rightTopPoint);
                         if (ssResult.Status != PromptStatus.OK)
                         {
                             return;
@@ -81,8 +81,8 @@ namespace PririTro
 
                         // Abs makes the size independent of which corners were picked: corners
                         // (500,800) and (100,200) give 400 by 600.
-                        var xLength = Math.Abs(lefowBottomPoint.X - rightTopPoint.X);
-                        var yLength = Math.Abs(lefowBottomPoint.Y - rightTopPoint.Y);
+                        var xLength = Math.Abs(leftBottomPoint.X - rightTopPoint.X);
+                        var yLength = Math.Abs(leftBottomPoint.Y - rightTopPoint.Y);
 
                         var pt1 = promptPointResult.Value;
                         var pt2 = pt1 + new Vector3d(xLength, 0, 0);
@@ -92,10 +92,10 @@ namespace PririTro
                         // The copy base is the true lower-left corner of the picked window, so the
                         // copied area's lower-left lands on pt1 whatever order the corners were
                         // picked in.
-                        var lefowBottomPoint2 = new Point3d(Math.Min(lefowBottomPoint.X, rightTopPoint.X), Math.Min(lefowBottomPoint.Y, rightTopPoint.Y), 0);
+                        var leftBottomPoint2 = new Point3d(Math.Min(leftBottomPoint.X, rightTopPoint.X), Math.Min(leftBottomPoint.Y, rightTopPoint.Y), 0);
                         // The result maps each source id to its copy's id; the source id is passed
                         // on when copying axis blocks.
-                        var targetObjects = DotNetARX.EntTools.Copy(db, lefowBottomPoint2, pt1, ObjsInFrame.ToArray());
+                        var targetObjects = DotNetARX.EntTools.Copy(db, leftBottomPoint2, pt1, ObjsInFrame.ToArray());
 
                         // Temporary lines for the frame's edges, used only for intersection tests;
                         // they are erased again before the break lines are drawn. Despite the

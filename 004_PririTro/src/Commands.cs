@@ -693,11 +693,11 @@ namespace PririTro
                         foreach (BlockReference text in dimtitles)
                         {
                             Point3d pt = text.Position;
-                            Point3d mindjjj = frame.GeometricExtents.MinPoint;
-                            Point3d maxdjjj = frame.GeometricExtents.MaxPoint;
+                            Point3d frameMin = frame.GeometricExtents.MinPoint;
+                            Point3d frameMax = frame.GeometricExtents.MaxPoint;
                             // Strict comparison against the frame's extents, so a title placed
                             // exactly on the border is not assigned to that frame.
-                            if (pt.X > mindjjj.X && pt.Y > mindjjj.Y && pt.X < maxdjjj.X && pt.Y < maxdjjj.Y)
+                            if (pt.X > frameMin.X && pt.Y > frameMin.Y && pt.X < frameMax.X && pt.Y < frameMax.Y)
                             {
                                 checkTitles.Add(text);
                             }
@@ -738,10 +738,10 @@ namespace PririTro
                             // entirely.
                             if (!flag)
                             {
-                                DialogResult adknfj = MessageBox.Show("部分非常规图框（如封面、目录、修改通知单等）当前图名为空，是否以默认名称命名？\n" +
+                                DialogResult answer = MessageBox.Show("部分非常规图框（如封面、目录、修改通知单等）当前图名为空，是否以默认名称命名？\n" +
                                         "注意：部分图框不显示图名，但打印时不可缺少图名。也可以双击图框，直接修改图纸名称。",
                                         "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                if (adknfj == DialogResult.Yes)
+                                if (answer == DialogResult.Yes)
                                 {
                                     flag = true;
                                 }
