@@ -90,7 +90,7 @@ namespace PririTro.Library.V2.UserControls
       this.cbDoorStandard.ValueMember = "Id";
       this.cbDoorStandard.DisplayMember = "Name";
       // The value is saved as text and converted so it compares equal to the bound Id.
-      if (parameters.Where<Parameter>((System.Func<Parameter, bool>) (dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["DoorStandard"]))).Count<Parameter>() > 0)
+      if (parameters.Where<Parameter>(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["DoorStandard"])).Count<Parameter>() > 0)
         this.cbDoorStandard.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["DoorStandard"]);
       this._OILCOLLLAYOUTList = CacheManager.Instance.GetParamDetails("OILCOLLLAYOUT");
     }
@@ -112,13 +112,13 @@ namespace PririTro.Library.V2.UserControls
         str = (this.cbDoorStandard.SelectedItem as Parameter).Id.ToString();
       if (string.IsNullOrEmpty(str))
         return;
-      List<ParameterDetail> list = CacheManager.Instance.GetParamDetails("HANGERTYPE", str).Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (dtl => !this._removeDoorType.Contains(dtl.Name))).ToList<ParameterDetail>();
+      List<ParameterDetail> list = CacheManager.Instance.GetParamDetails("HANGERTYPE", str).Where<ParameterDetail>(dtl => !this._removeDoorType.Contains(dtl.Name)).ToList<ParameterDetail>();
       this.cbDoorType.DataSource = (object) list;
       this.cbDoorType.ValueMember = "id";
       this.cbDoorType.DisplayMember = "Name";
       // The saved model is applied only if this standard still lists it; otherwise the first model
       // stays selected.
-      if (list.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["DoorType"]))).Count<ParameterDetail>() <= 0)
+      if (list.Where<ParameterDetail>(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["DoorType"])).Count<ParameterDetail>() <= 0)
         return;
       this.cbDoorType.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["DoorType"]);
     }
@@ -146,7 +146,7 @@ namespace PririTro.Library.V2.UserControls
       List<string> stringList = new List<string>();
       stringList.Add(Convert.ToString(this.cbDoorType.SelectedValue));
       // First throws if no OILCOLLLAYOUT detail has this exact Name.
-      stringList.Add(this._OILCOLLLAYOUTList.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (d => d.Name.Equals(this.cbOILCOLLLAYOUT.SelectedItem.ToString()))).First<ParameterDetail>().Id.ToString());
+      stringList.Add(this._OILCOLLLAYOUTList.Where<ParameterDetail>(d => d.Name.Equals(this.cbOILCOLLLAYOUT.SelectedItem.ToString())).First<ParameterDetail>().Id.ToString());
       this.iniClass.Write(this.StoreKey, "DoorStandard", this.cbDoorStandard.SelectedValue.ToString());
       if (this.cbDoorType.SelectedValue != null)
         this.iniClass.Write(this.StoreKey, "DoorType", this.cbDoorType.SelectedValue.ToString());
@@ -179,8 +179,8 @@ namespace PririTro.Library.V2.UserControls
       string[] strArray = this.BlockName.Split(separator, System.StringSplitOptions.None);
       string DoorType = strArray[2];
       string OILCOLLLAYOUT = strArray[3];
-      ParameterDetail parameterDetail1 = this.ParameterDetails.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (pd => pd.Code.ToUpper().Equals(DoorType.ToUpper()))).First<ParameterDetail>();
-      ParameterDetail parameterDetail2 = this.ParameterDetails.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (pd => pd.Code.ToUpper().Equals(OILCOLLLAYOUT.ToUpper()))).First<ParameterDetail>();
+      ParameterDetail parameterDetail1 = this.ParameterDetails.Where<ParameterDetail>(pd => pd.Code.ToUpper().Equals(DoorType.ToUpper())).First<ParameterDetail>();
+      ParameterDetail parameterDetail2 = this.ParameterDetails.Where<ParameterDetail>(pd => pd.Code.ToUpper().Equals(OILCOLLLAYOUT.ToUpper())).First<ParameterDetail>();
       // The door model's first tag is used as the standard Id, so the standard is recovered from
       // the model.
       this.userDefaultSelection.Add("DoorStandard", parameterDetail1.Tags[0].ToString());

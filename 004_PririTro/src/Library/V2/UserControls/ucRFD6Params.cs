@@ -34,13 +34,13 @@ namespace PririTro.Library.V2.UserControls
       this.cbOILCOLLLAYOUT.DataSource = (object) paramDetails1;
       this.cbOILCOLLLAYOUT.ValueMember = "id";
       this.cbOILCOLLLAYOUT.DisplayMember = "Name";
-      if (paramDetails1.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["OILCOLLLAYOUT"]))).Count<ParameterDetail>() > 0)
+      if (paramDetails1.Where<ParameterDetail>(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["OILCOLLLAYOUT"])).Count<ParameterDetail>() > 0)
         this.cbOILCOLLLAYOUT.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["OILCOLLLAYOUT"]);
       List<ParameterDetail> paramDetails2 = CacheManager.Instance.GetParamDetails("OILCOLLVRTCLNO");
       this.cbOILCOLLVRTCLNO.DataSource = (object) paramDetails2;
       this.cbOILCOLLVRTCLNO.ValueMember = "id";
       this.cbOILCOLLVRTCLNO.DisplayMember = "Name";
-      if (paramDetails2.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["OILCOLLVRTCLNO"]))).Count<ParameterDetail>() > 0)
+      if (paramDetails2.Where<ParameterDetail>(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["OILCOLLVRTCLNO"])).Count<ParameterDetail>() > 0)
         this.cbOILCOLLVRTCLNO.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["OILCOLLVRTCLNO"]);
     }
 
@@ -80,8 +80,8 @@ namespace PririTro.Library.V2.UserControls
       string[] strArray = this.BlockName.Split(separator, System.StringSplitOptions.None);
       string OILCOLLLAYOUT = strArray[2];
       string OILCOLLVRTCLNO = strArray[3];
-      int id1 = this.ParameterDetails.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (pd => pd.Code.ToUpper().Equals(OILCOLLLAYOUT.ToUpper()))).First<ParameterDetail>().Id;
-      int id2 = this.ParameterDetails.Where<ParameterDetail>((System.Func<ParameterDetail, bool>) (pd => pd.Code.ToUpper().Equals(OILCOLLVRTCLNO.ToUpper()))).First<ParameterDetail>().Id;
+      int id1 = this.ParameterDetails.Where<ParameterDetail>(pd => pd.Code.ToUpper().Equals(OILCOLLLAYOUT.ToUpper())).First<ParameterDetail>().Id;
+      int id2 = this.ParameterDetails.Where<ParameterDetail>(pd => pd.Code.ToUpper().Equals(OILCOLLVRTCLNO.ToUpper())).First<ParameterDetail>().Id;
       // Stored as Id strings, the same form the ini file holds, so Load's conversion applies
       // unchanged.
       this.userDefaultSelection.Add("OILCOLLLAYOUT", id1.ToString());
