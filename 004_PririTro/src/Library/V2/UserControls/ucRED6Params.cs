@@ -86,12 +86,12 @@ namespace PririTro.Library.V2.UserControls
     private void ucRED6Params_Load(object sender, EventArgs e)
     {
       List<Parameter> parameters = CacheManager.Instance.GetParameters("STANDARD");
-      this.cbDoorStandard.DataSource = (object) parameters;
+      this.cbDoorStandard.DataSource = parameters;
       this.cbDoorStandard.ValueMember = "Id";
       this.cbDoorStandard.DisplayMember = "Name";
       // The value is saved as text and converted so it compares equal to the bound Id.
       if (parameters.Where<Parameter>(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["DoorStandard"])).Count<Parameter>() > 0)
-        this.cbDoorStandard.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["DoorStandard"]);
+        this.cbDoorStandard.SelectedValue = Convert.ToInt32(this.userDefaultSelection["DoorStandard"]);
       this._OILCOLLLAYOUTList = CacheManager.Instance.GetParamDetails("OILCOLLLAYOUT");
     }
 
@@ -113,14 +113,14 @@ namespace PririTro.Library.V2.UserControls
       if (string.IsNullOrEmpty(str))
         return;
       List<ParameterDetail> list = CacheManager.Instance.GetParamDetails("HANGERTYPE", str).Where<ParameterDetail>(dtl => !this._removeDoorType.Contains(dtl.Name)).ToList<ParameterDetail>();
-      this.cbDoorType.DataSource = (object) list;
+      this.cbDoorType.DataSource = list;
       this.cbDoorType.ValueMember = "id";
       this.cbDoorType.DisplayMember = "Name";
       // The saved model is applied only if this standard still lists it; otherwise the first model
       // stays selected.
       if (list.Where<ParameterDetail>(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["DoorType"])).Count<ParameterDetail>() <= 0)
         return;
-      this.cbDoorType.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["DoorType"]);
+      this.cbDoorType.SelectedValue = Convert.ToInt32(this.userDefaultSelection["DoorType"]);
     }
 
     private void BindOILCOLLLAYOUT()
@@ -129,12 +129,12 @@ namespace PririTro.Library.V2.UserControls
       if (this.cbDoorType.SelectedItem == null)
         return;
       string[] strArray = this._mapping[(this.cbDoorType.SelectedItem as ParameterDetail).Name];
-      this.cbOILCOLLLAYOUT.DataSource = (object) strArray;
+      this.cbOILCOLLLAYOUT.DataSource = strArray;
       // A saved layout the model does not offer is ignored. For example, "单列(1BX1)" falls back to
       // the first entry for BMH11000.
-      if (string.IsNullOrEmpty(this.userDefaultSelection["OILCOLLLAYOUT"]) || !((IEnumerable<string>) strArray).Contains<string>(this.userDefaultSelection["OILCOLLLAYOUT"]))
+      if (string.IsNullOrEmpty(this.userDefaultSelection["OILCOLLLAYOUT"]) || !strArray.Contains<string>(this.userDefaultSelection["OILCOLLLAYOUT"]))
         return;
-      this.cbOILCOLLLAYOUT.SelectedItem = (object) this.userDefaultSelection["OILCOLLLAYOUT"];
+      this.cbOILCOLLLAYOUT.SelectedItem = this.userDefaultSelection["OILCOLLLAYOUT"];
     }
 
     /// <summary>

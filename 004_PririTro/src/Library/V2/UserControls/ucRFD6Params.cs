@@ -31,17 +31,17 @@ namespace PririTro.Library.V2.UserControls
     private void ucRFD6Params_Load(object sender, EventArgs e)
     {
       List<ParameterDetail> paramDetails1 = CacheManager.Instance.GetParamDetails("OILCOLLLAYOUT");
-      this.cbOILCOLLLAYOUT.DataSource = (object) paramDetails1;
+      this.cbOILCOLLLAYOUT.DataSource = paramDetails1;
       this.cbOILCOLLLAYOUT.ValueMember = "id";
       this.cbOILCOLLLAYOUT.DisplayMember = "Name";
       if (paramDetails1.Where<ParameterDetail>(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["OILCOLLLAYOUT"])).Count<ParameterDetail>() > 0)
-        this.cbOILCOLLLAYOUT.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["OILCOLLLAYOUT"]);
+        this.cbOILCOLLLAYOUT.SelectedValue = Convert.ToInt32(this.userDefaultSelection["OILCOLLLAYOUT"]);
       List<ParameterDetail> paramDetails2 = CacheManager.Instance.GetParamDetails("OILCOLLVRTCLNO");
-      this.cbOILCOLLVRTCLNO.DataSource = (object) paramDetails2;
+      this.cbOILCOLLVRTCLNO.DataSource = paramDetails2;
       this.cbOILCOLLVRTCLNO.ValueMember = "id";
       this.cbOILCOLLVRTCLNO.DisplayMember = "Name";
       if (paramDetails2.Where<ParameterDetail>(dtl => dtl.Id.ToString().Equals(this.userDefaultSelection["OILCOLLVRTCLNO"])).Count<ParameterDetail>() > 0)
-        this.cbOILCOLLVRTCLNO.SelectedValue = (object) Convert.ToInt32(this.userDefaultSelection["OILCOLLVRTCLNO"]);
+        this.cbOILCOLLVRTCLNO.SelectedValue = Convert.ToInt32(this.userDefaultSelection["OILCOLLVRTCLNO"]);
     }
 
     /// <summary>
