@@ -268,7 +268,7 @@ namespace PririTro.Library
                                 // later without the table.
                                 var attributes = new Dictionary<string, string>
                                   {
-                                      {"标高",ElvText(roomElv.ElvValue)},
+                                      {"标高",CommonTools.GetElvString(roomElv.ElvValue * 1000)},
                                       {"基础标高",roomElv.Code},
                                       {"浮动值",roomElv.Increment.ToString()},
                                   };
@@ -294,7 +294,7 @@ namespace PririTro.Library
                             var roomElv = elvTextTemp.Value.FirstOrDefault().Value;
                             blockRefrence.UpgradeOpen();
                             blockRefrence.Move(blockRefrence.Position, textInsPt);
-                            blockRefrence.ObjectId.UpdateAttributesInBlock("标高", ElvText(roomElv.ElvValue));
+                            blockRefrence.ObjectId.UpdateAttributesInBlock("标高", CommonTools.GetElvString(roomElv.ElvValue * 1000));
                             blockRefrence.ObjectId.UpdateAttributesInBlock("基础标高", roomElv.Code);
                             blockRefrence.ObjectId.UpdateAttributesInBlock("浮动值", roomElv.Increment.ToString());
                             blockRefrence.DowngradeOpen();
@@ -383,6 +383,8 @@ namespace PririTro.Library
                 MessageBox.Show("标高增量非数字。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            // The level is recomputed from the chosen base level and the offset before it is stored.
+            CbElvName_SelectedIndexChanged(sender, e);
             if (tbRoomName.Text == string.Empty)
             {
                 MessageBox.Show("房间名称不能为空。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -399,8 +401,7 @@ namespace PririTro.Library
                         dgvr.Cells["ElvCode"].Value = GetKey(CodeElvNames, cbElvName.Text);
                         dgvr.Cells["ElvName"].Value = cbElvName.Text;
                         dgvr.Cells["ElvIncrement"].Value = Convert.ToDouble(tbElvIncrement.Text);
-                        // The level is recomputed from the chosen base level and the offset.
-                        dgvr.Cells["ElvValue"].Value = (CodeElvs[GetKey(CodeElvNames, cbElvName.Text)] + Convert.ToDouble(tbElvIncrement.Text) / 1000).ToString("F3");
+                        dgvr.Cells["ElvValue"].Value = tbElvValue.Text;
                         break;
                     }
                 }
@@ -412,7 +413,7 @@ namespace PririTro.Library
                 dgvRoomElvs.Rows[rowIndex].Cells["RoomName"].Value = tbRoomName.Text;
                 dgvRoomElvs.Rows[rowIndex].Cells["ElvCode"].Value = GetKey(CodeElvNames, cbElvName.Text);
                 dgvRoomElvs.Rows[rowIndex].Cells["ElvName"].Value = cbElvName.Text;
-                dgvRoomElvs.Rows[rowIndex].Cells["ElvValue"].Value = (CodeElvs[GetKey(CodeElvNames, cbElvName.Text)] + Convert.ToDouble(tbElvIncrement.Text) / 1000).ToString("F3");
+                dgvRoomElvs.Rows[rowIndex].Cells["ElvValue"].Value = tbElvValue.Text;
                 dgvRoomElvs.Rows[rowIndex].Cells["ElvIncrement"].Value = Convert.ToDouble(tbElvIncrement.Text);
                 MessageBox.Show("已新增【" + tbRoomName.Text + "】的标高信息。");
             }
@@ -443,11 +444,6 @@ namespace PririTro.Library
             // This is a reverse lookup from display name to code, giving the code string stored in
             // rows, attributes and the registry.
             return dic.Where(d => d.Value == name).FirstOrDefault().Key;
-        }
-        private static string ElvText(double elv)
-        {
-            string text = elv.ToString("F3");
-            return text == "0.000" ? "%%p0.000" : text;
         }
 
         //更新标高
@@ -532,7 +528,7 @@ namespace PririTro.Library
                         // The level is recomputed only from what the block itself stores. For
                         // example, a base of 3.000 with offset -50 gives 2.950. The table rows are
                         // not consulted here.
-                        blkRef.ObjectId.UpdateAttributesInBlock("标高", ElvText(CodeElvs[oldccElvName] + oldFloat / 1000));
+                        blkRef.ObjectId.UpdateAttributesInBlock("标高", CommonTools.GetElvString((CodeElvs[oldccElvName] + oldFloat / 1000) * 1000));
                     }
                     result += string.Format("\n\t更新{0}个标高。", blkRefs.Count());
                     if (result != string.Empty)
