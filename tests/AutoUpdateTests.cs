@@ -14,7 +14,8 @@ namespace Tests
             Directory.CreateDirectory(updateFolder);
             File.WriteAllText(Path.Combine(temp, "a.dll"), "new a");
             File.WriteAllText(Path.Combine(temp, "b.txt"), "new b");
-            string target = Path.Combine(temp, "install");
+            // The updater writes only inside its own folder.
+            string target = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "autoupdate-install");
             string xml = Path.Combine(updateFolder, "SolviVio.xml");
             File.WriteAllText(xml, $@"<AlviLio>
   <a.dll><FilePath>{target}/a.dll</FilePath><Url>file://{temp}/a.dll</Url></a.dll>

@@ -144,8 +144,13 @@ namespace AutoUpdate
 
                                 try
                                 {
-                                    string destFilePath = updateFile.Element("FilePath").Value;
-                                    if (DownLoadFile(updateFile.Element("Url").Value.ToString(), fileName))
+                                    string destFilePath = Path.GetFullPath(updateFile.Element("FilePath").Value);
+                                    // The list lies in the user's temp folder, so only paths inside this program's folder are written.
+                                    if (!destFilePath.StartsWith(AppDomain.CurrentDomain.BaseDirectory, StringComparison.OrdinalIgnoreCase))
+                                    {
+                                        errors.Add($"{updateFile.Name}的路径不在程序文件夹内。");
+                                    }
+                                    else if (DownLoadFile(updateFile.Element("Url").Value.ToString(), fileName))
                                     {
                                         string destDirPath = Path.GetDirectoryName(destFilePath);
                                         if (!Directory.Exists(destDirPath))
