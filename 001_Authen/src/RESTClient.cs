@@ -18,9 +18,9 @@ namespace Authen
 
 
         /// <summary>
-        /// Sends PostJSON as form data. For POST the body becomes "info=" plus the JSON, so the
-        /// server reads it as one form field named info. Shows an error dialog on a WebException
-        /// and returns an empty string in that case.
+        /// Sends PostJSON as form data. For POST the body becomes "info=" plus the URL-encoded
+        /// JSON, so the server reads it as one form field named info. Shows an error dialog on a
+        /// WebException and returns an empty string in that case.
         /// </summary>
         public string MakeRequest3()
         {
@@ -37,49 +37,47 @@ namespace Authen
                 request.Headers.Add("Authorization", "Token " + Token);
             }
             request.ContentType = "application/x-www-form-urlencoded";
-            // PostJSON is overwritten with the prefixed text, so calling this twice on the same
-            // instance sends "info=info=...". Reset PostJSON before each call. A null PostJSON
+            // The POST body is the form field info holding the URL-encoded JSON. A null PostJSON
             // passes this test and is written as an empty body.
-            if (request.Method == "POST" && PostJSON != string.Empty)
-            {
-                PostJSON = "info=" + PostJSON;
-                using (var streamWriter = new StreamWriter(request.GetRequestStream()))
-                {
-                    streamWriter.Write(PostJSON);
-                    streamWriter.Close();
-                }
-            }
-            if (request.Method == "PUT" && PostJSON != string.Empty)
-            {
-                using (var streamWriter = new StreamWriter(request.GetRequestStream()))
-                {
-                    streamWriter.Write(PostJSON);
-                    streamWriter.Close();
-                }
-            }
-            // The DELETE branch hangs off this if through else-if. A PATCH with an empty PostJSON
-            // skips it, and any other verb does not reach it.
-            if (request.Method == "PATCH" && PostJSON != string.Empty)
-            {
-                using (var streamWriter = new StreamWriter(request.GetRequestStream()))
-                {
-                    streamWriter.Write(PostJSON);
-                    streamWriter.Close();
-                }
-            }
-            else if (request.Method == "DELETE")
-            {
-                using (var streamWriter = new StreamWriter(request.GetRequestStream()))
-                {
-                    PostJSON = "{\"key\":\"value\"}";
-                    streamWriter.Write(PostJSON);
-                    streamWriter.Close();
-                }
-            }
-
             HttpWebResponse response = null;
             try
             {
+                if (request.Method == "POST" && PostJSON != string.Empty)
+                {
+                    using (var streamWriter = new StreamWriter(request.GetRequestStream()))
+                    {
+                        streamWriter.Write("info=" + System.Web.HttpUtility.UrlEncode(PostJSON));
+                        streamWriter.Close();
+                    }
+                }
+                if (request.Method == "PUT" && PostJSON != string.Empty)
+                {
+                    using (var streamWriter = new StreamWriter(request.GetRequestStream()))
+                    {
+                        streamWriter.Write(PostJSON);
+                        streamWriter.Close();
+                    }
+                }
+                // The DELETE branch hangs off this if through else-if. A PATCH with an empty PostJSON
+                // skips it, and any other verb does not reach it.
+                if (request.Method == "PATCH" && PostJSON != string.Empty)
+                {
+                    using (var streamWriter = new StreamWriter(request.GetRequestStream()))
+                    {
+                        streamWriter.Write(PostJSON);
+                        streamWriter.Close();
+                    }
+                }
+                else if (request.Method == "DELETE")
+                {
+                    using (var streamWriter = new StreamWriter(request.GetRequestStream()))
+                    {
+                        PostJSON = "{\"key\":\"value\"}";
+                        streamWriter.Write(PostJSON);
+                        streamWriter.Close();
+                    }
+                }
+
                 // GetResponse is where the request is actually sent. A non-success HTTP status
                 // arrives here as a WebException with Status ProtocolError, not as a response.
                 response = (HttpWebResponse)request.GetResponse();
@@ -95,6 +93,7 @@ namespace Authen
             }
             catch (WebException ex)
             {
+                ex.Response?.Close();
                 // Only WebException is caught. Other exceptions, such as a bad EndPoint URI from
                 // WebRequest.Create, reach the caller.
                 if (ex.Status == WebExceptionStatus.ProtocolError)
@@ -268,6 +267,7 @@ namespace Authen
             }
             catch (WebException ex)
             {
+                ex.Response?.Close();
                 if (ex.Status == WebExceptionStatus.ProtocolError)
                 {
                     System.Windows.Forms.MessageBox.Show("账户名称或密码错误，或程序发生错误。", "错误", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
@@ -357,7 +357,7 @@ namespace Authen
             }
             catch (Exception ex)
             {
-
+                (ex as WebException)?.Response?.Close();
             }
             finally
             {
@@ -433,7 +433,7 @@ namespace Authen
             }
             catch (Exception ex)
             {
-
+                (ex as WebException)?.Response?.Close();
             }
             finally
             {
@@ -503,7 +503,7 @@ namespace Authen
             }
             catch (Exception ex)
             {
-
+                (ex as WebException)?.Response?.Close();
             }
             finally
             {
