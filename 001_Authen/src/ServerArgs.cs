@@ -1733,9 +1733,10 @@ namespace Authen
                 ProjectParams projPara = null;
                 try
                 {
-                    string content = JsonConvert.SerializeObject(cndn);
+                    // A GET carries no body, so the condition goes in the query string.
+                    string content = string.Format("?province={0}&city={1}&county={2}", cndn.province, cndn.city, cndn.county);
                     GetProjectInfoResult res = JsonConvert.DeserializeObject<GetProjectInfoResult>(
-                           JsonData(Cmds.root.ProjectPath + "find_project_by_addr/", HttpVerb.GET, content));
+                           JsonData(Cmds.root.ProjectPath + "find_project_by_addr/" + content, HttpVerb.GET));
 
                     if (res != null)
                         projPara = JsonConvert.DeserializeObject<ProjectParams>(res.Info);
@@ -1883,7 +1884,7 @@ Authen.ServerArgs.JsonData(string.Format("{0}{1}/", Cmds.root.GatewaySolutionsPa
 
             private static ListedGateway GetPagedGateway(StringBuilder sbCondition)
             {
-                return ServerArgs.GetData<ListedGateway>(@"http://workai.example/system/gatewaysolution/list");
+                return ServerArgs.GetData<ListedGateway>(Cmds.root.GatewayPath + "?" + sbCondition.ToString());
             }
         }
 
