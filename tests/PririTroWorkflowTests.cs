@@ -172,6 +172,7 @@ namespace Tests
                         seen.Add(((TabControl)Find(form, "tabControl1")).SelectedTab.Text + "/" + Find(electrical, "cbloadLevel1Content").Text);
                         ((Button)Find(electrical, "button2")).PerformClick();
                         Find(electrical, "tbcableCores").Text = "4";
+                        Find(electrical, "tbcommunicationSignalEntryPos").Text = "出入口";
                         ((Button)Find(form, "btnSaveParams")).PerformClick();
                         ((Button)Find(form, "btnClose")).PerformClick();
                         break;
@@ -195,6 +196,7 @@ namespace Tests
             Assert.Equal("防护单元3", saved.piProjectArchitectureUnitInfos.Last().unitName);
             Assert.Equal("1,3", saved.piProjectElectricalInfo.loadLevel1Content);
             Assert.Equal(4f, saved.piProjectElectricalInfo.cableCores);
+            Assert.Equal(("值班室", "出入口"), (saved.piProjectElectricalInfo.communicationSignalBoxPos, saved.piProjectElectricalInfo.communicationSignalEntryPos));
             Assert.Equal("口部", saved.piProjectWaterUnitInfos[0].collectingWellPos);
             Assert.Equal("洗消间北侧", saved.piProjectWaterUnitInfos[0].washingRoomFaucetPos);
         }

@@ -1639,6 +1639,11 @@ namespace Authen.V3
             public string communicationSignalBoxPos { get; set; }
 
             /// <summary>
+            /// 通信信号引入口
+            /// </summary>
+            public string communicationSignalEntryPos { get; set; }
+
+            /// <summary>
             /// 柴油发电机组
             /// </summary>
             public string dieselPowerStationPos { get; set; }

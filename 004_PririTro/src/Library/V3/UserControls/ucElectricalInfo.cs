@@ -43,7 +43,7 @@ namespace PririTro.Library.V3.UserControls
                 _piProjectElectricalInfo.generalDistributionBoxPos = tbgeneralDistributionBoxPos.Text;
                 _piProjectElectricalInfo.groundingGridPos = tbgroundingGridPos.Text;
                 _piProjectElectricalInfo.communicationSignalBoxPos = tbcommunicationSignalBoxPos.Text;
-                _piProjectElectricalInfo.communicationSignalBoxPos = tbcommunicationSignalEntryPos.Text;
+                _piProjectElectricalInfo.communicationSignalEntryPos = tbcommunicationSignalEntryPos.Text;
                 _piProjectElectricalInfo.dieselPowerStationPos = tbdieselPowerStationPos.Text;
                 _piProjectElectricalInfo.distributionBoxPos = tbdistributionBoxPos.Text;
                 _piProjectElectricalInfo.dieselPowerDistibutionPos = tbdieselPowerDistibutionPos.Text;
@@ -137,7 +137,7 @@ namespace PririTro.Library.V3.UserControls
             tbgeneralDistributionBoxPos.Text = _piProjectElectricalInfo.generalDistributionBoxPos;
             tbgroundingGridPos.Text = _piProjectElectricalInfo.groundingGridPos;
             tbcommunicationSignalBoxPos.Text = _piProjectElectricalInfo.communicationSignalBoxPos;
-            tbcommunicationSignalEntryPos.Text = _piProjectElectricalInfo.communicationSignalBoxPos;
+            tbcommunicationSignalEntryPos.Text = _piProjectElectricalInfo.communicationSignalEntryPos;
             tbdieselPowerStationPos.Text = _piProjectElectricalInfo.dieselPowerStationPos;
             tbdieselPowerDistibutionPos.Text = _piProjectElectricalInfo.dieselPowerDistibutionPos;
             tbdistributionBoxPos.Text = _piProjectElectricalInfo.distributionBoxPos;
