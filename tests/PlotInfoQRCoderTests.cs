@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Windows.Forms;
 using Authen;
 using Authen.RESTAPI;
@@ -71,6 +72,46 @@ namespace Tests
 
             Assert.Contains("添加二维码失败", Assert.Single(QrSign(folder)));
             Assert.DoesNotContain(ServerArgs.GetListPDFFiles(), f => f.No == "A-102");
+        }
+
+        [Fact]
+        public void DamagedPdfIsListedAndEditWritesThePlotInfoAFileLacks()
+        {
+            string folder = NewFolder();
+            string pdf = Pdf(folder, "A-104_四层平面图.pdf", 1190.55, 841.89);
+            File.WriteAllText(Path.Combine(folder, "损坏.pdf"), "not a pdf");
+            RegistryKey kept = Registry.CurrentUser.CreateSubKey(@"Software\AlviLio\User");
+            kept.SetValue("tbDest", folder);
+            kept.SetValue("CheckItems", "设计");
+            var typed = new Dictionary<string, string> { ["FrameNo"] = "A-104", ["FrameDrawingName"] = "四层平面图", ["FrameSize"] = "A3" };
+            List<string> boxes = Run(() =>
+            {
+                var form = new PDFStamp_QRCoder();
+                form.Shown += (s, e) =>
+                {
+                    // 修改打印信息 on the file that has none: its editor rows are typed into and confirmed.
+                    foreach (DataGridViewRow row in ((DataGridView)form.Controls.Find("dgvPdf", true)[0]).Rows)
+                        row.Selected = (string)row.Cells["FileName"].Tag == pdf;
+                    var timer = new Timer { Interval = 100 };
+                    timer.Tick += (a, b) =>
+                    {
+                        var edit = Application.OpenForms.OfType<Authen.Utils.FileEdit>().FirstOrDefault();
+                        if (edit == null) return;
+                        timer.Stop();
+                        foreach (DataGridViewRow r in edit.dgvEdit.Rows)
+                            if (typed.TryGetValue((string)r.Cells["dgv_Key"].Tag, out string value)) r.Cells["dgv_Value"].Value = value;
+                        edit.DialogResult = DialogResult.OK;
+                    };
+                    timer.Start();
+                    ((ToolStripMenuItem)typeof(PDFStamp_QRCoder).GetField("ToolStripMenuItemPlotStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+                    form.Close();
+                };
+                form.ShowDialog();
+            });
+
+            Assert.Contains(boxes, b => b.Contains("损坏.pdf无法读取"));
+            Assert.True(Args.GetPDFPlotInfo(pdf, out ServerArgs.PDFPlotInfo ppi));
+            Assert.Equal(("A-104", "四层平面图", "A3"), (ppi.FrameNo, ppi.FrameDrawingName, ppi.FrameSize));
         }
 
         private static string NewFolder()

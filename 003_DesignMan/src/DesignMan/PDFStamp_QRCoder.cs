@@ -352,10 +352,10 @@ namespace DesignMan
             else
             {
                 DataGridViewCell plotInfoCell = dgvPdf.SelectedRows[0].Cells["PlotStatus"];
-                Authen.ServerArgs.PDFPlotInfo ppi = plotInfoCell.Tag as Authen.ServerArgs.PDFPlotInfo;
+                // A row with missing plot info is edited from empty values.
+                Authen.ServerArgs.PDFPlotInfo ppi = plotInfoCell.Tag as Authen.ServerArgs.PDFPlotInfo ?? new Authen.ServerArgs.PDFPlotInfo();
 
-                // The editor rows come from the first selected row's plot info, so that row must
-                // carry a PDFPlotInfo in its Tag.
+                // The editor rows come from the first selected row's plot info.
                 foreach (PropertyInfo pi in ppi.GetType().GetProperties())
                 {
                     string name = pi.Name;
@@ -381,7 +381,7 @@ namespace DesignMan
                     {
                         //修改前信息
                         Dictionary<string, string> dicPpi = new Dictionary<string, string>();
-                        Authen.ServerArgs.PDFPlotInfo rowPpi = row.Cells[PlotStatus.Name].Tag as Authen.ServerArgs.PDFPlotInfo;
+                        Authen.ServerArgs.PDFPlotInfo rowPpi = row.Cells[PlotStatus.Name].Tag as Authen.ServerArgs.PDFPlotInfo ?? new Authen.ServerArgs.PDFPlotInfo();
                         foreach (DataGridViewRow r in fileEdit.dgvEdit.Rows)
                         {
                             string key = r.Cells["dgv_Key"].Tag.ToString();
@@ -851,14 +851,14 @@ namespace DesignMan
         {
             ppi = new Authen.ServerArgs.PDFPlotInfo();
             Dictionary<string, string> dicData = new Dictionary<string, string>();
-            // The file is opened read-only here, and the document is closed before the caller
-            // writes to it.
-            using (PdfDocument pdfDoc = new PdfDocument(new PdfReader(pdf)))
+            //获取pdf属性信息（区别大小写问题）可能获取失败
+            try
             {
-                PdfDocumentInfo info = pdfDoc.GetDocumentInfo();
-                //获取pdf属性信息（区别大小写问题）可能获取失败
-                try
+                // The file is opened read-only here, and the document is closed before the caller
+                // writes to it. A file that cannot be read gives false like a missing key.
+                using (PdfDocument pdfDoc = new PdfDocument(new PdfReader(pdf)))
                 {
+                    PdfDocumentInfo info = pdfDoc.GetDocumentInfo();
                     // Every public property of PDFPlotInfo must be present in the document's
                     // custom info. The first missing key makes the whole read fail. Lookups match
                     // case exactly.
@@ -875,8 +875,8 @@ namespace DesignMan
                     ppi = Assign<Authen.ServerArgs.PDFPlotInfo>(dicData);
                     return true;
                 }
-                catch { }
             }
+            catch { }
             return false;
         }
         /// <summary>  
