@@ -32,14 +32,21 @@ namespace Tests
             return plan;
         }
 
-        /// <summary>Clicks a button or picture box after the window handler has returned.</summary>
+        /// <summary>Clicks a button or picture box after the window handler has returned; a click that fails shows its error in a box, as the host does.</summary>
         private static void Later(Form form, params string[] controls) => form.BeginInvoke(new Action(() =>
         {
-            foreach (string name in controls)
+            try
             {
-                Control c = Find(form, name);
-                if (c is Button b) b.PerformClick();
-                else typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+                foreach (string name in controls)
+                {
+                    Control c = Find(form, name);
+                    if (c is Button b) b.PerformClick();
+                    else typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("出错: " + e.Message);
             }
         }));
 
@@ -113,13 +120,16 @@ namespace Tests
             {
                 if (!(form is AddDimensioning)) return;
                 ((CheckBox)Find(form, "checkBoxSingle")).Checked = false;
-                Later(form, new[] { "buttonManyPoint", "buttonMerge", "buttonCreateRectangle" }[runs++]);
+                Later(form, new[] { "buttonManyPoint", "buttonManyPoint", "buttonMerge", "buttonCreateRectangle" }[runs++]);
             });
             string output = cad.Run(Plan("adddim.dwg"), CadHost.Netload,
                 "AddDim", "0,0", "4500,0", "12000,0", "", "6000,-3000",
+                // a second 多点标注 of one point, ended at the edge prompt, adds nothing
+                "AddDim", "100,100", "", "",
                 "AddDim", "C 4000,-3100 5000,-2900", "S", "",
                 "AddDim", "-1000,4000", "6000,9000", "5000,5000", "10000,9500", "",
                 "LIST");
+            Assert.Empty(cad.Boxes);
             // 合并标注 (S): one dimension of the whole chain, on the chain's own dimension line
             Assert.Single(Entities(output, @"^DIMENSION .*from=\(0,0,0\) to=\(12000,0,0\) measurement=12000$"));
             Assert.Single(Entities(output, "^DIMENSION "));

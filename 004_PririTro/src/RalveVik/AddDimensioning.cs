@@ -271,6 +271,8 @@ namespace PririTro.RalveVik
             Editor ed = doc.Editor;
             using (Transaction trans = db.TransactionManager.StartTransaction())
             {
+                // dims is static, so the previous run's dimensions must not be added again.
+                dims.Clear();
                 //1.选择点
                 var pts = new List<Point3d>();
                 int i = 1;

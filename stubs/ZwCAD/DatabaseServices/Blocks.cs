@@ -65,7 +65,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
         {
             var db = Database ?? throw new Runtime.Exception(ErrorStatus.NotInDatabase);
             db.TransactionManager.TopTransaction?.Touch(this);
-            var id = entity.Stub != null ? entity.ObjectId : db.AddObject(entity, ObjectId);
+            var id = db.AddObject(entity, ObjectId);
             entity.ownerId = ObjectId;
             if (!entities.Contains(id)) entities.Add(id);
             return id;
