@@ -236,6 +236,25 @@ namespace Tests
         }
 
         [Fact]
+        public void CutawayViewNewInAProjectWithoutLevelsSaysSo()
+        {
+            PririTro.Commands.WriteIniValue("项目信息", "工程编号", "RF2024-002");
+            var cad = new CadHost(form =>
+            {
+                switch (form)
+                {
+                    case Authen.SignInV3 _: SignIn(form); break;
+                    case PririTro.Frame.ReadDB _: Later(form, "buttonOK"); break;
+                    case CutawayView_New _: Later(form, "buttonOK"); break;
+                }
+            });
+            string output = cad.Run(Plan("section-new.dwg"), CadHost.Netload, "SignIn", "ReadDB", "CutawayView_New");
+
+            Assert.DoesNotContain("出错", output);
+            Assert.Contains("当前项目 RF2024-002 未设置标高信息。", cad.Boxes);
+        }
+
+        [Fact]
         public void InterceptPlaneCopiesTheFramedPartTrimmedWithAxisNumbersAndDimensions()
         {
             int runs = 0;

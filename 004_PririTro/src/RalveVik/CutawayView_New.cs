@@ -68,7 +68,7 @@ namespace PririTro.RalveVik
             {
                 Cmds.GetProDetail(proSlug);
                 pe = new CvTools.ProjectElv(Cmds.projectDetail);
-                if (pe == null)
+                if (pe.DicGroupElvs.Count == 0)
                 {
                     error = $"当前项目 {proSlug} 未设置标高信息。";
                 }
