@@ -576,13 +576,15 @@ namespace PririTro.Taoguan
                             }
                             TaoguanTools.ConvertInfo(blockRCInfo[i].ObjectId, blockRC);
                             // Removing the reused label keeps ButtonOK_Click from erasing it. The
-                            // loop below erases any further labels pointing at the same sleeve.
+                            // loop below erases any further labels pointing at the same sleeve and
+                            // drops them from the list, so they are not erased twice.
                             blockRCInfo.Remove(blockRCInfo[i]);
-                            foreach (var y in blockRCInfo)
+                            foreach (var y in blockRCInfo.ToList())
                             {
                                 if (y.ObjectId.GetXDataValue("RCHandle") == blockRC.Handle.ToString())
                                 {
                                     y.ObjectId.Erase();
+                                    blockRCInfo.Remove(y);
                                 }
                             }
                             // Only the first matching label from the end of the list is reused.
