@@ -212,6 +212,26 @@ namespace Tests
             Assert.Contains("JS-02", table);
         }
 
+        [Fact]
+        public void ReadDBWithNoProjectFoundLeavesTheProjectPageButtonOff()
+        {
+            PririTro.Commands.WriteIniValue("项目信息", "工程编号", "");
+            bool? scan = null;
+            var forms = new Dictionary<string, Action<Form>>
+            {
+                ["FindProject"] = form => form.BeginInvoke(new Action(form.Close)),
+                ["ReadDB"] = form => form.BeginInvoke(new Action(() =>
+                {
+                    scan = Find(form, "buttonScanProject").Enabled;
+                    form.Close();
+                })),
+            };
+            string output = Host(forms).Run(null, CadHost.Netload, "SignIn", "ReadDB");
+
+            Assert.DoesNotContain("出错", output);
+            Assert.False(scan);
+        }
+
         /// <summary>A drawing with an older TuKuang_A1 (an attribute the server's has not, none of its stamp points) and a signature block.</summary>
         private string OldFrames()
         {

@@ -1254,6 +1254,7 @@ namespace PririTro.Frame
             // 
             // buttonScanProject
             // 
+            this.buttonScanProject.Enabled = false;
             this.buttonScanProject.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.buttonScanProject.Location = new System.Drawing.Point(416, 42);
             this.buttonScanProject.Margin = new System.Windows.Forms.Padding(3, 6, 3, 6);
