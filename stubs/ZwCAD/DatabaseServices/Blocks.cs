@@ -67,7 +67,7 @@ namespace ZwSoft.ZwCAD.DatabaseServices
             db.TransactionManager.TopTransaction?.Touch(this);
             var id = db.AddObject(entity, ObjectId);
             entity.ownerId = ObjectId;
-            if (!entities.Contains(id)) entities.Add(id);
+            entities.Add(id);
             return id;
         }
         public IEnumerator<ObjectId> GetEnumerator() => Entities().Select(e => e.ObjectId).ToList().GetEnumerator();
