@@ -89,7 +89,7 @@ namespace Tests
                 var form = new PDFStamp_QRCoder();
                 form.Shown += (s, e) =>
                 {
-                    // 修改打印信息 on the file that has none: its editor rows are typed into and confirmed.
+                    // 打印信息 on the file that has none: its editor rows are typed into and confirmed.
                     foreach (DataGridViewRow row in ((DataGridView)form.Controls.Find("dgvPdf", true)[0]).Rows)
                         row.Selected = (string)row.Cells["FileName"].Tag == pdf;
                     var timer = new Timer { Interval = 100 };
