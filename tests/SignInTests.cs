@@ -93,6 +93,7 @@ namespace Tests
                 List<Program> programs = MessageBoxes.Run(ServerArgs.GetPrograms, boxes);
                 Assert.Empty(boxes);
                 Assert.Contains(programs, p => p.Title == "DWG To PDF.pc3");
+                Assert.Contains(ServerArgs.GetRooms(), r => r.Room_code == "RA" && r.Room_name == "防毒通道");
             }
             finally
             {

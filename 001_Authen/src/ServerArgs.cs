@@ -1379,7 +1379,7 @@ namespace Authen
                     Cmds.root.Gatewaydoors = ServerArgs.GetWorkServerUrlAnonymousBoxLayout() + "api/gateway/doors/";
                     Cmds.root.ComboePath = ServerArgs.GetWorkServerUrlAnonymousBoxLayout() + "api/gateway/comboes/";
                     Cmds.root.FunctionPath = ServerArgs.GetWorkServerUrlAnonymousBoxLayout() + "api/gateway/functions/";
-                    Cmds.root.RoomPath = ServerArgs.GetWorkServerUrlAnonymousBoxLayout() + "api/gateway/functions/";
+                    Cmds.root.RoomPath = ServerArgs.GetWorkServerUrlAnonymousBoxLayout() + "api/gateway/rooms/";
                     Cmds.root.SeriePath = ServerArgs.GetWorkServerUrlAnonymousBoxLayout() + "api/gateway/series/";
                     Cmds.root.GatewayPath = ServerArgs.GetWorkServerUrlAnonymousBoxLayout() + "api/gateway/gateways/";
                     Cmds.root.ProgramsPath = ServerArgs.GetWorkServerUrlAnonymousBoxLayout() + "api/shared/programs/";
