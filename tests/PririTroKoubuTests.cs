@@ -186,7 +186,7 @@ namespace Tests
             Assert.Equal("共转换1个图块。\n图元库中没有:\nRAD6_A2_C3_D200_BFM1020_V", cad.Boxes[1]);
         }
 
-        /// <summary>A drawing with a reference of each block (a line each), 5000 apart.</summary>
+        /// <summary>A drawing with a reference of each block name (a line each), 5000 apart.</summary>
         private static void Drawing(string file, params string[] blocks)
         {
             using (var db = new Database(true, true))
@@ -197,10 +197,13 @@ namespace Tests
                     var model = (BlockTableRecord)tr.GetObject(table[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
                     for (int i = 0; i < blocks.Length; i++)
                     {
-                        var block = new BlockTableRecord { Name = blocks[i] };
-                        table.Add(block);
-                        block.AppendEntity(new Line(Point3d.Origin, new Point3d(3000, 2000, 0)));
-                        model.AppendEntity(new BlockReference(new Point3d(i * 5000, 0, 0), block.ObjectId));
+                        if (!table.Has(blocks[i]))
+                        {
+                            var block = new BlockTableRecord { Name = blocks[i] };
+                            table.Add(block);
+                            block.AppendEntity(new Line(Point3d.Origin, new Point3d(3000, 2000, 0)));
+                        }
+                        model.AppendEntity(new BlockReference(new Point3d(i * 5000, 0, 0), table[blocks[i]]));
                     }
                     tr.Commit();
                 }
@@ -216,7 +219,7 @@ namespace Tests
             Directory.CreateDirectory(dir);
             string first = Path.Combine(dir, "一号口部.dwg"), second = Path.Combine(dir, "二号口部.dwg");
             Drawing(first, "RAD6_A1_C3_D200_BFM1020_A", "RAD6_A1_C3_D200_BFM1020_V", "RLD6_A1_H3600_W1500_R2_T280_A", "XT_RAD6_A1_A_1", "XT_RAD6_A1_V_1");
-            Drawing(second, "RID6_B1_BFM1018", "RID6_B1_BFM1018_V", "XT_RID6_B1_V_1", "XT_RID6_B1_V_2");
+            Drawing(second, "RID6_B1_BFM1018", "RID6_B1_BFM1018_V", "XT_RID6_B1_V_1", "XT_RID6_B1_V_2", "RID6_B1_BFM1018");
             var files = new Queue<string>(new[] { first, second });
             var cad = new CadHost(form =>
             {
@@ -242,8 +245,8 @@ namespace Tests
             // summaries count distinct names per drawing (拆快排 counts none).
             Assert.Equal("RAD6_A1__A.dwg,RAD6_A1__V.dwg,RID6_B1__A.dwg,RID6_B1__V.dwg,RLD6_A1__A.dwg,XT_RAD6_A1__A.dwg,XT_RAD6_A1__V.dwg,XT_RID6_B1__V.dwg", Written("输出"));
             // 拆快排: one file per reference named as a room block.
-            Assert.Equal("RAD6_A1_C3_D200_BFM1020_A.dwg,RAD6_A1_C3_D200_BFM1020_V.dwg,RID6_B1_BFM1018.dwg,RID6_B1_BFM1018_V.dwg,RLD6_A1_H3600_W1500_R2_T280_A.dwg", Written("快排输出"));
-            Assert.Equal(new[] { "共生成 3 个文件，共 5 个图块。\n\n是否打开文件夹？", "共生成 2 个文件，共 4 个图块。\n\n是否打开文件夹？", "共生成 0 个文件，共 0 个图块。\n\n是否打开文件夹？" }, cad.Boxes);
+            Assert.Equal("RAD6_A1_C3_D200_BFM1020_A.dwg,RAD6_A1_C3_D200_BFM1020_V.dwg,RID6_B1_BFM1018.dwg,RID6_B1_BFM1018_28.dwg,RID6_B1_BFM1018_V.dwg,RLD6_A1_H3600_W1500_R2_T280_A.dwg", Written("快排输出"));
+            Assert.Equal(new[] { "共生成 3 个文件，共 6 个图块。\n\n是否打开文件夹？", "共生成 2 个文件，共 4 个图块。\n\n是否打开文件夹？", "共生成 0 个文件，共 0 个图块。\n\n是否打开文件夹？" }, cad.Boxes);
             Assert.Contains("block=XT_RAD6_A1_V_1 position=(20000,0,0)", output.Substring(output.LastIndexOf("命令: LIST")));
             Assert.Contains("1 个对象", output.Substring(output.LastIndexOf("命令: LIST")));
         }

@@ -149,9 +149,10 @@ namespace PririTro.Koubu
                                             if (sender == btSplitBoxlayout)
                                             {
                                                 // Each matching reference is written to its own
-                                                // drawing, named after its block.
+                                                // drawing, named after its block; a further
+                                                // reference of the same block adds its handle.
                                                 if (Regex.IsMatch(blockName, CommonArgs.boxlayoutKeyV2))
-                                                    dicIdName.Add(blockReference.ObjectId, blockName);
+                                                    dicIdName.Add(blockReference.ObjectId, dicIdName.ContainsValue(blockName) ? blockName + "_" + blockReference.Handle : blockName);
                                             }
                                             else
                                             {
