@@ -225,6 +225,8 @@ namespace Tests
                 Insert(space, "RAD6_A01", 3000, 1000);
                 Insert(space, "UAD6_A01", 21000, 1000);
                 Insert(space, "RAD6_A01", 40000, 1000);
+                for (int x = 60000; x <= 200000; x += 20000) Outline(db, space, "单元", x, 0, 10000, 10000);
+                Insert(space, "RAD6_A01", 201000, 1000);
             });
             var cad = new CadHost(form =>
             {
@@ -241,6 +243,7 @@ namespace Tests
             // Units numbered left to right; each layout block inside one named <unit>_<function><nn>, the one outside untouched.
             Assert.Contains("block=RAD6_A01 position=(1000,1000,0) rotation=0 scale=(1,1,1) attributes{名称=1_RAD01@(1000,1200,0)} xdata{XYFUNCTION: RAD XYUNIT: 1 XYBOXHANDLE: ", output);
             Assert.Contains("attributes{名称=1_RAD02@", output);
+            Assert.Contains("block=RAD6_A01 position=(201000,1000,0) rotation=0 scale=(1,1,1) attributes{名称=10_RAD01@", output);
             Assert.Contains("block=UAD6_A01 position=(21000,1000,0) rotation=0 scale=(1,1,1) attributes{名称=2_UAD01@(21000,1200,0)} xdata{XYUNIT: 2 ", output);
             Assert.Contains("block=RAD6_A01 position=(40000,1000,0) rotation=0 scale=(1,1,1) attributes{名称=@(40000,1200,0)}\n", output.Replace("\r", ""));
             Assert.Contains("layer=单元 space=Model position=(1500,0,0) height=10000 text=\"1\" xdata{XYUNIT: 1}", output);

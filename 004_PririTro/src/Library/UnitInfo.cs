@@ -141,10 +141,10 @@ namespace PririTro.Library
                         {
 
 
-                            // Only the last digit of the unit number is written, so unit "12",
-                            // type "U01" and the third box give "2_U0103". D2 pads the count to
-                            // two digits, but 100 and above stay three.
-                            br.ObjectId.UpdateAttributesInBlock("名称", unit.Substring(unit.Length - 1, 1) + "_" + types.Key + n.ToString("D2"));
+                            // The whole unit number is written, so unit "12", type "U01" and the
+                            // third box give "12_U0103". D2 pads the count to two digits, but 100
+                            // and above stay three.
+                            br.ObjectId.UpdateAttributesInBlock("名称", unit + "_" + types.Key + n.ToString("D2"));
                             br.ObjectId.AddXData(CommonArgs.xdataUnit, unit);
                             br.ObjectId.AddXData(CommonArgs.xdataBoxHandle, br.Handle.ToString());//添加自己的句柄
                             br.ObjectId.AddXData(CommonArgs.xdataFunction, types.Key);
@@ -165,7 +165,7 @@ namespace PririTro.Library
                         {
                             foreach (BlockReference br in types)
                             {
-                                br.ObjectId.UpdateAttributesInBlock("名称", unit.Substring(unit.Length - 1, 1) + "_" + br.GetBlockName().Substring(0, 3)
+                                br.ObjectId.UpdateAttributesInBlock("名称", unit + "_" + br.GetBlockName().Substring(0, 3)
                                     + n.ToString("D2"));
                                 br.ObjectId.AddXData(CommonArgs.xdataFunction, br.GetBlockName().Substring(0, 3));
                                 br.ObjectId.AddXData(CommonArgs.xdataUnit, unit);
