@@ -8,6 +8,8 @@ using Newtonsoft.Json.Linq;
 using PririTro;
 using PririTro.RalveVik;
 using Xunit;
+using ZwSoft.ZwCAD.DatabaseServices;
+using ZwSoft.ZwCAD.Geometry;
 using static Tests.CadHost;
 
 namespace Tests
@@ -122,7 +124,21 @@ namespace Tests
                 ((CheckBox)Find(form, "checkBoxSingle")).Checked = false;
                 Later(form, new[] { "buttonManyPoint", "buttonManyPoint", "buttonMerge", "buttonCreateRectangle" }[runs++]);
             });
-            string output = cad.Run(Plan("adddim.dwg"), CadHost.Netload,
+            // an aligned dimension on the chain's dimension line, inside the merge's selection
+            string plan = Plan("adddim.dwg");
+            using (var db = new Database(false, true))
+            {
+                db.ReadDwgFile(plan, FileShare.ReadWrite, true, null);
+                using (var tr = db.TransactionManager.StartTransaction())
+                {
+                    var table = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                    var model = (BlockTableRecord)tr.GetObject(table[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                    model.AppendEntity(new AlignedDimension(new Point3d(4000, -3000, 0), new Point3d(5000, -3000, 0), new Point3d(4500, -3000, 0), "", db.Dimstyle));
+                    tr.Commit();
+                }
+                db.SaveAs(plan, DwgVersion.Current);
+            }
+            string output = cad.Run(plan, CadHost.Netload,
                 "AddDim", "0,0", "4500,0", "12000,0", "", "6000,-3000",
                 // a second 多点标注 of one point, ended at the edge prompt, adds nothing
                 "AddDim", "100,100", "", "",
@@ -130,9 +146,9 @@ namespace Tests
                 "AddDim", "-1000,4000", "6000,9000", "5000,5000", "10000,9500", "",
                 "LIST");
             Assert.Empty(cad.Boxes);
-            // 合并标注 (S): one dimension of the whole chain, on the chain's own dimension line
+            // 合并标注 (S): one dimension of the whole chain, on the chain's own dimension line; the aligned one is left as it is
             Assert.Single(Entities(output, @"^DIMENSION .*from=\(0,0,0\) to=\(12000,0,0\) measurement=12000$"));
-            Assert.Single(Entities(output, "^DIMENSION "));
+            Assert.Equal(2, Entities(output, "^DIMENSION ").Length);
             // 矩形框: the second frame overlapping the first is joined with it into one outline
             Assert.Equal(new[] { "vertices=(5000,9000,0),(-1000,9000,0),(-1000,4000,0),(6000,4000,0),(6000,5000,0),(5000,5000,0) closed" },
                 Entities(output, "^LWPOLYLINE .*layer=JA-尺寸标注").Select(l => l.Substring(l.IndexOf("vertices="))));

@@ -401,7 +401,7 @@ namespace PririTro.RalveVik
                 {
                     dims.Clear();
                     dimCopy = psr.Value.GetObjectIds().Where(d => d.ObjectClass.DxfName == "DIMENSION")
-                        .Select(d => (RotatedDimension)d.GetObject(OpenMode.ForRead)).ToList();
+                        .Select(d => d.GetObject(OpenMode.ForRead)).OfType<RotatedDimension>().ToList();
                     if (oneCldim)
                     {
                         // Dimensions are grouped first by rotation and then by the C term of their
