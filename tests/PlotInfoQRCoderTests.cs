@@ -58,11 +58,13 @@ namespace Tests
         }
 
         [Fact]
-        public void RecordIsDeletedAgainWhenSigningFails()
+        public void RecordIsDeletedAgainWhenSigningFailsAndALockedFileIsNamed()
         {
             string folder = NewFolder();
             string pdf = Pdf(folder, "A-102_二层平面图.pdf", 1190.55, 841.89);
             SavePlotInfo(pdf);
+            string locked = Pdf(folder, "A-106_六层平面图.pdf", 1190.55, 841.89);
+            SavePlotInfo(locked);
             // A protected PDF: its plot info reads, but it cannot be rewritten for signing.
             using (var doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Modify))
             {
@@ -70,8 +72,14 @@ namespace Tests
                 doc.Save(pdf);
             }
 
-            Assert.Contains("添加二维码失败", Assert.Single(QrSign(folder)));
-            Assert.DoesNotContain(ServerArgs.GetListPDFFiles(), f => f.No == "A-102");
+            // The other file is held open by another program while signing.
+            string message;
+            using (File.Open(locked, FileMode.Open, FileAccess.Read, FileShare.Read))
+                message = Assert.Single(QrSign(folder));
+            Assert.Contains("有 2 个存在以下问题", message);
+            Assert.Contains("添加二维码失败", message);
+            Assert.Contains("以下文件为只读，或已被另一程序打开：\n" + locked, message);
+            Assert.DoesNotContain(ServerArgs.GetListPDFFiles(), f => f.No == "A-102" || f.No == "A-106");
         }
 
         [Fact]
@@ -112,6 +120,44 @@ namespace Tests
             Assert.Contains(boxes, b => b.Contains("损坏.pdf无法读取"));
             Assert.True(Args.GetPDFPlotInfo(pdf, out ServerArgs.PDFPlotInfo ppi));
             Assert.Equal(("A-104", "四层平面图", "A3"), (ppi.FrameNo, ppi.FrameDrawingName, ppi.FrameSize));
+        }
+
+        [Fact]
+        public void SignStatusNeverPassesAnUnknownCheckItemAndAnUnreadFileShowsUnsigned()
+        {
+            string folder = NewFolder();
+            Pdf(folder, "A-105_五层平面图.pdf", 1190.55, 841.89);
+            File.WriteAllText(Path.Combine(folder, "损坏.pdf"), "not a pdf");
+            RegistryKey kept = Registry.CurrentUser.CreateSubKey(@"Software\AlviLio\User");
+            kept.SetValue("tbDest", folder);
+            kept.SetValue("CheckItems", "会签");
+            string status = null;
+            Exception error = null;
+            List<string> boxes = Run(() =>
+            {
+                var form = new PDFStamp_QRCoder();
+                form.Shown += (s, e) =>
+                {
+                    var rows = ((DataGridView)form.Controls.Find("dgvPdf", true)[0]).Rows.Cast<DataGridViewRow>().ToList();
+                    status = (string)rows.Single(r => (string)r.Cells["FileName"].Value == "A-105_五层平面图.pdf").Cells["SignStatus"].Value;
+                    // 签章信息 on the file whose signatures could not be read.
+                    foreach (DataGridViewRow row in rows) row.Selected = (string)row.Cells["FileName"].Value == "损坏.pdf";
+                    try
+                    {
+                        ((ToolStripMenuItem)typeof(PDFStamp_QRCoder).GetField("ToolStripMenuItemStampStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+                    }
+                    catch (Exception x)
+                    {
+                        error = x;
+                    }
+                    form.Close();
+                };
+                form.ShowDialog();
+            });
+
+            Assert.Null(error);
+            Assert.Equal(" 会签 不支持的检查。", status);
+            Assert.Contains("\n该文件尚未进行任何签名。", boxes);
         }
 
         private static string NewFolder()

@@ -301,6 +301,8 @@ namespace DesignMan
                         failInfoList.Add(failInfo);
                     }
                 }
+                if (lockedFile != string.Empty)
+                    failInfoList.Add($"以下文件为只读，或已被另一程序打开：\n{lockedFile}");
                 //删除临时文件夹
                 Authen.Cmds.DeleteTempFolder(Authen.ServerArgs.stampTempFolder);
                 string information = string.Empty;
@@ -454,8 +456,9 @@ namespace DesignMan
                 fileEdit.Size = new System.Drawing.Size(fileEdit.Size.Width, fileEdit.Size.Height - 32);
                 DataGridViewCell cell = dgvPdf.SelectedRows[0].Cells["SignStatus"];
                 Dictionary<string, string> dic = cell.Tag as Dictionary<string, string>;
-                // The signature dictionary comes from the SignStatus Tag that GetPdfInfo set.
-                if (dic.Count > 0)
+                // The signature dictionary comes from the SignStatus Tag that GetPdfInfo set. A file
+                // whose signatures could not be read has none and shows as unsigned.
+                if (dic?.Count > 0)
                 {
                     foreach (KeyValuePair<string, string> sign in dic)
                     {
@@ -789,7 +792,7 @@ namespace DesignMan
                 row.Cells["SignStatus"].Tag = sigInfo;
                 if (miss.Count > 0)
                     row.Cells["SignStatus"].Value = "未签:" + string.Join(",", miss);
-                else
+                else if (checkItems.All(PDFStampArgs.dicRoleField.ContainsKey))
                     row.Cells["SignStatus"].Value = $"已签 {checkItems.Count} 项";
             }
             catch (Exception ex)
