@@ -244,7 +244,7 @@ namespace Tests
             // 拆方案 by name and trailing subject, 拆施工图 by name and inner subject; a 快排 block counts as A. The
             // summaries count distinct names per drawing (拆快排 counts none).
             Assert.Equal("RAD6_A1__A.dwg,RAD6_A1__V.dwg,RID6_B1__A.dwg,RID6_B1__V.dwg,RLD6_A1__A.dwg,XT_RAD6_A1__A.dwg,XT_RAD6_A1__V.dwg,XT_RID6_B1__V.dwg", Written("输出"));
-            // 拆快排: one file per reference named as a room block.
+            // 拆快排: one file per reference named as its room block; a second reference of a block adds its handle.
             Assert.Equal("RAD6_A1_C3_D200_BFM1020_A.dwg,RAD6_A1_C3_D200_BFM1020_V.dwg,RID6_B1_BFM1018.dwg,RID6_B1_BFM1018_28.dwg,RID6_B1_BFM1018_V.dwg,RLD6_A1_H3600_W1500_R2_T280_A.dwg", Written("快排输出"));
             Assert.Equal(new[] { "共生成 3 个文件，共 6 个图块。\n\n是否打开文件夹？", "共生成 2 个文件，共 4 个图块。\n\n是否打开文件夹？", "共生成 0 个文件，共 0 个图块。\n\n是否打开文件夹？" }, cad.Boxes);
             Assert.Contains("block=XT_RAD6_A1_V_1 position=(20000,0,0)", output.Substring(output.LastIndexOf("命令: LIST")));
