@@ -88,33 +88,24 @@ namespace Tests
             string folder = NewFolder();
             string pdf = Pdf(folder, "A-104_四层平面图.pdf", 1190.55, 841.89);
             File.WriteAllText(Path.Combine(folder, "损坏.pdf"), "not a pdf");
-            RegistryKey kept = Registry.CurrentUser.CreateSubKey(@"Software\AlviLio\User");
-            kept.SetValue("tbDest", folder);
-            kept.SetValue("CheckItems", "设计");
             var typed = new Dictionary<string, string> { ["FrameNo"] = "A-104", ["FrameDrawingName"] = "四层平面图", ["FrameSize"] = "A3" };
-            List<string> boxes = Run(() =>
+            List<string> boxes = QrCoder(folder, "设计", form =>
             {
-                var form = new PDFStamp_QRCoder();
-                form.Shown += (s, e) =>
+                // 打印信息 on the file that has none: its editor rows are typed into and confirmed.
+                foreach (DataGridViewRow row in ((DataGridView)form.Controls.Find("dgvPdf", true)[0]).Rows)
+                    row.Selected = (string)row.Cells["FileName"].Tag == pdf;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (a, b) =>
                 {
-                    // 打印信息 on the file that has none: its editor rows are typed into and confirmed.
-                    foreach (DataGridViewRow row in ((DataGridView)form.Controls.Find("dgvPdf", true)[0]).Rows)
-                        row.Selected = (string)row.Cells["FileName"].Tag == pdf;
-                    var timer = new Timer { Interval = 100 };
-                    timer.Tick += (a, b) =>
-                    {
-                        var edit = Application.OpenForms.OfType<Authen.Utils.FileEdit>().FirstOrDefault();
-                        if (edit == null) return;
-                        timer.Stop();
-                        foreach (DataGridViewRow r in edit.dgvEdit.Rows)
-                            if (typed.TryGetValue((string)r.Cells["dgv_Key"].Tag, out string value)) r.Cells["dgv_Value"].Value = value;
-                        edit.DialogResult = DialogResult.OK;
-                    };
-                    timer.Start();
-                    ((ToolStripMenuItem)typeof(PDFStamp_QRCoder).GetField("ToolStripMenuItemPlotStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
-                    form.Close();
+                    var edit = Application.OpenForms.OfType<Authen.Utils.FileEdit>().FirstOrDefault();
+                    if (edit == null) return;
+                    timer.Stop();
+                    foreach (DataGridViewRow r in edit.dgvEdit.Rows)
+                        if (typed.TryGetValue((string)r.Cells["dgv_Key"].Tag, out string value)) r.Cells["dgv_Value"].Value = value;
+                    edit.DialogResult = DialogResult.OK;
                 };
-                form.ShowDialog();
+                timer.Start();
+                ClickMenu(form, "ToolStripMenuItemPlotStatus");
             });
 
             Assert.Contains(boxes, b => b.Contains("损坏.pdf无法读取"));
@@ -128,31 +119,22 @@ namespace Tests
             string folder = NewFolder();
             Pdf(folder, "A-105_五层平面图.pdf", 1190.55, 841.89);
             File.WriteAllText(Path.Combine(folder, "损坏.pdf"), "not a pdf");
-            RegistryKey kept = Registry.CurrentUser.CreateSubKey(@"Software\AlviLio\User");
-            kept.SetValue("tbDest", folder);
-            kept.SetValue("CheckItems", "会签");
             string status = null;
             Exception error = null;
-            List<string> boxes = Run(() =>
+            List<string> boxes = QrCoder(folder, "会签", form =>
             {
-                var form = new PDFStamp_QRCoder();
-                form.Shown += (s, e) =>
+                var rows = ((DataGridView)form.Controls.Find("dgvPdf", true)[0]).Rows.Cast<DataGridViewRow>().ToList();
+                status = (string)rows.Single(r => (string)r.Cells["FileName"].Value == "A-105_五层平面图.pdf").Cells["SignStatus"].Value;
+                // 签章信息 on the file whose signatures could not be read.
+                foreach (DataGridViewRow row in rows) row.Selected = (string)row.Cells["FileName"].Value == "损坏.pdf";
+                try
                 {
-                    var rows = ((DataGridView)form.Controls.Find("dgvPdf", true)[0]).Rows.Cast<DataGridViewRow>().ToList();
-                    status = (string)rows.Single(r => (string)r.Cells["FileName"].Value == "A-105_五层平面图.pdf").Cells["SignStatus"].Value;
-                    // 签章信息 on the file whose signatures could not be read.
-                    foreach (DataGridViewRow row in rows) row.Selected = (string)row.Cells["FileName"].Value == "损坏.pdf";
-                    try
-                    {
-                        ((ToolStripMenuItem)typeof(PDFStamp_QRCoder).GetField("ToolStripMenuItemStampStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
-                    }
-                    catch (Exception x)
-                    {
-                        error = x;
-                    }
-                    form.Close();
-                };
-                form.ShowDialog();
+                    ClickMenu(form, "ToolStripMenuItemStampStatus");
+                }
+                catch (Exception x)
+                {
+                    error = x;
+                }
             });
 
             Assert.Null(error);
@@ -201,23 +183,32 @@ namespace Tests
         }
 
         /// <summary>二维码 on the folder, all rows selected, 二维码签署; the message boxes shown.</summary>
-        private static List<string> QrSign(string folder)
+        private static List<string> QrSign(string folder) => QrCoder(folder, "设计", form =>
+        {
+            ((CheckBox)form.Controls.Find("ckAll", true)[0]).Checked = true;
+            ((Button)form.Controls.Find("btOK", true)[0]).PerformClick();
+        });
+
+        /// <summary>二维码 as a returning user opens it (its folder and check items kept), used once shown, then closed; the message boxes shown.</summary>
+        private static List<string> QrCoder(string folder, string checkItems, Action<PDFStamp_QRCoder> use)
         {
             RegistryKey kept = Registry.CurrentUser.CreateSubKey(@"Software\AlviLio\User");
             kept.SetValue("tbDest", folder);
-            kept.SetValue("CheckItems", "设计");
+            kept.SetValue("CheckItems", checkItems);
             return Run(() =>
             {
                 var form = new PDFStamp_QRCoder();
                 form.Shown += (s, e) =>
                 {
-                    ((CheckBox)form.Controls.Find("ckAll", true)[0]).Checked = true;
-                    ((Button)form.Controls.Find("btOK", true)[0]).PerformClick();
+                    use(form);
                     form.Close();
                 };
                 form.ShowDialog();
             });
         }
+
+        private static void ClickMenu(PDFStamp_QRCoder form, string item) =>
+            ((ToolStripMenuItem)typeof(PDFStamp_QRCoder).GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
 
         /// <summary>Signs in as DesignMan's SignIn does and runs the call in the program's folder.</summary>
         private static List<string> Run(Action call)
